@@ -1,0 +1,7 @@
+namespace ServiceDesktop.EnterpriseAuth.Interface.Services
+{
+    public interface IServiceProviderInfoService
+    {
+        string GetServiceProviderInfo(ProductData productData);
+    }
+}

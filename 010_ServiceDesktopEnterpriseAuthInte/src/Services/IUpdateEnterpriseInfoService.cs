@@ -1,0 +1,7 @@
+namespace ServiceDesktop.EnterpriseAuth.Interface.Services
+{
+    public interface IUpdateEnterpriseInfoService
+    {
+        void UpdateEnterpriseInfo();
+    }
+}

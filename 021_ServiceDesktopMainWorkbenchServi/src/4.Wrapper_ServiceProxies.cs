@@ -1,0 +1,439 @@
+namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
+    using System.Web.Services;
+    using System.ComponentModel;
+    using System.Web.Services.Protocols;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="ServiceApiSoapBinding", Namespace="http://iccws.ufida.com.cn")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteChatTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetWorkOrderByWorkOrderPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteOperatorResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetWorkOrderByWorkOrderPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordCountResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordCount))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateKbsCataResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateKbsCata))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteKbsResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteKbs))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetCustomerInfoResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetCustomerInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditRegisterWebSiteResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditRegisterWebSite))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOrganizationConstructionByParentPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOrganizationConstructionByParentPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LoginOperatorResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LoginOperator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordByVisitorIDResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordByVisitorID))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddServiceTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddServiceType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditChatTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditChatType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetServiceTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetServiceType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOrganizationConstructionResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOrganizationConstruction))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(getServiceUsedByCodeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(getServiceUsedByCode))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LogOutSystemResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LogOutSystem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddChatTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddChatType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditOrganizationConstructionResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditOrganizationConstruction))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddLeaveWordReplyResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddLeaveWordReply))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOperatorResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOperator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(invokeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(invoke))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteOrganizationConstructionResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteOrganizationConstruction))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditServiceTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditServiceType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LoginSystemResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LoginSystem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CheckSdCustomerResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CheckSdCustomer))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsCataListByParentPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsCataListByParentPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOrganizationConstructionByPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOrganizationConstructionByPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BasicResult))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateSdCustomerResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateSdCustomer))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetStatusInfoResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetStatusInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetRoleListResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetRoleList))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddRegisterWebSiteResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddRegisterWebSite))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWord))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServicesOrderBackResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServicesOrderBack))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteRegisterWebSiteResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteRegisterWebSite))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOperatorByOrganizationConstructionPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetOperatorByOrganizationConstructionPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(getResolvedNumByUserResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(getResolvedNumByUser))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SearchResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Search))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecord))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordDetailResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordDetail))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordCountResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordCount))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordByLeaveWordPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordByLeaveWordPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordReplyResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetLeaveWordReply))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetRegisterWebSiteResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetRegisterWebSite))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditOperatorResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EditOperator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(getServiceUsedCountByCodeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(getServiceUsedCountByCode))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateKbsResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateKbs))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetVisitorStatusInfoResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetVisitorStatusInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordByChatRecordPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetChatRecordByChatRecordPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MergeCustomerInfoResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Basic))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MergeCustomerInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsInfoByPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsInfoByPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddOrganizationConstructionResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddOrganizationConstruction))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddKbsCataResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddKbsCata))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsListByCataPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsListByCataPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddKbsResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddKbs))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteChatType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CheckUserNameResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CheckUserName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsCataInfoByCataPkResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetKbsCataInfoByCataPk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteServiceTypeResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteServiceType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetWorkOrderResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetWorkOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WSResult))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteOperator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteKbsCataResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeleteKbsCata))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InitCodeInfoResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InitCodeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ActiveWorkOrderResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ActiveWorkOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddOperatorResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddOperator))]
+    public partial class ServiceApi : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        public void EditOrganizationConstructionAsync(string sessionKey, OrganizationConstruction organizationConstruction) {
+            this.EditOrganizationConstructionAsync(sessionKey, organizationConstruction, null);
+        }
+        
+        /// <remarks/>
+        public void EditOrganizationConstructionAsync(string sessionKey, OrganizationConstruction organizationConstruction, object userState) {
+            if ((this.EditOrganizationConstructionOperationCompleted == null)) {
+                this.EditOrganizationConstructionOperationCompleted = new System.Threading.SendOrPostCallback(this.OnEditOrganizationConstructionOperationCompleted);
+            }
+            this.InvokeAsync("EditOrganizationConstruction", new object[] {
+                        sessionKey,
+                        organizationConstruction}, this.EditOrganizationConstructionOperationCompleted, userState);
+        }
+        
+        private void OnEditOrganizationConstructionOperationCompleted(object arg) {
+            if ((this.aq != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.aq(this, new EditOrganizationConstructionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ChatTypeResult GetChatType([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string companyPk, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string chatTypePk, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string parentPk) {
+            object[] results = this.Invoke("GetChatType", new object[] {
+                        sessionKey,
+                        companyPk,
+                        chatTypePk,
+                        parentPk});
+            return ((ChatTypeResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void GetChatTypeAsync(string sessionKey, string companyPk, string chatTypePk, string parentPk) {
+            this.GetChatTypeAsync(sessionKey, companyPk, chatTypePk, parentPk, null);
+        }
+        
+        /// <remarks/>
+        public void GetChatTypeAsync(string sessionKey, string companyPk, string chatTypePk, string parentPk, object userState) {
+            if ((this.GetChatTypeOperationCompleted == null)) {
+                this.GetChatTypeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetChatTypeOperationCompleted);
+            }
+            this.InvokeAsync("GetChatType", new object[] {
+                        sessionKey,
+                        companyPk,
+                        chatTypePk,
+                        parentPk}, this.GetChatTypeOperationCompleted, userState);
+        }
+        
+        private void OnGetChatTypeOperationCompleted(object arg) {
+            if ((this.ar != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.ar(this, new GetChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public AddWSResult AddChatType([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] ChatType chatType) {
+            object[] results = this.Invoke("AddChatType", new object[] {
+                        sessionKey,
+                        chatType});
+            return ((AddWSResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void AddChatTypeAsync(string sessionKey, ChatType chatType) {
+            this.AddChatTypeAsync(sessionKey, chatType, null);
+        }
+        
+        /// <remarks/>
+        public void AddChatTypeAsync(string sessionKey, ChatType chatType, object userState) {
+            if ((this.AddChatTypeOperationCompleted == null)) {
+                this.AddChatTypeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnAddChatTypeOperationCompleted);
+            }
+            this.InvokeAsync("AddChatType", new object[] {
+                        sessionKey,
+                        chatType}, this.AddChatTypeOperationCompleted, userState);
+        }
+        
+        private void OnAddChatTypeOperationCompleted(object arg) {
+            if ((this.at != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.at(this, new AddChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public VerificationResult LogOutSystem([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey) {
+            object[] results = this.Invoke("LogOutSystem", new object[] {
+                        sessionKey});
+            return ((VerificationResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void LogOutSystemAsync(string sessionKey) {
+            this.LogOutSystemAsync(sessionKey, null);
+        }
+        
+        /// <remarks/>
+        public void LogOutSystemAsync(string sessionKey, object userState) {
+            if ((this.LogOutSystemOperationCompleted == null)) {
+                this.LogOutSystemOperationCompleted = new System.Threading.SendOrPostCallback(this.OnLogOutSystemOperationCompleted);
+            }
+            this.InvokeAsync("LogOutSystem", new object[] {
+                        sessionKey}, this.LogOutSystemOperationCompleted, userState);
+        }
+        
+        private void OnLogOutSystemOperationCompleted(object arg) {
+            if ((this.au != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.au(this, new LogOutSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public serviceUsedResult getServiceUsedByCode([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string serviceCode) {
+            object[] results = this.Invoke("getServiceUsedByCode", new object[] {
+                        serviceCode});
+            return ((serviceUsedResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void getServiceUsedByCodeAsync(string serviceCode) {
+            this.getServiceUsedByCodeAsync(serviceCode, null);
+        }
+        
+        /// <remarks/>
+        public void getServiceUsedByCodeAsync(string serviceCode, object userState) {
+            if ((this.getServiceUsedByCodeOperationCompleted == null)) {
+                this.getServiceUsedByCodeOperationCompleted = new System.Threading.SendOrPostCallback(this.OngetServiceUsedByCodeOperationCompleted);
+            }
+            this.InvokeAsync("getServiceUsedByCode", new object[] {
+                        serviceCode}, this.getServiceUsedByCodeOperationCompleted, userState);
+        }
+        
+        private void OngetServiceUsedByCodeOperationCompleted(object arg) {
+            if ((this.av != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.av(this, new getServiceUsedByCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public OrganizationConstructionResult GetOrganizationConstruction([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string companyPk) {
+            object[] results = this.Invoke("GetOrganizationConstruction", new object[] {
+                        sessionKey,
+                        companyPk});
+            return ((OrganizationConstructionResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void GetOrganizationConstructionAsync(string sessionKey, string companyPk) {
+            this.GetOrganizationConstructionAsync(sessionKey, companyPk, null);
+        }
+        
+        /// <remarks/>
+        public void GetOrganizationConstructionAsync(string sessionKey, string companyPk, object userState) {
+            if ((this.GetOrganizationConstructionOperationCompleted == null)) {
+                this.GetOrganizationConstructionOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetOrganizationConstructionOperationCompleted);
+            }
+            this.InvokeAsync("GetOrganizationConstruction", new object[] {
+                        sessionKey,
+                        companyPk}, this.GetOrganizationConstructionOperationCompleted, userState);
+        }
+        
+        private void OnGetOrganizationConstructionOperationCompleted(object arg) {
+            if ((this.aw != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.aw(this, new GetOrganizationConstructionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public LeaveWordTypeResult GetLeaveWordType([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string companyPk) {
+            object[] results = this.Invoke("GetLeaveWordType", new object[] {
+                        sessionKey,
+                        companyPk});
+            return ((LeaveWordTypeResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void GetLeaveWordTypeAsync(string sessionKey, string companyPk) {
+            this.GetLeaveWordTypeAsync(sessionKey, companyPk, null);
+        }
+        
+        /// <remarks/>
+        public void GetLeaveWordTypeAsync(string sessionKey, string companyPk, object userState) {
+            if ((this.GetLeaveWordTypeOperationCompleted == null)) {
+                this.GetLeaveWordTypeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetLeaveWordTypeOperationCompleted);
+            }
+            this.InvokeAsync("GetLeaveWordType", new object[] {
+                        sessionKey,
+                        companyPk}, this.GetLeaveWordTypeOperationCompleted, userState);
+        }
+        
+        private void OnGetLeaveWordTypeOperationCompleted(object arg) {
+            if ((this.ax != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.ax(this, new GetLeaveWordTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ServiceTypeResult GetServiceType([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string companyPk, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string serviceTypePk, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string parentPk) {
+            object[] results = this.Invoke("GetServiceType", new object[] {
+                        sessionKey,
+                        companyPk,
+                        serviceTypePk,
+                        parentPk});
+            return ((ServiceTypeResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void GetServiceTypeAsync(string sessionKey, string companyPk, string serviceTypePk, string parentPk) {
+            this.GetServiceTypeAsync(sessionKey, companyPk, serviceTypePk, parentPk, null);
+        }
+        
+        /// <remarks/>
+        public void GetServiceTypeAsync(string sessionKey, string companyPk, string serviceTypePk, string parentPk, object userState) {
+            if ((this.GetServiceTypeOperationCompleted == null)) {
+                this.GetServiceTypeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetServiceTypeOperationCompleted);
+            }
+            this.InvokeAsync("GetServiceType", new object[] {
+                        sessionKey,
+                        companyPk,
+                        serviceTypePk,
+                        parentPk}, this.GetServiceTypeOperationCompleted, userState);
+        }
+        
+        private void OnGetServiceTypeOperationCompleted(object arg) {
+            if ((this.ay != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.ay(this, new GetServiceTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public EditWSResult EditChatType([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] ChatType chatType) {
+            object[] results = this.Invoke("EditChatType", new object[] {
+                        sessionKey,
+                        chatType});
+            return ((EditWSResult)(results[0]));
+        }
+        
+        /// <remarks/>
+        public void EditChatTypeAsync(string sessionKey, ChatType chatType) {
+            this.EditChatTypeAsync(sessionKey, chatType, null);
+        }
+        
+        /// <remarks/>
+        public void EditChatTypeAsync(string sessionKey, ChatType chatType, object userState) {
+            if ((this.EditChatTypeOperationCompleted == null)) {
+                this.EditChatTypeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnEditChatTypeOperationCompleted);
+            }
+            this.InvokeAsync("EditChatType", new object[] {
+                        sessionKey,
+                        chatType}, this.EditChatTypeOperationCompleted, userState);
+        }
+        
+        private void OnEditChatTypeOperationCompleted(object arg) {
+            if ((this.az != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.az(this, new EditChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://iccws.ufida.com.cn", ResponseNamespace="http://iccws.ufida.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public AddWSResult AddServiceType([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string sessionKey, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] ServiceType serviceType) {
+            object[] results = this.Invoke("AddServiceType", new object[] {
+                        sessionKey,
+                        serviceType});
+            return ((AddWSResult)(results[0]));
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UFIDA.SolroVan.UserControls
+{
+	public partial class CtrlLogView
+	{
+	}
+}

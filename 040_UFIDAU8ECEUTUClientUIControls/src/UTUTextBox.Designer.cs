@@ -1,0 +1,50 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+
+namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
+{
+    /// <summary>
+    /// 用户界面TextBox
+    /// </summary>
+    public class UTUTextBox : TextBox
+    {
+
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// UTUTextBox构造函数
+        /// </summary>
+        public UTUTextBox()
+            : base()
+        {
+           
+        }
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        ///设计器支持所需的方法 - 不要
+        ///使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+
+            this.components = new System.ComponentModel.Container();
+        }
+        #endregion
+        
+    }
+}
