@@ -1,0 +1,28 @@
+#!/usr/bin/env bash
+# Builds every project of All.sln into out/; with "test", also runs every test project under Mono.
+#   ./build.sh          build
+#   ./build.sh test     build, then run all tests and print "N passed, N failed"
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build All.sln -nologo -v q -clp:ErrorsOnly -m:1
+[ "${1:-}" = "test" ] || exit 0
+
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+rm -f out/tests/*.results.xml
+# One Mono process a test assembly: Mono cannot run several WinForms test assemblies in one process.
+for project in tests/*/*.Tests.csproj; do
+  name=$(basename "$project" .csproj)
+  xvfb-run -a mono "$runner" "out/tests/$name.dll" -nologo -noshadow -parallel none -xml "out/tests/$name.results.xml" || true
+done
+python3 - <<'PY'
+import glob, sys, xml.etree.ElementTree as ET
+projects = glob.glob('tests/*/*.Tests.csproj')
+asm = [a for f in glob.glob('out/tests/*.results.xml') for a in ET.parse(f).getroot().findall('assembly')]
+passed = sum(int(a.get('passed', 0)) for a in asm)
+# An assembly whose run crashed has no results: count it as one failure.
+failed = sum(int(a.get('failed', 0)) + int(a.get('errors', 0)) for a in asm) + len(projects) - len(asm)
+print(f"{passed} passed, {failed} failed")
+sys.exit(1 if failed else 0)
+PY
