@@ -1,0 +1,11 @@
+namespace DrasaNix
+{
+    /// <summary>
+    /// Request types of Utility.SendRequest by name (the numbers GenerateRequest switches on).
+    /// </summary>
+    public static class ActionType
+    {
+        /// <summary>查询换修换件工单 (SearchCaseAndWorkorder)</summary>
+        public const int QueryWorkOrders = 10;
+    }
+}
