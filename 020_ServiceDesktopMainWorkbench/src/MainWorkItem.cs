@@ -6,7 +6,6 @@ using ServiceDesktop.Infrastructure.Interface;
 using ServiceDesktop.Infrastructure.Interface.Services;
 using ServiceDesktop.MainWorkbench.Interface.Services;
 using ServiceDesktop.MainWorkbench.Views;
-using Microsoft.Practices.CompositeUI.UIElements;
 using ServiceDesktop.MainWorkbench.Services;
 using Microsoft.Practices.ObjectBuilder;
 

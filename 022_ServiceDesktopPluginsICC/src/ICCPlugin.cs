@@ -53,7 +53,7 @@ namespace ServiceDesktop.Plugins.ICC
         /// <summary>
         /// 引导提问（从其他插件跳到ICC提问页面）
         /// </summary>
-        [EventSubscription("Guide", ThreadOption = ThreadOption.UserInterface)]
+        [EventSubscription("Guide", Thread = ThreadOption.UserInterface)]
         public void OnGuide(object sender, DataEventArgs<string> e)
         {
             if (ValidateUser() && !ValidateServiceCode())

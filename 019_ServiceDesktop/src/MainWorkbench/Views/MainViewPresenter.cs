@@ -30,7 +30,7 @@ namespace ServiceDesktop.MainWorkbench.Views
         /// <summary>
         /// The handler touches controls, so it is marshalled to the UI thread.
         /// </summary>
-        [EventSubscription("SlideToMore", ThreadOption = ThreadOption.UserInterface)]
+        [EventSubscription("SlideToMore", Thread = ThreadOption.UserInterface)]
         public void SlideToMore(object sender, EventArgs e)
         {
             View.SlideToMore();
