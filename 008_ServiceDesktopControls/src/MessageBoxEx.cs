@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace BrariDor.Tools.DesktopUpdater
+namespace ServiceDesktop.Controls
 {
     /// <summary>
     /// Static front end that validates MessageBox-style arguments, then shows the skinned
@@ -70,8 +70,9 @@ namespace BrariDor.Tools.DesktopUpdater
             if (!MessageBoxEx.IsEnumWithinShiftedRange((Enum)defaultButton, 8, 0, 2))
                 throw new InvalidEnumArgumentException("defaultButton", (int) defaultButton, typeof (DialogResult));
             // Without a desktop a modal form cannot be shown unless a service or default-desktop
-            // option is set.
-            if (!SystemInformation.UserInteractive && (options & (MessageBoxOptions.ServiceNotification | MessageBoxOptions.DefaultDesktopOnly)) == (MessageBoxOptions)0)
+            // option is set. Mono reports UserInteractive as false even on a desktop, so there the
+            // form's own ShowDialog decides.
+            if (!SystemInformation.UserInteractive && Type.GetType("Mono.Runtime") == null && (options & (MessageBoxOptions.ServiceNotification | MessageBoxOptions.DefaultDesktopOnly)) == (MessageBoxOptions)0)
                 throw new InvalidOperationException("CantShowModalOnNonInteractive");
             if (owner != null && (options & (MessageBoxOptions.ServiceNotification | MessageBoxOptions.DefaultDesktopOnly)) != (MessageBoxOptions)0)
                 throw new ArgumentException("CantShowMBServiceWithOwner", "options");
