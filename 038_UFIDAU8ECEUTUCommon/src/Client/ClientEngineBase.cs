@@ -665,7 +665,7 @@ namespace UFIDA.U8.ECE.UTU.Common.Client
 
             // The returned contract always carries LoginResult, even when it was rebuilt from
             // FailureCause.
-            returnInfo.LoginResult = (logonResponse.LogonResult == LogonResult.Succeed) ? LoginResultEnum.Succeed : LoginResultEnum.Fail;
+            returnInfo.LoginResult = (logonResponse.LogonResult == LogonResult.Succeed) ? LoginResultEnum.Succeed : LoginResultEnum.Failed;
 
             return returnInfo;
         }

@@ -23,11 +23,11 @@ namespace UFIDA.U8.ECE.UTU.Common.Contracts
         {
             // Each item is written as one byte item number, one byte SerializerTypeEnum, then the
             // value bytes. No length is written, so GetObject must advance offset by exactly the
-            // bytes it reads. Nothing is written, and false is returned, when the type is NotExist
+            // bytes it reads. Nothing is written, and false is returned, when the type is NotSuport
             // or the bytes are null or empty. Callers count only true results.
             var serType = UTUSerializerHelper.GetSerializerType(typeof(T));
             byte[] valueBytes = UTUSerializerHelper.GetBytes(value, serType);
-            if (valueBytes != null && valueBytes.Length > 0 && serType!= SerializerTypeEnum.NotExist)
+            if (valueBytes != null && valueBytes.Length > 0 && serType!= SerializerTypeEnum.NotSuport)
             {
                 stream.WriteByte(propID);
                 stream.WriteByte((byte)serType);

@@ -599,6 +599,9 @@ namespace UFIDA.U8.ECE.UTU.Common.DB
             if (m_BeginTrans)
             {
                 this.m_Transaction.Commit();
+                // The finished transaction must not stay on the command, or later updates through a
+                // command builder fail.
+                this.m_Command.Transaction = null;
             }
             this.m_BeginTrans = false;
             // The reader flag is also cleared so the Close below is not blocked.
@@ -613,6 +616,9 @@ namespace UFIDA.U8.ECE.UTU.Common.DB
             if (m_BeginTrans)
             {
                 this.m_Transaction.Rollback();
+                // The finished transaction must not stay on the command, or later updates through a
+                // command builder fail.
+                this.m_Command.Transaction = null;
             }
             this.m_BeginTrans = false;
             this.m_BeginReader = false;

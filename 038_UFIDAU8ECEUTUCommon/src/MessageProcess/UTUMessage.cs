@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ESBasic;
-using ESBasic.ObjectManagement;
 using System.Reflection;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 
