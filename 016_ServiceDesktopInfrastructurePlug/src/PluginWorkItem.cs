@@ -149,7 +149,7 @@ namespace ServiceDesktop.Infrastructure.Plugins
         }
 
         /// <summary>
-        /// This passes once a service code has been read. ReadDogError.None with no code means the
+        /// This passes once a service code has been read. ReadDogError.Success with no code means the
         /// read is still pending, so the user is asked to retry.
         /// </summary>
         protected bool ValidateServiceCode()
@@ -158,7 +158,7 @@ namespace ServiceDesktop.Infrastructure.Plugins
             if (data != null && !string.IsNullOrEmpty(data.ServiceCode))
                 return true;
 
-            if (EnterpriseAuthService.ReadDogError == ReadDogError.None)
+            if (EnterpriseAuthService.ReadDogError == ReadDogError.Success)
             {
                 MessageBoxEx.Show("尚未获取加密狗信息，请稍候重试……", "提示信息");
                 return false;
@@ -166,16 +166,16 @@ namespace ServiceDesktop.Infrastructure.Plugins
 
             switch (EnterpriseAuthService.ReadDogError)
             {
-                // When the window was closed, no message is shown, but the check still fails.
-                case ReadDogError.窗口被关闭:
+                // With no U8 application server configured, no message is shown, but the check still fails.
+                case ReadDogError.AppServerNoConfig:
                     break;
-                case ReadDogError.网络加密服务器连接不上:
+                case ReadDogError.AppServerConnectFailed:
                     MessageBoxEx.Show("不能连接到U8应用服务器，请联系企业的IT管理人员检查原因。", "提示信息");
                     break;
-                case ReadDogError.加密服务器未返回授权信息:
+                case ReadDogError.ReadEmptyLicence:
                     MessageBoxEx.Show("未能获取U8服务授权信息，请检查加密服务器是否正常、加密狗是否正确。", "提示信息");
                     break;
-                case ReadDogError.加密服务器授权已到期:
+                case ReadDogError.AppServerNoPatch:
                     EnterpriseAuthService.ShowReadDogErrorMessageBox5300();
                     break;
                 default:
