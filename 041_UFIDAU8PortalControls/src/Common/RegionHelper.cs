@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
+using ServiceDesktop.Controls.ToolStripRendererEx;
 
 namespace UFIDA.U8.Portal.Controls.Common
 {

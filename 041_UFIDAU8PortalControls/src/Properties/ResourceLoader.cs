@@ -21,7 +21,7 @@ namespace UFIDA.U8.Portal.Controls.Properties
         /// <summary>
         /// Static initializers run in textual order, so subKey must stay declared above this line.
         /// </summary>
-        private static string IMAGE_PATH = GetU8Path() + "\\icons\\Skin\\";
+        private static string IMAGE_PATH = Path.Combine(GetU8Path(), "icons", "Skin") + Path.DirectorySeparatorChar;
         private static string u8Path;
 
         static ResourceLoader()
@@ -88,7 +88,7 @@ namespace UFIDA.U8.Portal.Controls.Properties
 
                 if (xnResouce != null)
                 {                   
-                    skinPath = IMAGE_PATH + xnResouce.Attributes["path"].Value + "\\";
+                    skinPath = IMAGE_PATH + xnResouce.Attributes["path"].Value + Path.DirectorySeparatorChar;
 
                     if (xnResouce.Attributes["style"] != null)
                     {

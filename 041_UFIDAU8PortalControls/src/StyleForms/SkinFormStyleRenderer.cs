@@ -7,6 +7,7 @@ using System.Threading;
 using System.Drawing.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing.Drawing2D;
+using ServiceDesktop.Controls.ToolStripRendererEx;
 
 namespace UFIDA.U8.Portal.Controls.StyleForms
 {

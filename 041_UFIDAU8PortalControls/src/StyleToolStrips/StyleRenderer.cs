@@ -7,6 +7,7 @@ namespace UFIDA.U8.Portal.Controls.StyleToolStrips
     using System.Windows.Forms;
     using UFIDA.U8.Portal.Controls.Common;
     using UFIDA.U8.Portal.Controls.Properties;
+    using ServiceDesktop.Controls.ToolStripRendererEx;
 
     /// <summary>
     /// Custom skin renderer for tool strips, menu strips and drop-downs. Item states pick bitmap
