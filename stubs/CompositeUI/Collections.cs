@@ -201,4 +201,33 @@ namespace Microsoft.Practices.CompositeUI.Collections
             return GetEnumerator();
         }
     }
+
+    /// <summary>The event topics or commands of a WorkItem tree by name; each is created on first use.</summary>
+    public class NamedCollection<T> where T : new()
+    {
+        private readonly Dictionary<string, T> _items = new Dictionary<string, T>();
+
+        public T this[string name]
+        {
+            get
+            {
+                lock (_items)
+                {
+                    T item;
+                    if (!_items.TryGetValue(name, out item))
+                        _items.Add(name, item = new T());
+                    return item;
+                }
+            }
+        }
+
+        internal IEnumerable<T> All
+        {
+            get
+            {
+                lock (_items)
+                    return _items.Values.ToList();
+            }
+        }
+    }
 }

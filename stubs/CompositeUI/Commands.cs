@@ -4,7 +4,6 @@
 // project's callers.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace Microsoft.Practices.CompositeUI.Commands
@@ -59,35 +58,6 @@ namespace Microsoft.Practices.CompositeUI.Commands
         {
             lock (_handlers)
                 _handlers.RemoveAll(h => h.Target == target);
-        }
-    }
-
-    /// <summary>The commands of a WorkItem tree by name; a command is created on first use.</summary>
-    public class CommandCollection
-    {
-        private readonly Dictionary<string, Command> _commands = new Dictionary<string, Command>();
-
-        public Command this[string name]
-        {
-            get
-            {
-                lock (_commands)
-                {
-                    Command command;
-                    if (!_commands.TryGetValue(name, out command))
-                        _commands.Add(name, command = new Command());
-                    return command;
-                }
-            }
-        }
-
-        internal IEnumerable<Command> All
-        {
-            get
-            {
-                lock (_commands)
-                    return _commands.Values.ToList();
-            }
         }
     }
 }

@@ -164,33 +164,4 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
             }
         }
     }
-
-    /// <summary>The topics of a WorkItem tree by name; a topic is created on first use.</summary>
-    public class EventTopicCollection
-    {
-        private readonly Dictionary<string, EventTopic> _topics = new Dictionary<string, EventTopic>();
-
-        public EventTopic this[string topic]
-        {
-            get
-            {
-                lock (_topics)
-                {
-                    EventTopic eventTopic;
-                    if (!_topics.TryGetValue(topic, out eventTopic))
-                        _topics.Add(topic, eventTopic = new EventTopic());
-                    return eventTopic;
-                }
-            }
-        }
-
-        internal IEnumerable<EventTopic> Topics
-        {
-            get
-            {
-                lock (_topics)
-                    return _topics.Values.ToList();
-            }
-        }
-    }
 }

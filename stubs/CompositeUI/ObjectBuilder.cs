@@ -107,7 +107,7 @@ namespace Microsoft.Practices.CompositeUI
         /// <summary>Undoes the wiring of an object that leaves its WorkItem.</summary>
         public static void TearDown(object item, WorkItem workItem)
         {
-            foreach (EventTopic topic in workItem.EventTopics.Topics)
+            foreach (EventTopic topic in workItem.EventTopics.All)
                 topic.RemoveSubscriptions(item);
             foreach (Command command in workItem.Commands.All)
                 command.RemoveHandlers(item);

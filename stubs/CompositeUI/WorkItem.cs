@@ -20,8 +20,8 @@ namespace Microsoft.Practices.CompositeUI
     public class WorkItem
     {
         private WorkItem _parent;
-        private readonly EventTopicCollection _eventTopics = new EventTopicCollection();
-        private readonly CommandCollection _commands = new CommandCollection();
+        private readonly NamedCollection<EventTopic> _eventTopics = new NamedCollection<EventTopic>();
+        private readonly NamedCollection<Command> _commands = new NamedCollection<Command>();
         internal readonly Dictionary<string, object> Store = new Dictionary<string, object>();
 
         public WorkItem()
@@ -42,8 +42,8 @@ namespace Microsoft.Practices.CompositeUI
         public ManagedObjectCollection<WorkItem> WorkItems { get; private set; }
         public ManagedObjectCollection<object> SmartParts { get; private set; }
         public WorkspaceCollection Workspaces { get; private set; }
-        public EventTopicCollection EventTopics { get { return RootWorkItem._eventTopics; } }
-        public CommandCollection Commands { get { return RootWorkItem._commands; } }
+        public NamedCollection<EventTopic> EventTopics { get { return RootWorkItem._eventTopics; } }
+        public NamedCollection<Command> Commands { get { return RootWorkItem._commands; } }
         public State State { get; private set; }
 
         public void Run()
