@@ -151,8 +151,8 @@ namespace ServiceDesktop.Plugins.U8QA
             }
             else
             {
-                h.Add("tabitem", QAQueryArgs.TabItemType.全部问题);
-                h.Add("questionstatus", QAQueryArgs.QuestionStatus.全部状态);
+                h.Add("tabitem", QAQueryArgs.TabItemType.Default);
+                h.Add("questionstatus", QAQueryArgs.QuestionStatus.All);
             }
 
             if (!string.IsNullOrEmpty(productMsg))

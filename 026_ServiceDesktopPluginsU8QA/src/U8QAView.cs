@@ -92,7 +92,7 @@ namespace ServiceDesktop.Plugins.U8QA
                 // submit tab.
                 switch ((QAQueryArgs.TabItemType)ht["tabitem"])
                 {
-                    case QAQueryArgs.TabItemType.Quest:
+                    case QAQueryArgs.TabItemType.SubmitToMe:
                         ucButtonSubmittome.IsSelected = true;
                         break;
                     case QAQueryArgs.TabItemType.Submited:

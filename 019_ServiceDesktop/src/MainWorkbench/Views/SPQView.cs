@@ -121,21 +121,21 @@ namespace ServiceDesktop.MainWorkbench.Views
             btn400Handled.Command = CommandSet._400Query;
             // The range covers the three months before construction. For time T, DateFrom is T
             // minus 3 months and DateTo is T.
-            btn400Handled.CommandParameter = new ServiceRecordArgs(ServiceRecordArgs.ServiceType._400, ServiceRecordArgs.ServiceStatus.Handled)
+            btn400Handled.CommandParameter = new ServiceRecordArgs(ServiceRecordArgs.ServiceType.Tel400, ServiceRecordArgs.ServiceStatus.Handled)
             {
                 DateFrom = now.AddMonths(-3),
                 DateTo = now
             };
             btnCustomServiceHandled.Command = CommandSet.ICCQuery;
 			// The online service query carries no date range, unlike the other queries.
-			btnCustomServiceHandled.CommandParameter = new ServiceRecordArgs(ServiceRecordArgs.ServiceType.CustomService);
+			btnCustomServiceHandled.CommandParameter = new ServiceRecordArgs(ServiceRecordArgs.ServiceType.ICC);
             // The click handler clears the new-question indicator and runs alongside the command,
             // which opens the query.
             btnSubmitQuestionsHandled.Click += new System.EventHandler(this.btnSubmitQuestionsHandled_Click);
             btnSubmitQuestionsHandled.Command = qa;
             btnSubmitQuestionsHandled.CommandParameter = new QAData(new QAQueryArgs()
             {
-                TabItem = QAQueryArgs.TabItemType.MyQuestion,
+                TabItem = QAQueryArgs.TabItemType.Submited,
                 Status = QAQueryArgs.QuestionStatus.Handled,
                 DateFrom = now.AddMonths(-3),
                 DateTo = now
@@ -143,15 +143,15 @@ namespace ServiceDesktop.MainWorkbench.Views
             btnSubmitQuestionsUnhandled.Command = qa;
             btnSubmitQuestionsUnhandled.CommandParameter = new QAData(new QAQueryArgs()
             {
-                TabItem = QAQueryArgs.TabItemType.MyQuestion,
-                Status = QAQueryArgs.QuestionStatus.Unhandled,
+                TabItem = QAQueryArgs.TabItemType.Submited,
+                Status = QAQueryArgs.QuestionStatus.UnHandled,
                 DateFrom = now.AddMonths(-3),
                 DateTo = now
             });
             btnQuestionsForMe.Command = qa;
             btnQuestionsForMe.CommandParameter = new QAData(new QAQueryArgs()
             {
-                TabItem = QAQueryArgs.TabItemType.QuestionToMe,
+                TabItem = QAQueryArgs.TabItemType.SubmitToMe,
                 Status = QAQueryArgs.QuestionStatus.All,
                 DateFrom = now.AddMonths(-3),
                 DateTo = now
@@ -160,8 +160,8 @@ namespace ServiceDesktop.MainWorkbench.Views
             btnQuestionsForMeUnhandled.Command = qa;
             btnQuestionsForMeUnhandled.CommandParameter = new QAData(new QAQueryArgs()
             {
-                TabItem = QAQueryArgs.TabItemType.QuestionToMe,
-                Status = QAQueryArgs.QuestionStatus.Unhandled,
+                TabItem = QAQueryArgs.TabItemType.SubmitToMe,
+                Status = QAQueryArgs.QuestionStatus.UnHandled,
                 DateFrom = now.AddMonths(-3),
                 DateTo = now
             });
