@@ -1,3 +1,4 @@
+using iSDInstallShell.Util;
 using Microsoft.Win32;
 using ServiceDesktop.Log;
 using ServiceDesktop.Utils;
@@ -24,26 +25,33 @@ namespace iSDInstallShell
         {
             bool flag = false;
             
-            //确定CSC.exe路径
-            string sysDir = Environment.GetFolderPath(Environment.SpecialFolder.System);
-            // This strips the last folder from the System32 path to get the Windows directory,
-            // e.g. C:\Windows\System32 becomes C:\Windows.
-            sysDir = sysDir.Substring(0, sysDir.LastIndexOf("\\"));
+            try
+            {
+                //确定CSC.exe路径
+                string sysDir = Environment.GetFolderPath(Environment.SpecialFolder.System);
+                // This strips the last folder from the System32 path to get the Windows directory,
+                // e.g. C:\Windows\System32 becomes C:\Windows.
+                sysDir = sysDir.Substring(0, sysDir.LastIndexOf("\\"));
 
-            sysDir += @"\Microsoft.NET\Framework\v3.5\csc.exe";
+                sysDir += @"\Microsoft.NET\Framework\v3.5\csc.exe";
             
 
-            FileVersionInfo cscVersionInfo = FileVersionInfo.GetVersionInfo(sysDir);
-            int fileMajorPart = cscVersionInfo.FileMajorPart;
-            int fileMinorPart = cscVersionInfo.FileMinorPart;
-            int fileBuildPart = cscVersionInfo.FileBuildPart;
-            int filePrivatePart = cscVersionInfo.FilePrivatePart;
+                FileVersionInfo cscVersionInfo = FileVersionInfo.GetVersionInfo(sysDir);
+                int fileMajorPart = cscVersionInfo.FileMajorPart;
+                int fileMinorPart = cscVersionInfo.FileMinorPart;
+                int fileBuildPart = cscVersionInfo.FileBuildPart;
+                int filePrivatePart = cscVersionInfo.FilePrivatePart;
 
-            // This accepts only file version 3.5, and then either build 30729 or private part 1.
-            // The >= clauses add nothing beyond the == tests. If csc.exe is missing,
-            // GetVersionInfo throws, and nothing here catches it.
-            flag = (fileMajorPart == 3 && fileMinorPart == 5 && (((fileBuildPart == 30729) && (fileBuildPart >= 30729)) || ((filePrivatePart == 1) && (filePrivatePart >= 1))));
+                // This accepts only file version 3.5, and then either build 30729 or private part 1.
+                // The >= clauses add nothing beyond the == tests. A missing csc.exe means no .NET 3.5:
+                // GetVersionInfo throws, and the check fails.
+                flag = (fileMajorPart == 3 && fileMinorPart == 5 && (((fileBuildPart == 30729) && (fileBuildPart >= 30729)) || ((filePrivatePart == 1) && (filePrivatePart >= 1))));
             
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("[EnviromentCheck] - CheckNetFramework35() - catch exception " + ex.Message);
+            }
             return flag;
         }
 
@@ -674,7 +682,7 @@ namespace iSDInstallShell
             string[] names = Directory.GetFiles(m_needdirectory, "*", SearchOption.AllDirectories);
             foreach (string file in names)
             {
-                if (File.Exists(file))
+                if (File.Exists(file) && IsDeleteFileORDirectory(file))
                 {
                     File.SetAttributes(file, FileAttributes.Normal);
                     File.Delete(file);

@@ -77,16 +77,15 @@ namespace iSDInstallShell
         /// </summary>
         private void setPictures(PictureBox pictureBox, int type)
         {
-            string path = Application.ExecutablePath;
-            path = path.Substring(0, path.LastIndexOf("\\"));
+            string path = AppDomain.CurrentDomain.BaseDirectory;
             
             switch (type)
             {
                 case 1:
-                    pictureBox.Image = Image.FromFile(path + @"\success.ico");
+                    pictureBox.Image = Image.FromFile(System.IO.Path.Combine(path, "success.ico"));
                     break;
                 case 0:
-                    pictureBox.Image = Image.FromFile(path + @"\failed.ico");
+                    pictureBox.Image = Image.FromFile(System.IO.Path.Combine(path, "failed.ico"));
                     break;
                 default:
                     pictureBox.Image = null;
@@ -189,10 +188,9 @@ namespace iSDInstallShell
             EnviromentCheck CheckEnvITemp = new EnviromentCheck();
 
             // Both directories are read before uninstalling, because StartUnInstall later deletes
-            // the registry data they come from. Note that the ISD value goes into the u8 field and
-            // the reverse. StartUnInstall deletes both, so the swap has no effect there.
-            isdintalldirisd = CheckEnvITemp.GetU8InstallISDGUID();
-            isdintalldiru8 = CheckEnvITemp.GetISDInstallISDDirectory();
+            // the registry data they come from.
+            isdintalldirisd = CheckEnvITemp.GetISDInstallISDDirectory();
+            isdintalldiru8 = CheckEnvITemp.GetU8InstallISDGUID();
 
             // The uninstall runs off the UI thread, so the form keeps painting while the progress
             // bar moves. The link stays disabled until an attempt fails.

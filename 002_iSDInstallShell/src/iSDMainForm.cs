@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ServiceDesktop.Log;
-using IWshRuntimeLibrary;
 using System.Security.Principal;
 using iSDInstallShell.Util;
 using ServiceDesktop.Utils;
@@ -597,10 +596,10 @@ namespace iSDInstallShell
             switch (pir.Name.Trim().ToUpper())
             {
                 case "PICTUREBOXCLOSE":
-                    pictureBoxClose.BackgroundImage = Image.FromFile(strPath + "\\close_green.png");
+                    pictureBoxClose.BackgroundImage = Image.FromFile(System.IO.Path.Combine(strPath, "close_green.png"));
                     break;
                 case "PICTUREBOXMIN":
-                    pictureBoxMin.BackgroundImage = Image.FromFile(strPath + "\\min_green.png");
+                    pictureBoxMin.BackgroundImage = Image.FromFile(System.IO.Path.Combine(strPath, "min_green.png"));
                     break;
             }
         }
@@ -612,10 +611,10 @@ namespace iSDInstallShell
             switch (pir.Name.Trim().ToUpper())
             {
                 case "PICTUREBOXCLOSE":
-                    pictureBoxClose.BackgroundImage = Image.FromFile(strPath + "\\close_red.png");
+                    pictureBoxClose.BackgroundImage = Image.FromFile(System.IO.Path.Combine(strPath, "close_red.png"));
                     break;
                 case "PICTUREBOXMIN":
-                    pictureBoxMin.BackgroundImage = Image.FromFile(strPath + "\\min_ungreen.png");
+                    pictureBoxMin.BackgroundImage = Image.FromFile(System.IO.Path.Combine(strPath, "min_ungreen.png"));
                     break;
             }
         }
