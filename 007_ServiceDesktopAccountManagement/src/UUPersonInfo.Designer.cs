@@ -1,3 +1,5 @@
+using ServiceDesktop.Controls;
+
 namespace ServiceDesktop.AccountManagement
 {
     partial class UUPersonInfo

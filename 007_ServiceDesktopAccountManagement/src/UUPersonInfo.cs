@@ -13,6 +13,7 @@ using ServiceDesktop.EnterpriseAuth.Interface.Services;
 using ServiceDesktop.Controls;
 using ServiceDesktop.Log;
 using ServiceDesktop.Utils;
+using ServiceDesktop.U8Login;
 
 namespace ServiceDesktop.AccountManagement
 {
@@ -85,7 +86,7 @@ namespace ServiceDesktop.AccountManagement
             // Only a signed-in user gets an avatar and editable fields. Otherwise every input is
             // made read-only and the method returns before any user data is loaded, so only the
             // enterprise tab has content.
-            if (_userSelectService.CurrentState == UserState.SignIn)
+            if (_userSelectService.CurrentState == UserState.Online)
             {
 
                 string sHeadPath = Path.Combine(PathConfig.UULogin, _userSelectService.CurrentUser.UserName + "\\mhead.jpg");
@@ -393,7 +394,7 @@ namespace ServiceDesktop.AccountManagement
             // Nothing happens unless the user is signed in. Only the personal-info and
             // change-password panels have submit actions; the other tabs fall through doing
             // nothing.
-            if (_userSelectService.CurrentState == UserState.SignIn) //在线状态
+            if (_userSelectService.CurrentState == UserState.Online) //在线状态
             {
                 if (panPerson.Visible)
                 {
@@ -894,7 +895,7 @@ namespace ServiceDesktop.AccountManagement
         private void LoadBoundAccounts()
         {
             // Signed-out users get an empty grid without any service call.
-            if (_userSelectService.CurrentState != UserState.SignIn)
+            if (_userSelectService.CurrentState != UserState.Online)
                 return;
 
             try

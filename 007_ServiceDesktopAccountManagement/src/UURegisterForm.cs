@@ -76,7 +76,7 @@ namespace ServiceDesktop.AccountManagement
         /// </summary>
         private void txtUserName_Enter(object sender, EventArgs e)
         {
-            var control = sender as UserControl;
+            var control = sender as Control;
             if(control != null)
             {
                 var name = control.Name;
@@ -152,7 +152,7 @@ namespace ServiceDesktop.AccountManagement
         private void txtUserName_Leave(object sender, EventArgs e)
         {
             string pattern = string.Empty;
-            var control = sender as UserControl;
+            var control = sender as Control;
             if (control != null)
             {
                 var name = control.Name;

@@ -1,3 +1,4 @@
+using LeftTabHeader = ServiceDesktop.Controls.LeftTabHeader;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using LeftTabHeader = ServiceDesktop.Controls.LeftTabHeader;
 using ServiceDesktop.Infrastructure.Plugins;
 using System;
 using System.Collections.Generic;

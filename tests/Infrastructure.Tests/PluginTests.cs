@@ -160,6 +160,10 @@ namespace Infrastructure.Tests
         {
             return SelectUser();
         }
+
+        public void UnSelectUser()
+        {
+        }
     }
 
     internal class NotCalled : IAccountService, IEnterpriseAuthService, IActionRecordService

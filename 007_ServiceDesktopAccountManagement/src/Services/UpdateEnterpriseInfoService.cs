@@ -1,3 +1,4 @@
+using ServiceDesktop.AccountManagement.Interface;
 using ServiceDesktop.AccountManagement.Interface.Services;
 using ServiceDesktop.AccountManagement.ServiceProxies;
 using ServiceDesktop.Utils;

@@ -7,6 +7,7 @@ using System;
 using System.Threading;
 using System.Timers;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
 using ServiceDesktop.AccountManagement.Interface;
 using Timer = System.Timers.Timer;
 
@@ -57,6 +58,7 @@ namespace ServiceDesktop.AccountManagement.Services
             }
         }
 
+        [EventPublication("UserStateChanged", PublicationScope.Global)]
         public event System.EventHandler<UserStateChangedEventArgs> UserStateChanged;
 
         [ServiceDependency]

@@ -72,7 +72,7 @@ namespace ServiceDesktop.AccountManagement.Views
             this.btnRegister.Visible = true;
             this.btnUserName.Visible = false;
         }
-        private static void SetFontStyle(System.Reactive.EventPattern<EventArgs> e, FontStyle style)
+        private static void SetFontStyle(System.Reactive.EventPattern<object> e, FontStyle style)
         {
             var label = e.Sender as Label;
             // A new Font on each hover; the face and size match the control's own 12pt YaHei font.

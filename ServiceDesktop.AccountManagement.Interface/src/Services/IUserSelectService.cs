@@ -29,5 +29,10 @@ namespace ServiceDesktop.AccountManagement.Interface.Services
         /// state while it runs.
         /// </summary>
         UserData SelectUser(Func<UserInfo> loginFunc, bool enableLoggingState);
+
+        /// <summary>
+        /// Signs the current user out (Offline).
+        /// </summary>
+        void UnSelectUser();
     }
 }

@@ -8,7 +8,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using ImageUtils = ServiceDesktop.Controls.ImageUtils;
 
-namespace UFIDA.SolroVan
+namespace ServiceDesktop.Controls
 {
 	public class LeftTabHeader : UserControl
 	{
