@@ -1,6 +1,6 @@
 using ServiceDesktop.EnterpriseAuth.Interface;
 
-namespace ServiceDesktop.AccountManagement
+namespace ServiceDesktop.AccountManagement.Interface.Services
 {
     /// <summary>
     /// A U8 user (of the licence's service sign, on an application server) linked to the iSD
