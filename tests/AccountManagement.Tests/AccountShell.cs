@@ -44,6 +44,7 @@ namespace AccountManagement.Tests
     internal class AccountShell : FormShellApplication<WorkItem, ShellForm>, IModuleEnumerator
     {
         public readonly List<UserStateChangedEventArgs> Changes = new List<UserStateChangedEventArgs>();
+        public readonly Licence Licence = new Licence();
 
         public WorkItem Root { get { return RootWorkItem; } }
         public ShellForm Form { get { return Shell; } }
@@ -65,7 +66,7 @@ namespace AccountManagement.Tests
         protected override void AddServices()
         {
             RootWorkItem.Services.Add<IModuleEnumerator>(this);
-            RootWorkItem.Services.Add<IEnterpriseAuthService>(new NoLicence());
+            RootWorkItem.Services.Add<IEnterpriseAuthService>(Licence);
         }
 
         protected override void Start()
@@ -74,15 +75,21 @@ namespace AccountManagement.Tests
 
         /// <summary>
         /// Waits, running the UI thread's messages (the status bar gets its changes there), until
-        /// the topic has delivered the given number of changes.
+        /// the condition holds or five seconds pass.
         /// </summary>
-        public UserStateChangedEventArgs WaitForChange(int count)
+        public static void WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && Changes.Count < count; i++)
+            for (int i = 0; i < 100 && !condition(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
+        }
+
+        /// <summary>The last change, once the topic has delivered the given number of them.</summary>
+        public UserStateChangedEventArgs WaitForChange(int count)
+        {
+            WaitFor(() => Changes.Count >= count);
             lock (Changes)
                 return Changes.Last();
         }
@@ -100,10 +107,11 @@ namespace AccountManagement.Tests
         }
     }
 
-    internal class NoLicence : IEnterpriseAuthService
+    /// <summary>The licence that the EnterpriseAuth module reads; none unless a test sets it.</summary>
+    internal class Licence : IEnterpriseAuthService
     {
         public ReadDogError ReadDogError { get { return default(ReadDogError); } }
-        public ProductData ProductData { get { return null; } }
+        public ProductData ProductData { get; set; }
         public ServiceProviderInfo ServiceProviderInfo { get { return null; } }
         public event EventHandler<ProductDataEventArgs> GotProductData { add { } remove { } }
         public event EventHandler<ServiceProviderInfoEventArgs> GotServiceProviderInfo { add { } remove { } }
@@ -113,14 +121,14 @@ namespace AccountManagement.Tests
 
     /// <summary>
     /// Answers the account service's calls on 127.0.0.1 (FeedBackURL points here): Answer gets the
-    /// operation and the posted UserInfo and returns the status and the UserInfo to send back.
+    /// operation and the posted XML and returns the reply.
     /// </summary>
     internal class AccountServer : IXmlLoader
     {
         private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(UserInfo));
         private static HttpListener _listener;
         private static string _url;
-        public static Func<string, UserInfo, Tuple<int, UserInfo>> Answer;
+        public static Func<string, XElement, XElement> Answer;
 
         public static void Start()
         {
@@ -141,25 +149,34 @@ namespace AccountManagement.Tests
             return doc;
         }
 
+        public static UserInfo Read(XElement request)
+        {
+            return (UserInfo)Serializer.Deserialize(request.CreateReader());
+        }
+
+        /// <summary>The account service's reply: the status, with the user when given.</summary>
+        public static XElement Reply(int status, UserInfo user = null)
+        {
+            var result = new XElement("Result", new XElement("Status", status));
+            if (user != null)
+            {
+                var doc = new XDocument();
+                using (XmlWriter writer = doc.CreateWriter())
+                    Serializer.Serialize(writer, user);
+                result.Add(doc.Root);
+            }
+            return result;
+        }
+
         private static void Serve()
         {
             while (true)
             {
                 HttpListenerContext context = _listener.GetContext();
-                string operation = context.Request.Url.Segments.Last();
-                UserInfo request;
+                XElement request;
                 using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                    request = (UserInfo)Serializer.Deserialize(reader);
-                Tuple<int, UserInfo> answer = Answer(operation, request);
-                var result = new XElement("Result", new XElement("Status", answer.Item1));
-                if (answer.Item2 != null)
-                {
-                    var user = new XDocument();
-                    using (XmlWriter writer = user.CreateWriter())
-                        Serializer.Serialize(writer, answer.Item2);
-                    result.Add(user.Root);
-                }
-                byte[] body = Encoding.UTF8.GetBytes(result.ToString());
+                    request = XElement.Parse(reader.ReadToEnd());
+                byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.Url.Segments.Last(), request).ToString());
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using ServiceDesktop.AccountManagement;
 using ServiceDesktop.AccountManagement.Interface;
 using ServiceDesktop.AccountManagement.Interface.Services;
@@ -18,16 +19,21 @@ namespace AccountManagement.Tests
     {
         private static int _tokens;
 
-        /// <summary>zhang/secret signs in with a new token; a token check answers tokenStatus.</summary>
-        private static Tuple<int, UserInfo> Answer(string operation, UserInfo request, int tokenStatus)
+        /// <summary>
+        /// zhang/secret (or the MD5 of secret, marked hashed) signs in with a new token; a token
+        /// check answers tokenStatus.
+        /// </summary>
+        internal static XElement Answer(string operation, XElement xml, int tokenStatus)
         {
             if (operation != "U8USER_VERIFY_ENDUSER")
-                return Tuple.Create(500, (UserInfo)null);
+                return AccountServer.Reply(500);
+            UserInfo request = AccountServer.Read(xml);
             if (request.Password == null)
-                return Tuple.Create(tokenStatus, (UserInfo)null);
-            if (request.UserName == "zhang" && request.Password == "secret")
-                return Tuple.Create(200, new UserInfo { UserName = "zhang", Name = "张三", AppToken = "token-" + ++_tokens });
-            return Tuple.Create(400101, (UserInfo)null);
+                return AccountServer.Reply(tokenStatus);
+            string password = request.IsHashedPwd ? "5ebe2294ecd0e0f08eab7690d2a6ee69" : "secret";
+            if (request.UserName == "zhang" && request.Password == password)
+                return AccountServer.Reply(200, new UserInfo { UserName = "zhang", Name = "张三", AppToken = "token-" + ++_tokens });
+            return AccountServer.Reply(400101);
         }
 
         [Fact]
@@ -111,9 +117,9 @@ namespace AccountManagement.Tests
         {
             AccountShell shell = AccountShell.Launch();
             IAccountService accounts = shell.Root.Services.Get<IAccountService>();
-            AccountServer.Answer = (operation, request) => operation == "U8USER_VERIFY_SERVICEUSER"
-                ? Tuple.Create(request.UserName == "admin" ? 200 : 400107, new UserInfo { UserName = request.UserName, IsAdmin = true })
-                : Tuple.Create(500, (UserInfo)null);
+            AccountServer.Answer = (operation, xml) => operation == "U8USER_VERIFY_SERVICEUSER"
+                ? AccountServer.Reply(AccountServer.Read(xml).UserName == "admin" ? 200 : 400107, new UserInfo { IsAdmin = true })
+                : AccountServer.Reply(500);
 
             Assert.True(accounts.CheckIsAdmin("admin"));
             Assert.Contains("400107", Assert.Throws<Exception>(() => accounts.CheckIsAdmin("nobody")).Message);
