@@ -289,7 +289,8 @@ namespace UFIDA.U8.ECE.UTU.Common
 
         public static string GetFilePath(string relativePath)
         {
-            return Path.Combine(GetCurrentWorkDirectory(), relativePath);
+            // The callers write Windows paths (Themes\Default); elsewhere the separator differs.
+            return Path.Combine(GetCurrentWorkDirectory(), relativePath.Replace('\\', Path.DirectorySeparatorChar));
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using UFIDA.U8.ECE.UTU.Common.Contracts;
 using System.Windows.Forms;
 using Infragistics.Win;
 using System.Drawing;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls;
 
 namespace UFIDA.U8.ECE.UTU.Common.UIControls
 {

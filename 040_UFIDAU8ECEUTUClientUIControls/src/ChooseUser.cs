@@ -13,7 +13,6 @@ using UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
-using UFIDA.U8.ECE.UTU.Client.UTUBase;
 using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.Properties;
 using Infragistics.Win;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls

@@ -1,4 +1,3 @@
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.Properties;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
 {

@@ -5,10 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
-using UFIDA.U8.ECE.UTU.Client.UI.Base.UTUConfig;
+using static UFIDA.U8.ECE.UTU.Client.UI.Base.UTUConfig;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
-using UFIDA.U8.ECE.UTU.UIResource;
 using System.Globalization;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls;
 using Infragistics.Win;
@@ -19,7 +18,6 @@ using UFIDA.U8.ECE.UTU.Client.UI.Controls.AccountUserControl;
 using System.Drawing;
 using UFIDA.U8.ECE.UTU.Common.Client;
 using System.Net.Sockets;
-using UFIDA.U8.ECE.UTU.Common.Web;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
 {

@@ -10,7 +10,6 @@ using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.AccountUserControl;
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.Search;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.SystemOptionMenu;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.U8Portal;

@@ -1,6 +1,4 @@
 using System.Drawing;
-using UFIDA.U8.ECE.UTU.Client.UI.Core.ResourcesManager;
-using UFIDA.U8.ECE.UTU.Client.UI.Resource;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
 {

@@ -11,7 +11,6 @@ using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Chat;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common;
-using UFIDA.U8.ECE.UTU.Client.UI.Base.MsgHandling;
 using ESPlus.FileTransceiver;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls

@@ -8,6 +8,7 @@ using Infragistics.Win.UltraWinTree;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Tree;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Tree.Strategy;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls;
 
 namespace UFIDA.U8.ECE.UTU.Common.UIControls.Choose
 {

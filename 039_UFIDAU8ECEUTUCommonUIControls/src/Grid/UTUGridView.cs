@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls;
 
 namespace UFIDA.U8.ECE.UTU.Common.UIControls.Grid
 {

@@ -9,7 +9,6 @@ using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Common;
 using ESBasic.Helpers;
-using UFIDA.U8.ECE.UTU.Common.BusinessForms;
 using System.Drawing;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Chat

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
 using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
-using UFIDA.U8.ECE.UTU.Common.Contracts.Msg;
-using UFIDA.U8.ECE.UTU.Common.Contracts.Org;
 
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Chat

@@ -8,7 +8,6 @@ using System.Net;
 
 using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.UIControls;
-using UFIDA.U8.ECE.UTU.Common.Converter;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;

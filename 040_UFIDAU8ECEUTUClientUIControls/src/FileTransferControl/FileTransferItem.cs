@@ -9,7 +9,6 @@ using System.IO;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Common;
 using System.Runtime.InteropServices;
-using UFIDA.U8.ECE.UTU.Client.UIResource;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.FileTransferControl
 {

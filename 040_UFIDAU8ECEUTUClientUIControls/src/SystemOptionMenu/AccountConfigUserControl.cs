@@ -8,7 +8,6 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.SystemOptionMenu
     using System.Windows.Forms;
     using UFIDA.U8.ECE.UTU.Client.UI.Base;
     using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
-    using UFIDA.U8.ECE.UTU.Client.UI.Data;
     using UFIDA.U8.ECE.UTU.Common;
     using UFIDA.U8.ECE.UTU.Common.Contracts;
     using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;

@@ -2,7 +2,6 @@ using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
 using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Menu;
-using UFIDA.U8.ECE.UTU.UIResource;
 using UFIDA.U8.Portal.Controls;
 using System;
 using System.ComponentModel;

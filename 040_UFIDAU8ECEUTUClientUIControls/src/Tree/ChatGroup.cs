@@ -1,6 +1,5 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using UFIDA.U8.ECE.UTU.UIResource;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
 {

@@ -1,19 +1,13 @@
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
 {
-    using Infragistics.Shared;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinTree;
     using UFIDA.U8.ECE.UTU.Client.UI.Base;
     using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
-    using UFIDA.U8.ECE.UTU.Client.UI.Controls.Login.DataSource;
-    using UFIDA.U8.ECE.UTU.Client.UI.Controls.Panel;
-    using UFIDA.U8.ECE.UTU.Client.UI.Controls.Presenter;
     using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
-    using UFIDA.U8.ECE.UTU.Client.UI.Controls.UTUCustomControls;
     using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
     using UFIDA.U8.ECE.UTU.Common;
     using UFIDA.U8.ECE.UTU.Common.Contracts;
-    using UFIDA.U8.ECE.UTU.Common.Contracts.Message;
     using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
     using UFIDA.U8.ECE.UTU.Common.MessageProcess;
     using System;

@@ -10,9 +10,6 @@ using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
 using UFIDA.U8.ECE.UTU.Common.MessageProcess;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Menu;
-using UFIDA.U8.ECE.UTU.Client.UI.Base.Contracts;
-using UFIDA.U8.ECE.UTU.ProxyWcf.UserManager;
-using UFIDA.U8.ECE.UTU.UIControls.Resource;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree

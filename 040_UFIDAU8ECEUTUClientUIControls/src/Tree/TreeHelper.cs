@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.LeftTabs;
 using Infragistics.Win.UltraWinTree;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
 

@@ -1,4 +1,3 @@
-using UFIDA.U8.ECE.UTU.UIResource;
 using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree

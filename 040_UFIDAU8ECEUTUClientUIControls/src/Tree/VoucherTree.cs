@@ -8,20 +8,13 @@ using System.Windows.Forms;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.ContextMenu;
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.Dialog;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree.Nodes;
 using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
-using UFIDA.U8.ECE.UTU.Common.Interface.Client;
 using UFIDA.U8.ECE.UTU.Common.MessageProcess;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Menu;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Tray;
-using UFIDA.U8.ECE.UTU.Common.Utility;
-using UFIDA.U8.ECE.UTU.Client.UI.Properties;
-using UFIDA.U8.ECE.UTU.Client.Base.Common;
-using Errors = UFIDA.U8.ECE.UTU.Common.UIControls.Errors;
 using Infragistics.Win.UltraWinToolTip;
 
 

@@ -1,6 +1,4 @@
 using System;
-using UFIDA.U8.ECE.UTU.Client.UI.Controls.Properties;
-using UFIDA.U8.ECE.UTU.Client.Contract;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy

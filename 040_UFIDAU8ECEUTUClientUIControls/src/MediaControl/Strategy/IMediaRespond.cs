@@ -3,8 +3,6 @@ using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
 {
-    using UFIDA.U8.ECE.UTU.Client.Contract;
-    using UFIDA.U8.ECE.UTU.Client.UI.Controls.Properties;
 
     /// <summary>
     /// Answering side of a media request. IsSucess is read-only, so only the implementation decides

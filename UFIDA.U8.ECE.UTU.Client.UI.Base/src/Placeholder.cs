@@ -1,0 +1,1 @@
+namespace UFIDA.U8.ECE.UTU.Client.UI.Base { }
