@@ -1,1 +1,0 @@
-namespace UFIDA.U8.ECE.UTU.Client.UI.Base { }
