@@ -60,16 +60,4 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
         public string NewName { get; set; }
         public string UID { get; set; }
     }
-
-    public class PushOffEventArgs : EventArgs
-    {
-        public GroupIDContract GroupID { get; set; }
-    }
-
-    /// <summary>A person to chat with, and whether a file is to be sent to them.</summary>
-    public class ContactClickEventArgs : EventArgs
-    {
-        public string ContactID { get; set; }
-        public bool IsSendFile { get; set; }
-    }
 }

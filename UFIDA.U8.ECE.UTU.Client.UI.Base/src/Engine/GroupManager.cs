@@ -4,6 +4,7 @@ using System.Linq;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
+using UFIDA.U8.ECE.UTU.Client.UI.Base;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
 {

@@ -5,6 +5,7 @@ using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
 using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
+using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Common.MessageProcess;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
