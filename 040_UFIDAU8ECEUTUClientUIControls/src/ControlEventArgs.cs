@@ -38,6 +38,6 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
     /// <summary>A page of the settings window; ConfigChanaged tells the window that it has unsaved changes.</summary>
     public interface IUTUSystemConfig
     {
-        event EventHandler ConfigChanaged;
+        event EventHandler<EventArgs> ConfigChanaged;
     }
 }
