@@ -20,11 +20,12 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base
     {
         private static UTUConfig _instance;
         private readonly string _path;
+        private readonly List<UserConfig> _all = new List<UserConfig>();
 
         private UTUConfig(string path)
         {
             _path = path;
-            UserConfigs = new List<UserConfig>();
+            UserConfigs = _all;
             CurrentCulture = "zh-CN";
             if (!System.IO.File.Exists(path))
             {
@@ -36,7 +37,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base
             DefaultServerID = Utlis.GetXAttributeValue(root, "DefaultServerID", 0L);
             foreach (XElement element in root.Elements("User"))
             {
-                UserConfigs.Add(new UserConfig
+                _all.Add(new UserConfig
                 {
                     UserID = Utlis.GetXAttributeValue<string>(element, "UserID", null),
                     ServerID = Utlis.GetXAttributeValue(element, "ServerID", 0L),
@@ -58,16 +59,19 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base
         public string CurrentCulture { get; set; }
         public string DefaultUserID { get; set; }
         public long DefaultServerID { get; set; }
+        /// <summary>The accounts of the server last loaded by GetUserConfigsByServerID; at first all of them.</summary>
         public List<UserConfig> UserConfigs { get; private set; }
 
         public UserConfig GetUserConfig(string userID, long serverID)
         {
-            return UserConfigs.FirstOrDefault(config => config.ServerID == serverID && Utlis.UserIDIsEquals(config.UserID, userID));
+            return _all.FirstOrDefault(config => config.ServerID == serverID && Utlis.UserIDIsEquals(config.UserID, userID));
         }
 
+        /// <summary>Loads the accounts of this server into UserConfigs.</summary>
         public List<UserConfig> GetUserConfigsByServerID(long serverID)
         {
-            return UserConfigs.Where(config => config.ServerID == serverID).ToList();
+            UserConfigs = _all.Where(config => config.ServerID == serverID).ToList();
+            return UserConfigs;
         }
 
         /// <summary>The account's settings, added when it has none yet.</summary>
@@ -77,7 +81,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base
             if (config == null)
             {
                 config = new UserConfig { UserID = userID, ServerID = serverID, CurrentCulture = CurrentCulture };
-                UserConfigs.Add(config);
+                _all.Add(config);
             }
             return config;
         }
@@ -87,13 +91,14 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base
         {
             if (delete)
             {
+                _all.Remove(config);
                 UserConfigs.Remove(config);
             }
             XElement root = new XElement("UTUConfig",
                 new XAttribute("CurrentCulture", CurrentCulture ?? string.Empty),
                 new XAttribute("DefaultUserID", DefaultUserID ?? string.Empty),
                 new XAttribute("DefaultServerID", DefaultServerID));
-            foreach (UserConfig user in UserConfigs)
+            foreach (UserConfig user in _all)
             {
                 root.Add(new XElement("User",
                     new XAttribute("UserID", user.UserID ?? string.Empty),
