@@ -372,6 +372,16 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
+        /// <summary>Lets the user type the node's text; the tree's AfterLabelEdit follows.</summary>
+        public void BeginEdit()
+        {
+            if (Control != null && View.TreeView != null)
+            {
+                Control.LabelEdit = true;
+                View.BeginEdit();
+            }
+        }
+
         public void ExpandAll()
         {
             Expanded = true;

@@ -39,6 +39,22 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.UTUData
             return id;
         }
 
+        public void RenameGroup(string groupID, string name)
+        {
+            Execute("UPDATE ContactGroup SET Name = @Name WHERE ID = @ID", new Dictionary<string, object> { { "ID", groupID }, { "Name", name } });
+        }
+
+        public void DeleteGroup(string groupID)
+        {
+            Execute("DELETE FROM ContactGroupUser WHERE GroupID = @ID", new Dictionary<string, object> { { "ID", groupID } });
+            Execute("DELETE FROM ContactGroup WHERE ID = @ID", new Dictionary<string, object> { { "ID", groupID } });
+        }
+
+        public void RemovePersonFromGroup(string userID, string groupID)
+        {
+            Execute("DELETE FROM ContactGroupUser WHERE GroupID = @GroupID AND UserID = @UserID", new Dictionary<string, object> { { "GroupID", groupID }, { "UserID", userID } });
+        }
+
         /// <summary>Keeps the person's details, so that the groups can show them.</summary>
         public void AddPerson(PersonInfo person)
         {
