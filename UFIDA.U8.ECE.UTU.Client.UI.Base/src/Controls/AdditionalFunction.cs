@@ -5,10 +5,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Controls
     /// <summary>A side panel of a chat window (a request, a call, a remote desktop), shown under its code.</summary>
     public abstract class AdditionalFunction
     {
-        private Panel _container;
-
         protected AdditionalFunction(IChatForm chatView, string title, string code)
         {
+            Container = new Panel();
             ChatView = chatView;
             Title = title;
             Code = code;
@@ -18,11 +17,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Controls
         public string Title { get; private set; }
         public string Code { get; private set; }
 
-        /// <summary>The panel, made the first time it is asked for.</summary>
-        public Panel Container
-        {
-            get { return _container ?? (_container = GetAdditionalControl()); }
-        }
+        /// <summary>The panel that GetAdditionalControl fills and the chat window shows.</summary>
+        public Panel Container { get; private set; }
 
         public abstract Panel GetAdditionalControl();
     }
