@@ -349,7 +349,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             searchText.LostFocus += new EventHandler(searchText_LostFocus);
             searchText.KeyDown += new KeyEventHandler(searchText_KeyDown);
             searchText.TextChanged += new EventHandler(searchText_TextChanged);
-            this.BtnClear.Image = UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls.Theme.SetBackImage("BtnClear.png");
+            this.BtnClear.Image = UFIDA.U8.ECE.UTU.Client.UI.Controls.Theme.SetBackImage("BtnClear.png");
             this.BtnClear.Click += new EventHandler(this.BtnClear_Click);
             this.BtnClear.Visible = false;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
+using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using static UFIDA.U8.ECE.UTU.Client.UI.Base.UTUConfig;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
@@ -121,7 +122,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 try
                 {
                     LoginReturnInfoContract result = Engine.LoginByU8Token(uuserID, pwd, token, server);
-                    if (result.LoginResult == LoginResultEnum.Success)
+                    if (result.LoginResult == LoginResultEnum.Succeed)
                     {
                         if (this.cm != null)
                         {
@@ -179,7 +180,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                               // The stored password is decrypted for this call. This path does not
                               // call SaveSetting, so the saved config is left as it was.
                               LoginReturnInfoContract result = Engine.Login(config.UserID, UserConfig.Decrypt(config.Password), config.Server, new LoginToken() { OnlineState = config.OnlineState });
-                              if (result.LoginResult == LoginResultEnum.Success)
+                              if (result.LoginResult == LoginResultEnum.Succeed)
                               {
                                   if (this.cm != null)
                                       this.Invoke(new MethodInvoker(this.cm));
@@ -285,7 +286,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
 
                 // Only Fail stops here. Any other LoginResult value goes on to save settings and
                 // raise the completion event.
-                if (result.LoginResult == LoginResultEnum.Fail)
+                if (result.LoginResult == LoginResultEnum.Failed)
                 {
                     this.SetToLogin();
                     this.IsLogin = false;
@@ -437,7 +438,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             // The state is Blank and the language comes from the system culture.
             if (string.IsNullOrEmpty(UTUConfig.Instance.DefaultUserID) || UTUConfig.Instance.DefaultServerID <= 0)
             {
-                this.OnlineStateComboEditor.SelectedOnlineState = Common.MessageProcess.OnlineStateEnum.Blank;
+                this.OnlineStateComboEditor.SelectedOnlineState = Common.MessageProcess.OnlineStateEnum.Online;
                 this.languageComboEditor1.SelectedLanguage = this.DefaultLanguage;
             }
             else
@@ -460,7 +461,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 }
                 else
                 {
-                    this.OnlineStateComboEditor.SelectedOnlineState = Common.MessageProcess.OnlineStateEnum.Blank;
+                    this.OnlineStateComboEditor.SelectedOnlineState = Common.MessageProcess.OnlineStateEnum.Online;
                     this.languageComboEditor1.SelectedLanguage = UTUConfig.Instance.CurrentCulture;
                 }
             }
@@ -551,7 +552,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             //---登录客户端由于账套改变，影响到所在的语言、在线状态---//
             this.languageComboEditor1.SelectedLanguage = "zh-CN";
             this.chbAutoLogin.Checked = false;
-            this.OnlineStateComboEditor.SelectedOnlineState = Common.MessageProcess.OnlineStateEnum.Blank;
+            this.OnlineStateComboEditor.SelectedOnlineState = Common.MessageProcess.OnlineStateEnum.Online;
 
         }
 

@@ -1005,7 +1005,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                                       ? new Point(_mainForm.Left - _floatForm.Width - 1, Control.MousePosition.Y)
                                       : new Point(_mainForm.Right + 1, Control.MousePosition.Y);
                 }
-                if (tree.TreeType== UTUTreeTypeEnum.OrgTree)
+                if (tree.TreeType== TreeTypeEnum.OrgTree)
                 {
                     _floatForm.PersonInfo = (node as PersonNode).Person;
                

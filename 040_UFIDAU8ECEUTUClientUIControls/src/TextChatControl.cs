@@ -222,21 +222,21 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         /// </summary>
         private void SetToolbarVisible(FormType formType)
         {
-            btn_Addperson.Visible = (formType != FormType.Single && formType != FormType.DocDiscuss);
-            btn_MoreChat.Visible = formType == FormType.Single;
-            btn_PushOff.Visible = (formType != FormType.Single && formType != FormType.DocDiscuss);
-            btn_Transfer.Visible = formType == FormType.Single;
-            btnVideo.Visible = formType == FormType.Single;
-            btnAudio.Visible = formType == FormType.Single;
+            btn_Addperson.Visible = (formType != FormType.Normal && formType != FormType.DocDiscuss);
+            btn_MoreChat.Visible = formType == FormType.Normal;
+            btn_PushOff.Visible = (formType != FormType.Normal && formType != FormType.DocDiscuss);
+            btn_Transfer.Visible = formType == FormType.Normal;
+            btnVideo.Visible = formType == FormType.Normal;
+            btnAudio.Visible = formType == FormType.Normal;
 
-            btnRemote.Visible = formType == FormType.Single;
+            btnRemote.Visible = formType == FormType.Normal;
             if (_toUserIDs != null && _toUserIDs.Count > 0 && Utlis.UserIDIsEquals(_toUserIDs[0], CurrentUserID))
             {
                 btn_Transfer.Enabled = false;
             }
             // The offset is applied on each assignment of a non-Single type, so two such
             // assignments move the editor 60 px.
-            if (formType != FormType.Single)
+            if (formType != FormType.Normal)
             {
                 this.ultraComboEditor2.Left -= 30;
             }
@@ -358,14 +358,14 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 SetupTimer();
                 SetThemes();
 
-                if (_formtype != FormType.Single)
+                if (_formtype != FormType.Normal)
                 {
                     btnPersonInfo.Visible = false;
                 }
                 InitFontStyle();
                 // While the online state is unknown, the buttons that change chat membership start
                 // disabled.
-                if (UTUContext.Current.ClientEngine.CurrentUserOnlineState == OnlineStateEnum.Unkown)
+                if (UTUContext.Current.ClientEngine.CurrentUserOnlineState == OnlineStateEnum.Offline)
                 {
                     SetBtnMoreChatAndAppPersonEnble(false);
                 }
@@ -1102,7 +1102,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         /// </summary>
         private void send_webBrowser_Message_Sending(TextImageContact contract)
         {
-            if (this.ClientEngine == null || ClientEngine.CurrentUserOnlineState == OnlineStateEnum.Unkown)
+            if (this.ClientEngine == null || ClientEngine.CurrentUserOnlineState == OnlineStateEnum.Offline)
             {
                 MessageBox.Show(TextResource.OfflineRetrySignin);
                 return;
@@ -1142,7 +1142,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 contract.FromUserName = String.Empty;
                 ChatMsgOperation operation = new ChatMsgOperation();
                 //检查当前窗体还处于单窗体聊天状态
-                if (_formtype == FormType.Single)
+                if (_formtype == FormType.Normal)
                 {
                     // A single chat goes both directly to the recipients and through the server
                     // with a null receiver list.
@@ -1317,7 +1317,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         /// </summary>
         void SaveSystemMsg(string msg)
         {
-            if (_formtype == FormType.Single)
+            if (_formtype == FormType.Normal)
             {
                 TextImageContact contract = new TextImageContact();
                 contract.ChatID = this.ChatID;

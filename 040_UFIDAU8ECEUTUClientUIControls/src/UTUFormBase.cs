@@ -9,6 +9,7 @@ using SkinSE;
 using System.Reflection;
 using UFIDA.U8.ECE.UTU.Common.UIControls.Tool;
 using UFIDA.U8.ECE.UTU.Common.UIControls;
+using UFIDA.U8.ECE.UTU.Common.UIControls.Tray;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Chat;
 using System.ComponentModel;
 using System.IO;

@@ -18,10 +18,10 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         /// </summary>
         internal static readonly UTUContractTuple<OnlineStateEnum, string>[] UsersStatus = new UTUContractTuple<OnlineStateEnum, string>[]
         {
-            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.OnLine, TextResource.Online),
-            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.TempLeave, TextResource.Busy),
+            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Online, TextResource.Online),
+            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Busy, TextResource.Busy),
             new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Leave, TextResource.Away),
-            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.OffLine, TextResource.Offline),
+            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Offline, TextResource.Offline),
         };
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             { 
                 // With nothing selected the control reports offline rather than throwing.
                 if(this.SelectedItem == null)
-                    return OnlineStateEnum.OffLine;
+                    return OnlineStateEnum.Offline;
 
                 return ((UTUContractTuple<OnlineStateEnum, string>)SelectedItem).Item1;
             }

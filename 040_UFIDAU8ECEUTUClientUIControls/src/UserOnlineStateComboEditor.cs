@@ -16,10 +16,10 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         /// </summary>
         internal UTUContractTuple<OnlineStateEnum, string>[] UsersStatus = new UTUContractTuple<OnlineStateEnum, string>[]
         {
-            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.OnLine, TextResource.Online),
-            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.TempLeave, TextResource.Busy),
+            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Online, TextResource.Online),
+            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Busy, TextResource.Busy),
             new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Leave, TextResource.Away),
-            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.OffLine, TextResource.Offline),
+            new UTUContractTuple<OnlineStateEnum, string>(OnlineStateEnum.Offline, TextResource.Offline),
         };
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 // With nothing selected the editor reports offline, the same as the plain combo
                 // box.
                 if (this.SelectedItem == null)
-                    return OnlineStateEnum.OffLine;
+                    return OnlineStateEnum.Offline;
 
                 return (OnlineStateEnum)this.SelectedItem.DataValue;
             }
@@ -151,9 +151,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         {
             switch (state)
             {
-                case OnlineStateEnum.TempLeave: return Theme.SetBackImage("img_BeBusy.png");
+                case OnlineStateEnum.Busy: return Theme.SetBackImage("img_BeBusy.png");
                 case OnlineStateEnum.Leave: return Theme.SetBackImage("img_ToLeave.png");
-                case OnlineStateEnum.OffLine: return Theme.SetBackImage("img_OffLine.png");
+                case OnlineStateEnum.Offline: return Theme.SetBackImage("img_OffLine.png");
                 default: return Theme.SetBackImage("img_OnLine.png");
             }
         }
@@ -176,9 +176,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             {
                 switch((OnlineStateEnum)item.DataValue)
                 {
-                    case OnlineStateEnum.TempLeave: item.DisplayText = TextResource.Busy; break; 
+                    case OnlineStateEnum.Busy: item.DisplayText = TextResource.Busy; break; 
                     case OnlineStateEnum.Leave: item.DisplayText = TextResource.Away; break; 
-                    case OnlineStateEnum.OffLine: item.DisplayText = TextResource.Offline; break;
+                    case OnlineStateEnum.Offline: item.DisplayText = TextResource.Offline; break;
                     default: item.DisplayText = TextResource.Online; break;
                 }
                 

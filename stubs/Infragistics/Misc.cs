@@ -50,7 +50,7 @@ namespace Infragistics.Win.UltraWinProgressBar
         public Appearance FillAppearance { get; set; }
         public new ProgressBarStyle Style { get; set; }
         public new UIElementBorderStyle BorderStyle { get; set; }
-        public bool UseOsThemes { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
     }
 }
 

@@ -40,15 +40,41 @@ namespace Infragistics.Win.UltraWinTabControl
         private UltraTabPageControl _tabPage;
         private string _text = string.Empty;
 
+        private Appearance _appearance;
+        private bool _visible = true;
+
         public UltraTab()
         {
             Appearance = new Appearance();
             SelectedAppearance = new Appearance();
-            Appearance.Changed += (sender, e) => ShowOnPage();
         }
 
         internal UltraTabControl Control { get; set; }
-        public Appearance Appearance { get; private set; }
+
+        public Appearance Appearance
+        {
+            get { return _appearance; }
+            set
+            {
+                _appearance = value ?? new Appearance();
+                _appearance.Changed += (sender, e) => ShowOnPage();
+                ShowOnPage();
+            }
+        }
+
+        /// <summary>A hidden tab leaves the tab strip.</summary>
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                _visible = value;
+                if (Control != null)
+                {
+                    Control.ShowTabs();
+                }
+            }
+        }
         public Appearance SelectedAppearance { get; set; }
         public string ForceApplyResources { get; set; }
         public string Key { get; set; }
@@ -190,7 +216,7 @@ namespace Infragistics.Win.UltraWinTabControl
                 TabPages.Clear();
                 foreach (UltraTab tab in Tabs)
                 {
-                    if (tab.TabPage != null)
+                    if (tab.TabPage != null && tab.Visible)
                     {
                         TabPages.Add(tab.TabPage);
                         tab.ShowOnPage();

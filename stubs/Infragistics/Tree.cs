@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinTree
 
     public enum UltraTreeDisplayStyle { Standard, WindowsVista }
 
-    public enum Scrollbar { Default, Show, ShowIfNeeded, Hide }
+    public enum Scrollbar { Default, Show, ShowIfNeeded, Hide, Both }
 
     public class NodeEventArgs : EventArgs
     {
@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         public UltraTreeNode TreeNode { get; private set; }
-        public CheckState NewValue { get; private set; }
+        public CheckState NewValue { get; set; }
     }
 
     public delegate void AfterNodeChangedEventHandler(object sender, NodeEventArgs e);
@@ -652,7 +652,7 @@ namespace Infragistics.Win.UltraWinTree
             {
                 BeforeCheck(this, e);
             }
-            return !e.Cancel;
+            return !e.Cancel && e.NewValue == newValue;
         }
 
         internal void RaiseAfterCheck(UltraTreeNode node)

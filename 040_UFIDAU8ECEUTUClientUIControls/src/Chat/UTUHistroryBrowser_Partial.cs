@@ -192,7 +192,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Chat
                         trElement.AppendChild(tdElement);
                         htmlContentElement.AppendChild(trElement);
                     }
-                    if (contact.MsgType == (int)UTUMessageType.Notice)
+                    if (contact.MsgType == (int)UFIDA.U8.ECE.UTU.Common.Contracts.ChatManager.ChatMessageTypeEnum.SystemMessage)
                     {
                         if (!this.IsFind)
                         {

@@ -40,9 +40,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls
             _textBox.LostFocus += (sender, e) => ShowEmptyText();
         }
 
-        public event EventHandler SearchButtonClick;
+        public event EventHandler<EventArgs> SearchButtonClick;
 
-        public event EventHandler CloseButtonClick;
+        public event EventHandler<EventArgs> CloseButtonClick;
 
         public string EmptyText
         {
@@ -78,7 +78,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls
             }
         }
 
-        private void OnButtonClick(EventHandler handler, EventArgs e)
+        private void OnButtonClick(EventHandler<EventArgs> handler, EventArgs e)
         {
             if (handler != null)
             {

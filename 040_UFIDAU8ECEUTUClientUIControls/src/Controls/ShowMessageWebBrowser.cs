@@ -140,18 +140,18 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls
         {
             if (messageInfos == null)
             {
-                Utlis.WriteLog("消息为空！", LogLevelEnum.WARNING);
+                Utlis.WriteLog("消息为空！", LogLevelEnum.Error);
                 return;
             }
             if (this.Document == null)
             {
-                Utlis.WriteLog("Document为空！", LogLevelEnum.WARNING);
+                Utlis.WriteLog("Document为空！", LogLevelEnum.Error);
                 return;
             }
             HtmlElement tableBody = this.Document.GetElementById("tableBody");
             if (this.Document.Body == null || tableBody == null)
             {
-                Utlis.WriteLog("Body为空！", LogLevelEnum.WARNING);
+                Utlis.WriteLog("Body为空！", LogLevelEnum.Error);
                 return;
             }
             if (tableBody.InnerHtml != null)

@@ -145,7 +145,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.DocDiscussion
             right.PersonStates = left.PersonStates;
             enableEditOldResult = false;
             chooseControl = new ChooseControl(left, right, enableEditOldResult);
-            chooseControl.NodesCountChanged += new EventHandler<EventArgs>(chooseControl_NodesCountChanged);
+            chooseControl.NodesCountChanged += new EventHandler<Infragistics.Win.UltraWinTree.NodeEventArgs>(chooseControl_NodesCountChanged);
             pnlChoose.Controls.Add(chooseControl);
             chooseControl.Dock = DockStyle.Fill;
             chooseControl.Text = "已选择人员：";

@@ -188,7 +188,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
         private void OrgTree_MouseClick(object sender, MouseEventArgs e)
         {
             // No menu is offered while the current user is offline.
-            if (UTUContext.Current.ClientEngine.CurrentUserOnlineState == OnlineStateEnum.离线)
+            if (UTUContext.Current.ClientEngine.CurrentUserOnlineState == OnlineStateEnum.Offline)
                 return;
             
             // The menu is built lazily on the first click because Engine is only assigned in
@@ -239,7 +239,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
                 // Sending a file is hidden for yourself and for offline people. This overrides the
                 // visibility set just above it.
                 if ((Engine != null && Utlis.UserIDIsEquals(((PersonNode)treeView1.SelectedNode).Person.UserId, Engine.UserManager.CurrentUserID))
-                || ((PersonNode)treeView1.SelectedNode).PersonState == OnlineStateEnum.离线)
+                || ((PersonNode)treeView1.SelectedNode).PersonState == OnlineStateEnum.Offline)
                 {
                     contextMenuStrip1.MenuItemSendFile.Visible = false;
                 }
@@ -534,7 +534,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
                             }
                             else
                             {
-                                personNode.PersonState = OnlineStateEnum.离线;
+                                personNode.PersonState = OnlineStateEnum.Offline;
                             }
                         }
                         else

@@ -99,7 +99,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
             foreach (ContactGroupInfo group in _groups.GetGroups())
             {
                 string groupID = group.ID;
-                MenuItemMovePerson.DropDownItems.Add(new UTUToolStripMenuItem { Text = group.Name }).Click += (s, args) => AddToGroup(groupID);
+                UTUToolStripMenuItem item = new UTUToolStripMenuItem { Text = group.Name };
+                item.Click += (s, args) => AddToGroup(groupID);
+                MenuItemMovePerson.DropDownItems.Add(item);
             }
         }
 

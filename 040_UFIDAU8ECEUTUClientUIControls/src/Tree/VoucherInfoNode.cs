@@ -15,7 +15,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
             Key = VoucherInfo.GouopID.UID;
             Override.ShowExpansionIndicator=Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
             // Practice groups get the group icon; every other type gets the discussion icon.
-            Override.NodeAppearance.Image= VoucherInfo.GouopID.GroupType == GroupTypeEnum.Practice ? Theme.SetBackImage("IconGroup.png") : Theme.SetBackImage("IconDiscuss.png");
+            Override.NodeAppearance.Image= VoucherInfo.GouopID.GroupType == GroupTypeEnum.Voucher ? Theme.SetBackImage("IconGroup.png") : Theme.SetBackImage("IconDiscuss.png");
         }
 
 

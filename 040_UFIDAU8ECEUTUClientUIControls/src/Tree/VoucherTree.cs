@@ -170,7 +170,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
             }
             // Discussion groups are renamed on the server for all members; other group types only
             // change the local display name kept on this client.
-            if (GroupTypeEnum.Discussion == voucherInfoNode.VoucherInfo.GouopID.GroupType)
+            if (GroupTypeEnum.Normal == voucherInfoNode.VoucherInfo.GouopID.GroupType)
             {
                 this._engine.GroupManager.ChangeGroupName(voucherInfoNode.Text, voucherInfoNode.VoucherInfo.GouopID.UID);
             }

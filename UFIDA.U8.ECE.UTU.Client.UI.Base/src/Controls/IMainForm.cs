@@ -17,6 +17,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Controls
         /// <summary>Opens the chat window of a document's or several people's group.</summary>
         void ShowVoucherChatRoom(VoucherInfoContract voucherInfo);
 
+        /// <summary>The organisation's departments and people (List of DeptInfo) as the main panel holds them.</summary>
+        object OrgNodes { get; }
+
         /// <summary>Gives the open chat window of this chat another title.</summary>
         void UpdateChatFormText(string chatID, string text);
     }

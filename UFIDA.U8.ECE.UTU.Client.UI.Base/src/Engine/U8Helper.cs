@@ -20,6 +20,13 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
             return result == null || result.Item1 == null ? string.Empty : result.Item1;
         }
 
+        /// <summary>The document as HTML in a print template; null when the server cannot give it.</summary>
+        public string GetVoucherRelativesAndHtml(GetVoucherRelativesAndHtmlContract voucher)
+        {
+            UTUContractTuple<string> result = _engine.Query<UTUContractTuple<string>>((int)U8HelperMessageTypeEnum.GetVoucherRelativesAndHtml, voucher);
+            return result == null ? null : result.Item1;
+        }
+
         public GetVoucherTemplateContract GetVocherTemplates(U8CardNumContract cardNum)
         {
             return _engine.Query<GetVoucherTemplateContract>((int)U8HelperMessageTypeEnum.GetVoucherTemplate, cardNum);

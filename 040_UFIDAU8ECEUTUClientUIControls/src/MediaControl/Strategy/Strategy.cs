@@ -31,7 +31,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
 
         public void Request()
         {
-            UTUContext.Current.ClientEngine.MultimediaManager.RequestConnect(DestUserID, UTUMultimediaDeviceType.Audio);
+            UTUContext.Current.ClientEngine.MultimediaManager.RequestConnect(DestUserID, UTUMultimediaDeviceType.Microphone);
         }
         public void RequestSuccessed()
         {
@@ -241,9 +241,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
                 case ResponseTypeEnum.Accept:
                     this.RequestSuccessed();
                     break;
-                case ResponseTypeEnum.Success:
-                // Success and Complete both close the remote panel, not the request panel.
-                case ResponseTypeEnum.Complete:
+                // The end of the session closes the remote panel, not the request panel.
+                case ResponseTypeEnum.Disconnect:
                     this.ChatView.HideAdditional(this._remoteFunction.Code);
                     break;
                 case ResponseTypeEnum.Refuse:
@@ -401,11 +400,11 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
                 return;
             switch (e.ActionType)
             {
-                case ResponseTypeEnum.Complete:
+                case ResponseTypeEnum.Disconnect:
                     if (remoteForm != null)
                         remoteForm.Invoke(new MethodInvoker(() => { remoteForm.Close(); }));
                     break;
-                case ResponseTypeEnum.Time_Out:
+                case ResponseTypeEnum.Cancel:
                     // A timeout only hides the prompt. An open assistance window is left as it is.
                     this.ChatView.HideAdditional(this.Code);
                     break;
@@ -504,7 +503,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         {
             if (e.SourceUserID != this.DestUserID)
                 return;
-            if (e.DeviceType != UTUMultimediaDeviceType.Video)
+            if (e.DeviceType != UTUMultimediaDeviceType.Camera)
                 return;
             switch (e.ActionType)
             {
@@ -513,7 +512,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
                 case ResponseTypeEnum.Accept:
                     this.RequestSuccessed();
                     break;
-                case ResponseTypeEnum.Complete:
+                case ResponseTypeEnum.Disconnect:
                     // Complete and Time_Out both end the session. Refuse only restores the
                     // buttons, since no video control was created.
                     DisconnectVideo();
@@ -521,7 +520,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
                 case ResponseTypeEnum.Refuse:
                     DealRequestRefused();
                     break;
-                case ResponseTypeEnum.Time_Out:
+                case ResponseTypeEnum.Cancel:
                     DisconnectVideo();
                     break;
                 default:
@@ -537,7 +536,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         /// </summary>
         public void Request()
         {
-            UTUContext.Current.ClientEngine.MultimediaManager.RequestConnect(DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.RequestConnect(DestUserID, UTUMultimediaDeviceType.Camera);
         }
 
         /// <summary>
@@ -593,7 +592,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         /// </summary>
         public void CancelRequest()
         {
-            UTUContext.Current.ClientEngine.MultimediaManager.Cancel(DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Cancel(DestUserID, UTUMultimediaDeviceType.Camera);
             this.HideVideoRequestAndSetBtnEnable(true);
         }
         /// <summary>
@@ -641,7 +640,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         {
             // The local control ended the call, so the peer is told through the manager before
             // local cleanup.
-            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Camera);
             DisconnectVideo();
         }
 
@@ -664,7 +663,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         public void Dispose()
         {
             // The peer is sent a disconnect even if no video ever started.
-            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Camera);
             UTUContext.Current.ClientEngine.MultimediaManager.Connected -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.MultimediaManager.UTUMultimediaConnectEventArgs>(MultimediaManager_Connected);
             UTUContext.Current.ClientEngine.UserManager.FriendOnlineStateChanaged -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.UserOnlineStateEventArgs>(UserManager_FriendOnlineStateChanaged);
             UTUContext.Current.ClientEngine.Disconnected -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.DisconnectedEventArgs>(ClientEngineDisconnected);
@@ -733,16 +732,16 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         {
             if (e.SourceUserID != this.DestUserID)
                 return;
-            if (e.DeviceType != UTUMultimediaDeviceType.Video)
+            if (e.DeviceType != UTUMultimediaDeviceType.Camera)
                 return;
             switch (e.ActionType)
             {
                 // The responder never sees Accept or Refuse for itself. Only the end of a session
                 // is handled.
-                case ResponseTypeEnum.Time_Out:
+                case ResponseTypeEnum.Cancel:
                     DisconnectVideo();
                     break;
-                case ResponseTypeEnum.Complete:
+                case ResponseTypeEnum.Disconnect:
                     DisconnectVideo();
                     break;
 
@@ -760,7 +759,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         {
             // Accept is sent to the peer first, then the local panel is opened and connecting
             // starts.
-            UTUContext.Current.ClientEngine.MultimediaManager.Accept(DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Accept(DestUserID, UTUMultimediaDeviceType.Camera);
             RespondSuccessed();
         }
 
@@ -788,7 +787,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
         /// </summary>
         public void Refuse()
         {
-            UTUContext.Current.ClientEngine.MultimediaManager.Refuse(DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Refuse(DestUserID, UTUMultimediaDeviceType.Camera);
             this.HideVideoRespondAndSetBtnEnable(true);
         }
 
@@ -834,7 +833,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
 
         private void VideoControl_Disconnected(object sender, EventArgs e)
         {
-            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Camera);
             DisconnectVideo();
         }
 
@@ -851,7 +850,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl.Strategy
 
         public void Dispose()
         {
-            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Video);
+            UTUContext.Current.ClientEngine.MultimediaManager.Disconnect(this.DestUserID, UTUMultimediaDeviceType.Camera);
             UTUContext.Current.ClientEngine.MultimediaManager.Connected -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.MultimediaManager.UTUMultimediaConnectEventArgs>(MultimediaManager_Connected);
             UTUContext.Current.ClientEngine.UserManager.FriendOnlineStateChanaged -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.UserOnlineStateEventArgs>(UserManager_FriendOnlineStateChanaged);
             UTUContext.Current.ClientEngine.Disconnected -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.DisconnectedEventArgs>(ClientEngineDisconnected);
