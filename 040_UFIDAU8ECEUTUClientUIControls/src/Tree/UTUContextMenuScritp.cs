@@ -23,16 +23,16 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
         public UTUContextMenuScritp()
         {
             MenuItemChat = Item(TextResource.InitiateSession, "img_Chat.png", (sender, e) => RaiseContactClick(false));
-            MenuItemSendFile = Item(TextResource.SendingFile.TrimEnd('：', ':'), "img_SendFile.png", (sender, e) => RaiseContactClick(true));
+            MenuItemSendFile = Item(TextResource.SendingFile.TrimEnd('：', ':'), null, (sender, e) => RaiseContactClick(true));
             MenuItemFindInfo = Item(TextResource.MyProfile, "img_personInfo.png", MenuItemFindInfo_Click);
             toolStripMenuItem2 = new ToolStripSeparator();
             MenuItemMovePerson = Item(TextResource.AddContact, "img_movePerson.png", null);
             MenuItemMovePerson.DropDownOpening += MenuItemMovePerson_DropDownOpening;
             MenuItemMovePerson.DropDownItems.Add(new ToolStripMenuItem());
-            MenuItemDelPerson = Item(TextResource.DeleteContacts, "img_DelPerson.png", MenuItemDelPerson_Click);
+            MenuItemDelPerson = Item(TextResource.DeleteContacts, "img_Remove.png", MenuItemDelPerson_Click);
             MenuAddGroup = Item(TextResource.CreateDiscussionGroup, "img_addGroup.png", MenuAddGroup_Click);
-            MenuItemChangeName = Item(TextResource.ChangeDiscussionGroupName, "img_ChangeName.png", (sender, e) => SelectedNode.BeginEdit());
-            MenuItemDelGroup = Item(TextResource.QuitDiscussionGroup, "img_DelGroup.png", MenuItemDelGroup_Click);
+            MenuItemChangeName = Item(TextResource.ChangeDiscussionGroupName, "img_rename.png", (sender, e) => SelectedNode.BeginEdit());
+            MenuItemDelGroup = Item(TextResource.QuitDiscussionGroup, "img_pushOff.png", MenuItemDelGroup_Click);
             Items.AddRange(new ToolStripItem[] { MenuItemChat, MenuItemSendFile, MenuItemFindInfo, toolStripMenuItem2, MenuItemMovePerson, MenuItemDelPerson, MenuAddGroup, MenuItemChangeName, MenuItemDelGroup });
         }
 
@@ -66,7 +66,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
 
         private static UTUToolStripMenuItem Item(string text, string image, EventHandler click)
         {
-            UTUToolStripMenuItem item = new UTUToolStripMenuItem { Text = text, Image = Theme.SetBackImage(image) };
+            UTUToolStripMenuItem item = new UTUToolStripMenuItem { Text = text, Image = image == null ? null : Theme.SetBackImage(image) };
             if (click != null)
             {
                 item.Click += click;

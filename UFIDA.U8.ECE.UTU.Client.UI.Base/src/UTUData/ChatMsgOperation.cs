@@ -113,13 +113,13 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.UTUData
             return LastPage(condition, parameters);
         }
 
-        /// <summary>The page (without any condition) that holds this message.</summary>
+        /// <summary>The page (without any condition) that holds this message (its MsgID).</summary>
         public List<TextImageContact> FindContext(string msgID)
         {
             using (SQLiteDBHelper db = UTUDataStore.Open())
             {
                 int before = Convert.ToInt32(db.ExecuteScalar(
-                    "SELECT COUNT(*) FROM ChatMessage WHERE ChatID = @ChatID AND TimeSended < (SELECT TimeSended FROM ChatMessage WHERE ID = @ID)",
+                    "SELECT COUNT(*) FROM ChatMessage WHERE ChatID = @ChatID AND TimeSended < (SELECT TimeSended FROM ChatMessage WHERE rowid = @ID)",
                     UTUDataStore.Parameters(db, new Dictionary<string, object> { { "ChatID", ChatID }, { "ID", msgID } })));
                 return AnyPage(before / PageSize + 1, null, null);
             }
@@ -145,7 +145,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.UTUData
                 }
                 values["Offset"] = (CurrentPageCount - 1) * PageSize;
                 values["PageSize"] = PageSize;
-                DataTable table = db.ExecuteDataTable("SELECT * FROM ChatMessage WHERE " + where + " ORDER BY TimeSended, rowid LIMIT @PageSize OFFSET @Offset",
+                DataTable table = db.ExecuteDataTable("SELECT rowid AS MsgID, * FROM ChatMessage WHERE " + where + " ORDER BY TimeSended, rowid LIMIT @PageSize OFFSET @Offset",
                     UTUDataStore.Parameters(db, values));
                 return table.Rows.Cast<DataRow>().Select(ToMessage).ToList();
             }
@@ -156,11 +156,12 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.UTUData
             Execute("DELETE FROM ChatMessage WHERE ChatID = @ChatID", new Dictionary<string, object> { { "ChatID", ChatID } });
         }
 
+        /// <summary>Deletes the messages by MsgID.</summary>
         public void DelSelectedMegs(List<string> ids)
         {
             foreach (string id in ids)
             {
-                Execute("DELETE FROM ChatMessage WHERE ID = @ID", new Dictionary<string, object> { { "ID", id } });
+                Execute("DELETE FROM ChatMessage WHERE rowid = @ID", new Dictionary<string, object> { { "ID", long.Parse(id, CultureInfo.InvariantCulture) } });
             }
         }
 
@@ -261,6 +262,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.UTUData
             string groupID = row["GroupID"] as string;
             TextImageContact message = new TextImageContact
             {
+                MsgID = Convert.ToInt64(row["MsgID"]),
                 ForOfflineMsgID = row["ID"] as string,
                 ChatID = row["ChatID"] as string,
                 MsgType = Convert.ToInt32(row["MsgType"]),
