@@ -141,7 +141,7 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A column of radio buttons, one for each item; Value is the checked item's data value.</summary>
-    public class UltraOptionSet : UserControl, ISupportInitialize
+    public class UltraOptionSet : Panel, ISupportInitialize
     {
         private object _value;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.AccountUserControl
 {
     /// <summary>The drop-down under the log-in panel's account box that suggests accounts; it shows while it has some.</summary>
-    public class AccountListControl : UserControl
+    public class AccountListControl : Panel
     {
         private List<string> _accountList;
 

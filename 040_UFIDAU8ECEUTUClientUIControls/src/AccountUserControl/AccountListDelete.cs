@@ -14,7 +14,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.AccountUserControl
     /// The list of the accounts kept for the server: a click on an account picks it (the control's
     /// Click), a click on its ✕ asks to forget it (DeleteAccount).
     /// </summary>
-    public class AccountListDelete : UserControl
+    public class AccountListDelete : Panel
     {
         private const int DeleteWidth = 18;
         private readonly ListBox _list = new ListBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle, DrawMode = DrawMode.OwnerDrawFixed, IntegralHeight = false };

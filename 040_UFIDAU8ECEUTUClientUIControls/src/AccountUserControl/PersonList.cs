@@ -11,7 +11,7 @@ using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
 namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.AccountUserControl
 {
     /// <summary>The people a search found, under the search box: "name (user ID)" rows, or "not found".</summary>
-    public class PersonList : UserControl
+    public class PersonList : Panel
     {
         private readonly List<PersonInfo> _persons = new List<PersonInfo>();
         private bool _isHasResult = true;

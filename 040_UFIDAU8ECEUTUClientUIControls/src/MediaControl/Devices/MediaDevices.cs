@@ -12,7 +12,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl
     // around them does.
 
     /// <summary>The panel of a voice call with the other user; Hang up ends it.</summary>
-    public class AudioControl : UserControl
+    public class AudioControl : Panel
     {
         public AudioControl(string destUserID)
         {
@@ -24,7 +24,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl
     }
 
     /// <summary>The panel of a video call; Hang up raises Disconnected, the picture area FullScreen.</summary>
-    public class VideoControl : UserControl
+    public class VideoControl : Panel
     {
         public VideoControl(string destUserID)
         {
@@ -62,7 +62,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.MediaControl
     }
 
     /// <summary>The panel of the user's desktop being watched by the other user; Stop raises Closed.</summary>
-    public class RemoteCapturedControl : UserControl
+    public class RemoteCapturedControl : Panel
     {
         public RemoteCapturedControl(string destUserID)
         {
