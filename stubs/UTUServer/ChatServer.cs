@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -25,6 +26,7 @@ namespace UTUServer
     {
         private readonly Dictionary<int, UTUContractTuple<Type, UTUServerHandler>> _handlers = new Dictionary<int, UTUContractTuple<Type, UTUServerHandler>>();
         private readonly Dictionary<string, ClientSession> _sessions = new Dictionary<string, ClientSession>();
+        private readonly Dictionary<string, OnlineStateEnum> _logonStates = new Dictionary<string, OnlineStateEnum>();
         private TcpListener _listener;
 
         public ChatServer(ServerData data)
@@ -110,7 +112,10 @@ namespace UTUServer
                 }
                 // A client that sends nothing, not even its heartbeat, for three of its heartbeat spans is taken as gone.
                 channel.ReceiveTimeout = Math.Max(logon.ID, 1) * 3000;
-                session = new ClientSession(userID, channel);
+                lock (_logonStates)
+                {
+                    session = new ClientSession(userID, channel) { OnlineState = _logonStates[userID] };
+                }
                 ClientSession old;
                 lock (_sessions)
                 {
@@ -122,6 +127,7 @@ namespace UTUServer
                 {
                     old.Channel.Close();
                 }
+                AnnounceState(userID, OnlineStateEnum.Offline, session.OnlineState);
                 Packet packet;
                 while ((packet = channel.Receive()) != null)
                 {
@@ -141,8 +147,16 @@ namespace UTUServer
                     {
                         _sessions.Remove(session.UserID);
                     }
+                    else
+                    {
+                        session = null;
+                    }
                 }
                 channel.Close();
+                if (session != null)
+                {
+                    AnnounceState(session.UserID, session.OnlineState, OnlineStateEnum.Offline);
+                }
             }
         }
 
@@ -163,6 +177,10 @@ namespace UTUServer
                 return null;
             }
             AnswerLogon(channel, LogonResult.Succeed, new LoginReturnInfoContract { LoginResult = LoginResultEnum.Succeed, ServerID = Data.ServerID, ServerTime = DateTime.Now });
+            lock (_logonStates)
+            {
+                _logonStates[UserIDInfo.CreateUserID(logon.UserID)] = token.OnlineState == OnlineStateEnum.Offline ? OnlineStateEnum.Online : token.OnlineState;
+            }
             return UserIDInfo.CreateUserID(logon.UserID);
         }
 
@@ -226,6 +244,66 @@ namespace UTUServer
             }
         }
 
+        /// <summary>The signed-in users and their online states.</summary>
+        public Dictionary<string, OnlineStateEnum> OnlineStates
+        {
+            get
+            {
+                lock (_sessions)
+                {
+                    return _sessions.Values.ToDictionary(session => session.UserID, session => session.OnlineState);
+                }
+            }
+        }
+
+        /// <summary>Sends to the user when signed in, as from fromUserID (null: the server); false when the user is not.</summary>
+        public bool SendTo(string userID, int type, byte[] info, string fromUserID)
+        {
+            ClientSession target;
+            lock (_sessions)
+            {
+                _sessions.TryGetValue(UserIDInfo.CreateUserID(userID), out target);
+            }
+            if (target == null)
+            {
+                return false;
+            }
+            try
+            {
+                target.Channel.Send(new Packet { Kind = PacketKind.Information, Type = type, UserID = fromUserID, Body = info });
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>A user's new state, told to every other signed-in user.</summary>
+        public void ChangeState(string userID, OnlineStateEnum state)
+        {
+            ClientSession session;
+            lock (_sessions)
+            {
+                _sessions.TryGetValue(userID, out session);
+            }
+            if (session != null)
+            {
+                OnlineStateEnum old = session.OnlineState;
+                session.OnlineState = state;
+                AnnounceState(userID, old, state);
+            }
+        }
+
+        private void AnnounceState(string userID, OnlineStateEnum old, OnlineStateEnum state)
+        {
+            byte[] info = new UserOnlineStateContract { UserID = userID, OnlineState = state, OldOnlineState = old }.Serialize();
+            foreach (string other in OnlineStates.Keys.Where(other => other != userID))
+            {
+                SendTo(other, (int)UserManagerMessageTypeEnum.FriendOnlineStateChange, info, null);
+            }
+        }
+
         private MsgArgus Process(ClientSession source, SourceTypeEnum sourceType, int type, byte[] info)
         {
             MsgArgus args = new MsgArgus { MessageType = type, SourceType = sourceType, OriginalSourceID = source.UserID, Info = info };
@@ -249,6 +327,7 @@ namespace UTUServer
 
             public string UserID { get; private set; }
             public PacketChannel Channel { get; private set; }
+            public OnlineStateEnum OnlineState { get; set; }
 
             /// <summary>The whole blob once its last fragment has come, else null.</summary>
             public byte[] AddFragment(Packet fragment)
