@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using UFIDA.U8.ECE.UTU.Client.UI.Base;
+using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
+using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
+using UFIDA.U8.ECE.UTU.Common;
+using UFIDA.U8.ECE.UTU.Common.Contracts;
+using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
+using UFIDA.U8.ECE.UTU.Common.Contracts.MultimediaManager;
+using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
+using UFIDA.U8.ECE.UTU.Common.MessageProcess;
+using UTUServer;
+using Xunit;
+
+namespace ChatUI.Tests
+{
+    /// <summary>The chat server stand-in on a free port, shared by the tests of one class.</summary>
+    public sealed class ServerFixture : IDisposable
+    {
+        public ServerFixture()
+        {
+            Server = new ChatServer(ServerData.Load(Utlis.GetFilePath("UTUServerData.xml")));
+            Server.Start(0);
+        }
+
+        public ChatServer Server { get; private set; }
+
+        public string Address
+        {
+            get { return "127.0.0.1:" + Server.Port; }
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    public class ChatUITests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture _server;
+
+        public ChatUITests(ServerFixture server)
+        {
+            _server = server;
+        }
+
+        /// <summary>An engine signed in as the program signs in, the context pointing at it.</summary>
+        private UTUClient SignIn(string userID, string password = "123")
+        {
+            UTUClient engine = new UTUClient();
+            UTUContext.Current.ClientEngine = engine;
+            LoginReturnInfoContract result = engine.Login(userID, password, _server.Address, new LoginToken());
+            Assert.Equal(LoginResultEnum.Succeed, result.LoginResult);
+            return engine;
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        private static T Wait<T>(BlockingCollection<T> items)
+        {
+            T item;
+            Assert.True(items.TryTake(out item, 15000), "nothing arrived");
+            return item;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private class TestLogin : Login
+        {
+            public void PressEnter()
+            {
+                ProcessDialogKey(Keys.Return);
+            }
+        }
+
+        [Fact]
+        public void LoginPanelSignsInAndRaisesLoginComplated()
+        {
+            UTUClient engine = new UTUClient();
+            UTUContext.Current.ClientEngine = engine;
+            using (Form form = new Form())
+            {
+                TestLogin login = new TestLogin { Engine = engine };
+                bool completed = false;
+                login.LoginComplated += () => completed = true;
+                form.Controls.Add(login);
+                form.Show();
+                Find<TextBox>(login, "cmbServer").Text = _server.Address;
+                Find<TextBox>(login, "txtUserID").Text = "zhangsan";
+                Find<TextBox>(login, "txtPassword").Text = "123";
+                login.PressEnter();
+                Pump(() => completed);
+            }
+            Assert.Equal("zhangsan@u8", engine.CurrentUserID);
+            Assert.Equal(OnlineStateEnum.Online, engine.CurrentUserOnlineState);
+            Assert.Equal("张三", UTUContext.Current.User.UserName);
+            // The account is remembered for the next start.
+            Assert.Equal("zhangsan@u8", UTUConfig.Instance.DefaultUserID);
+            Assert.Equal(1001, UTUConfig.Instance.DefaultServerID);
+            engine.Close();
+        }
+
+        [Fact]
+        public void OrgTreeIsFilledFromTheServerWithOnlineStates()
+        {
+            UTUClient li = SignIn("lisi");
+            UTUClient zhang = SignIn("zhangsan");
+            OrgTree tree = new OrgTree();
+            tree.InitNodes(zhang, zhang.UserManager.GetAllDeptAndUsers());
+
+            List<PersonNode> people = tree.treeView1.Nodes.SelectMany(dept => dept.Nodes).OfType<PersonNode>().ToList();
+            Assert.Equal(new[] { "demo@u8", "zhangsan@u8", "lisi@u8" }, people.Select(p => p.Key));
+            Assert.Equal(OnlineStateEnum.Offline, people[0].PersonState);
+            Assert.Equal(OnlineStateEnum.Online, people[1].PersonState);
+            Assert.Equal(OnlineStateEnum.Online, people[2].PersonState);
+            Assert.Equal("销售部 (2/2)", tree.treeView1.Nodes[1].Text);
+
+            // A state another user picks reaches the others.
+            var changes = new BlockingCollection<UserOnlineStateEventArgs>();
+            zhang.UserManager.FriendOnlineStateChanaged += (sender, e) => changes.Add(e);
+            li.ChangeOnlineState(OnlineStateEnum.Busy);
+            UserOnlineStateEventArgs change = Wait(changes);
+            Assert.Equal("lisi@u8", change.UserID);
+            Assert.Equal(OnlineStateEnum.Busy, change.OnlineState);
+            li.Close();
+            Assert.Equal(OnlineStateEnum.Offline, Wait(changes).OnlineState);
+            zhang.Close();
+        }
+
+        [Fact]
+        public void PeopleAreFoundByNameOrCode()
+        {
+            UTUClient zhang = SignIn("zhangsan");
+            Assert.Equal(new[] { "lisi@u8" }, zhang.UserManager.GetSearchPeopleResult("LI").Select(p => p.UserId));
+            Assert.Equal(new[] { "zhangsan@u8" }, zhang.UserManager.GetSearchPeopleResult("张").Select(p => p.UserId));
+            Assert.Empty(zhang.UserManager.GetSearchPeopleResult("nobody"));
+            Assert.Equal("李四", zhang.UserManager.GetUserinfo("LiSi@U8").UserName);
+            Assert.Null(zhang.UserManager.GetUserinfo("nobody@u8"));
+            zhang.Close();
+        }
+
+        [Fact]
+        public void MessagesAreSavedAndPagedBack()
+        {
+            UTUContext.Current.UserPath = Path.Combine(Path.GetTempPath(), "chatui-" + Guid.NewGuid());
+            ChatMsgOperation store = new ChatMsgOperation();
+            DateTime start = new DateTime(2024, 5, 1, 9, 0, 0);
+            for (int i = 0; i < 25; i++)
+            {
+                store.SaveMessage(new TextImageContact { ChatID = "lisi@u8", FromUserID = "zhangsan@u8", ToUserID = "lisi@u8", Text = "消息" + i, TimeSended = start.AddMinutes(i), MsgType = 101 }, null);
+            }
+            store.SaveMessage(new TextImageContact { ChatID = "demo@u8", Text = "别的会话", TimeSended = start, MsgType = 101 }, null);
+
+            ChatMsgOperation history = new ChatMsgOperation { ChatID = "lisi@u8" };
+            List<TextImageContact> last = history.InitializHistoryRec();
+            Assert.Equal(2, history.PageCount);
+            Assert.Equal(2, history.CurrentPageCount);
+            Assert.Equal(new[] { "消息20", "消息21", "消息22", "消息23", "消息24" }, last.Select(m => m.Text));
+            List<TextImageContact> first = history.PrePage(null, null);
+            Assert.Equal(20, first.Count);
+            Assert.Equal("消息0", first[0].Text);
+            Assert.Equal(start, first[0].TimeSended);
+
+            // The history window's search: its condition and parameter as HistoryControl writes them.
+            List<TextImageContact> found = history.Find(" Value like @SearchText and TimeSended>@SendTime",
+                new Dictionary<string, object> { { "SearchText", "%消息1%" }, { "SendTime", start.AddMinutes(12).ToString("yyyy-MM-dd HH:mm:ss") } });
+            Assert.Equal(new[] { "消息13", "消息14" }, found.Select(m => m.Text));
+
+            history.DelSelectedMegs(new List<string> { last[0].MsgID.ToString() });
+            Assert.DoesNotContain("消息20", history.LastPage(null, null).Select(m => m.Text));
+            history.DelMessage();
+            Assert.Empty(history.InitializHistoryRec());
+            Assert.Equal(0, history.PageCount);
+        }
+
+        [Fact]
+        public void MessageFromAnotherUserIsSavedUnderTheChatWithThem()
+        {
+            UTUClient li = SignIn("lisi");
+            var received = new BlockingCollection<TextImageContact>();
+            li.ChatMessageReceived += (sender, e) => received.Add(e.Message);
+            UTUClient zhang = SignIn("zhangsan");
+            zhang.Send(101, new TextImageContact { ChatID = "lisi@u8", FromUserID = zhang.CurrentUserID, ToUserID = "lisi@u8", Text = "你好", TimeSended = DateTime.Now, MsgType = 101 }, "lisi@u8");
+
+            TextImageContact message = Wait(received);
+            Assert.Equal("zhangsan@u8", message.ChatID);
+            UTUContext.Current.UserPath = Utlis.GetFilePath(Path.Combine("Users", "lisi@u8"));
+            Assert.Equal("你好", new ChatMsgOperation { ChatID = "zhangsan@u8" }.InitializHistoryRec().Last().Text);
+            li.Close();
+            zhang.Close();
+        }
+
+        [Fact]
+        public void MessageToAnOfflineUserWaitsUntilTheyAskForIt()
+        {
+            UTUClient zhang = SignIn("zhangsan");
+            zhang.SendByServer(101, new TextImageContact { FromUserID = zhang.CurrentUserID, ToUserID = "demo@u8", Text = "留言", TimeSended = DateTime.Now, MsgType = 101 });
+            Thread.Sleep(500);
+            UTUClient demo = SignIn("demo", "demo");
+            var received = new BlockingCollection<TextImageContact>();
+            demo.ChatMessageReceived += (sender, e) => received.Add(e.Message);
+            demo.GetLeaveMessage();
+            Assert.Equal("留言", Wait(received).Text);
+            demo.Close();
+            zhang.Close();
+        }
+
+        [Fact]
+        public void DiscussionGroupIsCreatedAndItsMessageReachesTheMembers()
+        {
+            UTUClient li = SignIn("lisi");
+            var received = new BlockingCollection<TextImageContact>();
+            li.ChatMessageReceived += (sender, e) => received.Add(e.Message);
+            UTUClient zhang = SignIn("zhangsan");
+
+            CrateGroupReturnContract created = zhang.GroupManager.CreateVoucherGroup(new VoucherInfoContract { Name = "项目讨论" }, new[] { "lisi@u8" });
+            Assert.True(created.IsSuccess);
+            Assert.Equal(GroupTypeEnum.Normal, created.GroupID.GroupType);
+            VoucherInfoContract group = zhang.GroupManager.QueryVoucherGroupChatID(created.GroupID);
+            Assert.Equal(new[] { "zhangsan@u8", "lisi@u8" }, group.Users);
+
+            // As TextChatControl sends a group message: to no one directly, so the server passes it on.
+            TextImageContact message = new TextImageContact { FromUserID = zhang.CurrentUserID, GroupID = created.GroupID, Text = "大家好", TimeSended = DateTime.Now, MsgType = 105, SendedUserIDs = new List<string> { zhang.CurrentUserID } };
+            zhang.SendByServer(105, message);
+            Assert.Equal(created.GroupID.UID, Wait(received).ChatID);
+
+            UTUContext.Current.UserPath = Path.Combine(Path.GetTempPath(), "chatui-" + Guid.NewGuid());
+            Assert.True(new ChatMsgOperation().SaveDocInfo(group));
+            Assert.Equal("项目讨论", new ChatMsgOperation().GetDiscussionInfos().Rows[0]["DisplayName"]);
+            Assert.Equal(0, new ChatMsgOperation().GetDocDiscussionInfos().Rows.Count);
+
+            // One person alone is no group.
+            Assert.False(zhang.GroupManager.CreateVoucherGroup(new VoucherInfoContract(), new string[0]).IsSuccess);
+            li.Close();
+            zhang.Close();
+        }
+
+        [Fact]
+        public void VideoRequestIsAnsweredThroughTheMultimediaManager()
+        {
+            UTUClient li = SignIn("lisi");
+            UTUClient zhang = SignIn("zhangsan");
+            var atLi = new BlockingCollection<MultimediaManager.UTUMultimediaConnectEventArgs>();
+            var atZhang = new BlockingCollection<MultimediaManager.UTUMultimediaConnectEventArgs>();
+            li.MultimediaManager.Connected += (sender, e) => atLi.Add(e);
+            zhang.MultimediaManager.Connected += (sender, e) => atZhang.Add(e);
+
+            zhang.MultimediaManager.RequestConnect("lisi@u8", UTUMultimediaDeviceType.Camera);
+            var request = Wait(atLi);
+            Assert.Equal("zhangsan@u8", request.SourceUserID);
+            Assert.Equal(ResponseTypeEnum.None, request.ActionType);
+            li.MultimediaManager.Refuse(request.SourceUserID, request.DeviceType);
+            var answer = Wait(atZhang);
+            Assert.Equal(ResponseTypeEnum.Refuse, answer.ActionType);
+            Assert.Equal(UTUMultimediaDeviceType.Camera, answer.DeviceType);
+            li.Close();
+            zhang.Close();
+        }
+    }
+}
