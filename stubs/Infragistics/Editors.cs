@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinEditors
             Items = new ValueListItemsCollection(SyncItems);
             ItemAppearance = new Appearance();
             DrawMode = DrawMode.OwnerDrawFixed;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public event EventHandler AfterCloseUp;

@@ -17,6 +17,9 @@ using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
 using UFIDA.U8.ECE.UTU.Common.Contracts.MultimediaManager;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
 using UFIDA.U8.ECE.UTU.Common.MessageProcess;
+using UFIDA.U8.ECE.UTU.Common.UIControls.Choose;
+using UFIDA.U8.ECE.UTU.Common.UIControls.Tree;
+using UFIDA.U8.ECE.UTU.Common.UIControls.Tree.Strategy;
 using UTUServer;
 using Xunit;
 
@@ -44,19 +47,30 @@ namespace ChatUI.Tests
         }
     }
 
-    public class ChatUITests : IClassFixture<ServerFixture>
+    public class ChatUITests : IClassFixture<ServerFixture>, IDisposable
     {
         private readonly ServerFixture _server;
+        private readonly List<UTUClient> _engines = new List<UTUClient>();
 
         public ChatUITests(ServerFixture server)
         {
             _server = server;
         }
 
+        /// <summary>Every engine signs out, so that none logs on again over the next test's.</summary>
+        public void Dispose()
+        {
+            foreach (UTUClient engine in _engines)
+            {
+                engine.Close();
+            }
+        }
+
         /// <summary>An engine signed in as the program signs in, the context pointing at it.</summary>
         private UTUClient SignIn(string userID, string password = "123")
         {
             UTUClient engine = new UTUClient();
+            _engines.Add(engine);
             UTUContext.Current.ClientEngine = engine;
             LoginReturnInfoContract result = engine.Login(userID, password, _server.Address, new LoginToken());
             Assert.Equal(LoginResultEnum.Succeed, result.LoginResult);
@@ -98,6 +112,7 @@ namespace ChatUI.Tests
         public void LoginPanelSignsInAndRaisesLoginComplated()
         {
             UTUClient engine = new UTUClient();
+            _engines.Add(engine);
             UTUContext.Current.ClientEngine = engine;
             using (Form form = new Form())
             {
@@ -118,7 +133,6 @@ namespace ChatUI.Tests
             // The account is remembered for the next start.
             Assert.Equal("zhangsan@u8", UTUConfig.Instance.DefaultUserID);
             Assert.Equal(1001, UTUConfig.Instance.DefaultServerID);
-            engine.Close();
         }
 
         [Fact]
@@ -145,7 +159,6 @@ namespace ChatUI.Tests
             Assert.Equal(OnlineStateEnum.Busy, change.OnlineState);
             li.Close();
             Assert.Equal(OnlineStateEnum.Offline, Wait(changes).OnlineState);
-            zhang.Close();
         }
 
         [Fact]
@@ -157,7 +170,6 @@ namespace ChatUI.Tests
             Assert.Empty(zhang.UserManager.GetSearchPeopleResult("nobody"));
             Assert.Equal("李四", zhang.UserManager.GetUserinfo("LiSi@U8").UserName);
             Assert.Null(zhang.UserManager.GetUserinfo("nobody@u8"));
-            zhang.Close();
         }
 
         [Fact]
@@ -184,8 +196,8 @@ namespace ChatUI.Tests
 
             // The history window's search: its condition and parameter as HistoryControl writes them.
             List<TextImageContact> found = history.Find(" Value like @SearchText and TimeSended>@SendTime",
-                new Dictionary<string, object> { { "SearchText", "%消息1%" }, { "SendTime", start.AddMinutes(12).ToString("yyyy-MM-dd HH:mm:ss") } });
-            Assert.Equal(new[] { "消息13", "消息14" }, found.Select(m => m.Text));
+                new Dictionary<string, object> { { "SearchText", "%消息1%" }, { "SendTime", start.AddMinutes(17).ToString("yyyy-MM-dd HH:mm:ss") } });
+            Assert.Equal(new[] { "消息18", "消息19" }, found.Select(m => m.Text));
 
             history.DelSelectedMegs(new List<string> { last[0].MsgID.ToString() });
             Assert.DoesNotContain("消息20", history.LastPage(null, null).Select(m => m.Text));
@@ -197,18 +209,17 @@ namespace ChatUI.Tests
         [Fact]
         public void MessageFromAnotherUserIsSavedUnderTheChatWithThem()
         {
+            UTUClient zhang = SignIn("zhangsan");
             UTUClient li = SignIn("lisi");
             var received = new BlockingCollection<TextImageContact>();
             li.ChatMessageReceived += (sender, e) => received.Add(e.Message);
-            UTUClient zhang = SignIn("zhangsan");
             zhang.Send(101, new TextImageContact { ChatID = "lisi@u8", FromUserID = zhang.CurrentUserID, ToUserID = "lisi@u8", Text = "你好", TimeSended = DateTime.Now, MsgType = 101 }, "lisi@u8");
 
             TextImageContact message = Wait(received);
             Assert.Equal("zhangsan@u8", message.ChatID);
-            UTUContext.Current.UserPath = Utlis.GetFilePath(Path.Combine("Users", "lisi@u8"));
+            // The context is the last signed-in user's, li's, whose store keeps it.
+            Assert.Equal(Utlis.GetFilePath(Path.Combine("Users", "lisi@u8")), UTUContext.Current.UserPath);
             Assert.Equal("你好", new ChatMsgOperation { ChatID = "zhangsan@u8" }.InitializHistoryRec().Last().Text);
-            li.Close();
-            zhang.Close();
         }
 
         [Fact]
@@ -222,8 +233,6 @@ namespace ChatUI.Tests
             demo.ChatMessageReceived += (sender, e) => received.Add(e.Message);
             demo.GetLeaveMessage();
             Assert.Equal("留言", Wait(received).Text);
-            demo.Close();
-            zhang.Close();
         }
 
         [Fact]
@@ -252,8 +261,6 @@ namespace ChatUI.Tests
 
             // One person alone is no group.
             Assert.False(zhang.GroupManager.CreateVoucherGroup(new VoucherInfoContract(), new string[0]).IsSuccess);
-            li.Close();
-            zhang.Close();
         }
 
         [Fact]
@@ -274,8 +281,39 @@ namespace ChatUI.Tests
             var answer = Wait(atZhang);
             Assert.Equal(ResponseTypeEnum.Refuse, answer.ActionType);
             Assert.Equal(UTUMultimediaDeviceType.Camera, answer.DeviceType);
-            li.Close();
-            zhang.Close();
+        }
+
+        [Fact]
+        public void ChoosingADepartmentPicksItsPeopleAndUntickingTakesThemOut()
+        {
+            PersonInfo me = new PersonInfo { UserId = "zhangsan@u8", UserName = "张三" };
+            PersonInfo li = new PersonInfo { UserId = "lisi@u8", UserName = "李四" };
+            List<DeptInfo> depts = new List<DeptInfo>
+            {
+                new DeptInfo { Dept = new DepartmentInfo { Code = "01", Name = "总经理办公室" }, Persons = new List<PersonInfo> { new PersonInfo { UserId = "demo@u8", UserName = "演示用户" } } },
+                new DeptInfo { Dept = new DepartmentInfo { Code = "02", Name = "销售部" }, Persons = new List<PersonInfo> { me, li } },
+                // The same person in a second group gets a node of their own, tied to the first.
+                new DeptInfo { Dept = new DepartmentInfo { Code = "03", Name = "我的联系人" }, Persons = new List<PersonInfo> { li } }
+            };
+            ChooseControl choose = new ChooseControl(new PublicGroupTreeStrategy(depts), new ResultTreeStrategy(new List<PersonInfo> { me }), false);
+            int changes = 0;
+            choose.NodesCountChanged += (sender, e) => changes++;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(choose);
+                form.Show();
+                Assert.Equal(new[] { me }, choose.Result);
+
+                ((UTUCommonNode)choose.leftTree.Nodes[1]).CheckedState = CheckState.Checked;
+                Assert.Equal(new[] { me, li }, choose.Result);
+                Assert.Equal(CheckState.Checked, choose.leftTree.Nodes[2].Nodes[0].CheckedState);
+                Assert.True(changes > 0);
+
+                // The earlier result is locked; unticking the other copy of li takes li out.
+                choose.leftTree.Nodes[2].Nodes[0].CheckedState = CheckState.Unchecked;
+                Assert.Equal(new[] { me }, choose.Result);
+                Assert.Equal(CheckState.Unchecked, choose.leftTree.Nodes[1].Nodes[1].CheckedState);
+            }
         }
     }
 }
