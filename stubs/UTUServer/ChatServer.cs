@@ -273,8 +273,9 @@ namespace UTUServer
                 target.Channel.Send(new Packet { Kind = PacketKind.Information, Type = type, UserID = fromUserID, Body = info });
                 return true;
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
             {
+                // The user's connection is going; its own thread takes the user off.
                 return false;
             }
         }
