@@ -37,11 +37,11 @@ namespace ServiceDesktop.Infrastructure.Shell
         {
             String pluginKey = "ServiceDesktop.Plugins.ICC.AdminSettingPlugin";
 
-            IPluginEnumerator enumerator = this.WorkItem.Services.Get<IPluginEnumerator>();
             IPluginInvokeService invoker = this.WorkItem.Services.Get<IPluginInvokeService>();
 
-            IPluginInfo plugin = enumerator.EnumeratePlugins().FirstOrDefault(p => p.Key == pluginKey);
-            invoker.Invoke(plugin, null);
+            // Invoked by key: while no plug-in row holds this key (no file has this plug-in), the
+            // command does nothing.
+            invoker.Invoke(pluginKey, null);
         }
 
         [CommandHandler("ShowDesktop")]

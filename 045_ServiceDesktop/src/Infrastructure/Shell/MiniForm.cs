@@ -84,16 +84,16 @@ namespace ServiceDesktop.Infrastructure.Shell
             InitControl();
             //加载当前用户头像
             UserState state = UserSelectService.CurrentState;
-            // None keeps the designer's default picture; any state other than None or LoginSuccess
-            // shows the please-login picture; LoginSuccess with no head file also keeps the
+            // Logining keeps the designer's default picture; any state other than Logining or
+            // Online shows the please-login picture; Online with no head file also keeps the
             // default.
-            if (state != UserState.LoginSuccess
-                && state != UserState.None)
+            if (state != UserState.Online
+                && state != UserState.Logining)
             {
                 //设置默认头像
                 this.picHead.Image = CloneImage(Resources.HeaderPic_PleaseLogin);
             }
-            else if (state == UserState.LoginSuccess)
+            else if (state == UserState.Online)
             {
                 //加载当前用户头像
                 string headFile = Path.Combine(PathConfig.UULogin, UserSelectService.CurrentUser.UserName + "\\mhead.jpg");

@@ -15,6 +15,7 @@ using Microsoft.Practices.CompositeUI.WinForms;
 using ServiceDesktop.Infrastructure.Interface.Services;
 using ServiceDesktop.Infrastructure.Library.Services;
 using ServiceDesktop.Infrastructure.Shell.Services;
+using ServiceDesktop.MainWorkbench.Interface.Services;
 using ServiceDesktop.Infrastructure.U8Interop;
 using ServiceDesktop.Controls.ToolStripRendererEx;
 using ServiceDesktop.Utils;
@@ -390,6 +391,8 @@ namespace ServiceDesktop.Infrastructure.Shell
             RootWorkItem.Services.AddNew<ReservedWebServerService, IReservedWebServerService>();
             RootWorkItem.Services.AddNew<ServerDateService, IServerDateService>();
             RootWorkItem.Services.AddNew<PluginCloseService, IPluginCloseService>();
+            RootWorkItem.Services.AddNew<ActionRecordService, IActionRecordService>();
+            RootWorkItem.Services.AddNew<GetAdminInfoService, IGetAdminInfoService>();
         }
 
         #endregion

@@ -44,14 +44,15 @@ namespace ServiceDesktop.Infrastructure.Shell
             }
         }
         /// <summary>
-        /// Active shows appLogo1 and Offline shows appLogo2, each with a balloon naming the user.
-        /// Unknown shows appLogo3 with no balloon. Any other value leaves the icon unchanged.
+        /// Online shows appLogo1 and Offline shows appLogo2, each with a balloon naming the user.
+        /// Disconnected (signed in, session state unknown) shows appLogo3 with no balloon. Any
+        /// other value leaves the icon unchanged.
         /// </summary>
         private void UpdateNotifyIcon(UserState state)
         {
             switch (state)
             {
-                case UserState.Active:
+                case UserState.Online:
                     base.View.NotifyIcon.Icon = Icon.FromHandle(Properties.Resources.appLogo1.GetHicon());
                     IUserSelectService userSelectService01 = base.WorkItem.Services.Get<IUserSelectService>();
                     // No balloon is shown when the service or its current user is missing.
@@ -72,7 +73,7 @@ namespace ServiceDesktop.Infrastructure.Shell
                         base.View.NotifyIcon.ShowBalloonTip(100);
                     }
                     break;
-                case UserState.Unknown:
+                case UserState.Disconnected:
                     base.View.NotifyIcon.Icon = Icon.FromHandle(Properties.Resources.appLogo3.GetHicon());
                     break;
             }
