@@ -39,8 +39,10 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                     personList.Engine = value;
                     Engine.Connected -= Engine_Connected;
                     Engine.Disconnected -= Engine_Disconnected;
+                    Engine.UserManager.FriendOnlineStateChanaged -= UserManager_FriendOnlineStateChanaged;
                     Engine.Connected += Engine_Connected;
                     Engine.Disconnected += Engine_Disconnected;
+                    Engine.UserManager.FriendOnlineStateChanaged += UserManager_FriendOnlineStateChanaged;
                 }
             }
         }
@@ -440,6 +442,17 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                     }
                 }
             }
+        }
+
+        /// <summary>Another user's new online state, shown in the trees of people.</summary>
+        private void UserManager_FriendOnlineStateChanaged(object sender, UserOnlineStateEventArgs e)
+        {
+            this.BeginInvoke(new MethodInvoker(() =>
+            {
+                orgTree1.treeView1.SetPersonState(e.UserID, e.OnlineState);
+                groupTree1.treeView1.SetPersonState(e.UserID, e.OnlineState);
+                contactTree1.treeView1.SetPersonState(e.UserID, e.OnlineState);
+            }));
         }
 
         private void Engine_Connected(object sender, ConnectedEventArgs e)

@@ -134,7 +134,9 @@ namespace UTUServer
     {
         public override void Handle(ChatServer server, MsgArgus args)
         {
-            List<UserMappingActionContract> actions = ContractBase.GetInstance<UTUContractTuple<List<UserMappingActionContract>>>(args.Info).Item1 ?? new List<UserMappingActionContract>();
+            // No changes come as no actions at all.
+            UTUContractTuple<List<UserMappingActionContract>> asked = ContractBase.GetInstance<UTUContractTuple<List<UserMappingActionContract>>>(args.Info);
+            List<UserMappingActionContract> actions = asked == null || asked.Item1 == null ? new List<UserMappingActionContract>() : asked.Item1;
             foreach (UserMappingActionContract action in actions)
             {
                 PersonInfo person = server.Data.FindPerson(action.UserID);

@@ -77,7 +77,7 @@ namespace ChatUI.Tests
             return engine;
         }
 
-        private static void Pump(Func<bool> done)
+        internal static void Pump(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < 15000)
@@ -95,7 +95,7 @@ namespace ChatUI.Tests
             return item;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
         }

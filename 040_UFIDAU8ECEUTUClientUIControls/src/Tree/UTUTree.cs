@@ -129,6 +129,16 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
             }
         }
 
+        /// <summary>Shows the person's new online state, and the departments' counts.</summary>
+        public void SetPersonState(string personID, OnlineStateEnum state)
+        {
+            foreach (PersonNode node in PersonNodes(personID))
+            {
+                node.PersonState = state;
+            }
+            RefreshOrgTreeOnlineCount();
+        }
+
         /// <summary>Each department shows how many of its people (lower departments included) are online: "Sales (2/5)".</summary>
         public void RefreshOrgTreeOnlineCount()
         {
