@@ -682,7 +682,7 @@ namespace  UFIDA.U8.Admin.User
             try
             {
                 RegistryKey SoftKey = Registry.LocalMachine;
-                RegistryKey InstKey = SoftKey.OpenSubKey(@"SOFTWARE\Ufsoft\WF\V8.700\Install\CurrentInstPath");
+                RegistryKey InstKey = SoftKey.OpenSubKey(@"SOFTWARE\Selsaro\WF\V8.700\Install\CurrentInstPath");
                 if (InstKey != null)
                 {
                     path = InstKey.GetValue("").ToString();

@@ -2,6 +2,10 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+// The tests check the voucher comparison on data of their own, through a ModFuntion whose Query answers it.
+[assembly: InternalsVisibleTo("Tools.Tests")]
 
 namespace BrariDor.UUTool.U8MaxBillCheck
 {
@@ -88,7 +92,7 @@ namespace BrariDor.UUTool.U8MaxBillCheck
         /// <summary>
         /// 执行Sql查询语句，返回一个结果集.
         /// </summary>
-        public DataSet Query(string SQLString)
+        public virtual DataSet Query(string SQLString)
         {
             DataSet ds = new DataSet();
             try

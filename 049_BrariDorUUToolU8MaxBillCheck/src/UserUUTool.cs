@@ -13,7 +13,7 @@ namespace BrariDor.UUTool.U8MaxBillCheck
         {
             UserControl UC = new UUCALoginForm() ;
             UC.Dock = DockStyle.Fill;
-            this.ActionRecordService.UserActionRecord(UserActionFrom.Button, UserActionName.U8MaxBillCheck);
+            this.ActionRecordService.UserActionRecord(UserActionFrom.功能入口, UserActionName.最大单据检测);
             return UC;
         }
 

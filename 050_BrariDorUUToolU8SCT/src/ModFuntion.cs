@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 #endregion
 using System.Windows.Forms;
+using BrariDor.UUTool.U8MaxBillCheck;
 
 namespace BrariDor.UUTool.U8SCT
 {
@@ -56,13 +57,12 @@ namespace BrariDor.UUTool.U8SCT
             }
         }
         /// <summary>
-        /// Needs at least four characters; for a name such as "X001Y" the ID is "001", characters
-        /// one to three after the first.
+        /// The account database is named UFDATA_账套号_年度: "UFDATA_001_2020" gives "001".
         /// </summary>
         public void getAccountID(string strAccount)
         {
             Modmain.gAccountName = strAccount;
-            Modmain.gAccountID = strAccount.Substring(1, 3);
+            Modmain.gAccountID = strAccount.Substring(7, 3);
         }//get the account id from account name
         //open datebase
         public bool ConnSqlServer(string servername, string UserName, string password, string dataBase)

@@ -23,7 +23,7 @@ namespace BrariDor.UUTool.U8SCT
             new UUCALoginForm();
             m_form.Dock = DockStyle.Fill;
             // The action is recorded each time the view is opened, after the form is created.
-            this.ActionRecordService.UserActionRecord(UserActionFrom.UUToo, UserActionName.U8SCT);
+            this.ActionRecordService.UserActionRecord(UserActionFrom.功能入口, UserActionName.U8账套体检);
             return m_form;
         }
         /// <summary>
