@@ -67,6 +67,11 @@ namespace ServiceDesktop
         /// </summary>
         public static string iCCURL { get { return Get("iCCURL"); } }
 
+        /// <summary>
+        /// 桌面更新: the folder on the update server that holds its UpdateList.xml and the files it names
+        /// </summary>
+        public static string UpdateURL { get { return Get("UpdateURL"); } }
+
         #region 公共属性
 
         /// <summary>

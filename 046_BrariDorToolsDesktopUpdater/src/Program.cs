@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using ServiceDesktop.Controls;
+using ServiceDesktop.Infrastructure.Interface;
 
 namespace BrariDor.Tools.DesktopUpdater
 {
@@ -74,7 +75,7 @@ namespace BrariDor.Tools.DesktopUpdater
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     //初始Proxy信息
-                    iSDProxyHelper.InitProxySettings();
+                    ProxyHelper.SetDefaultProxy();
 
                     // Any argument opens AutoUpdater, even when the mode is Unknown; it then runs
                     // with its default settings.

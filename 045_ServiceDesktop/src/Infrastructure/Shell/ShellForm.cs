@@ -222,6 +222,36 @@ namespace ServiceDesktop.Infrastructure.Shell
 
         }
 
+        /// <summary>
+        /// The window message that the desktop updater (BrariDor.Tools.DesktopUpdater's MessageHelper)
+        /// sends to this window, found by its title, when an update ends and the desktop keeps running:
+        /// Windows registers it under the name "EndUpdate". 0 where user32 is missing (Mono).
+        /// </summary>
+        private static readonly int _endUpdateMessage = RegisterEndUpdateMessage();
+
+        private static int RegisterEndUpdateMessage()
+        {
+            try
+            {
+                return NativeMethods.RegisterWindowMessage("EndUpdate");
+            }
+            catch (Exception ex)
+            {
+                ISDLogger.Error("[ShellForm] - RegisterEndUpdateMessage() - catch exception " + ex.Message);
+                return 0;
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (_endUpdateMessage != 0 && m.Msg == _endUpdateMessage)
+            {
+                ISDLogger.Info("[ShellForm] - WndProc() - EndUpdate: 更新结束");
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
         public NotifyIcon NotifyIcon
         {
             get { return this.notifyIcon; }
