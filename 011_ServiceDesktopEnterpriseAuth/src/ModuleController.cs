@@ -102,17 +102,17 @@ namespace ServiceDesktop.EnterpriseAuth
             // other failures, falls through to the success message.
             switch (rde)
             {
-                case ReadDogError.CannotContactU8AppServer:
+                case ReadDogError.AppServerConnectFailed:
                     MessageBoxEx.Show("不能连接到U8应用服务器，请联系企业的IT管理人员检查原因。",
                         "提示信息");
                     return;
-                case ReadDogError.NoDogInfo:
+                case ReadDogError.ReadEmptyLicence:
                     MessageBoxEx.Show("U8应用服务器连接成功，但未能获取U8服务授权信息，请检查加密服务器是否正常、加密狗是否正确。",
                         "提示信息");
                     return;
 				// Shows the same driver-install dialog as ShowReadDogErrorMessageBox5300, modally
 				// over the main form.
-				case ReadDogError.NoRDSPDriver:
+				case ReadDogError.AppServerNoPatch:
 					new InstallRDSPForm().ShowDialog(FormBaseEx.MainForm);
 					return;
 			}

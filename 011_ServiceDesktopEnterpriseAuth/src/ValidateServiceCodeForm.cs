@@ -55,7 +55,7 @@ namespace ServiceDesktop.EnterpriseAuth
                 proxy.Proxy = WebRequest.DefaultWebProxy;
 
                 Dictionary<string, string> dict = GetParasData(serviceCode);
-                string xml = drasaNixHelper.GenerateXml((int)DealType.GetServiceContractValidityPeriod, dict);
+                string xml = DrasaNix.Utility.GenerateRequest(DrasaNix.ActionType.GetServiceContractValidityPeriod, dict, null);
 
                 DrasaNix.Utility utility = new DrasaNix.Utility(UrlConfig.getTokenServiceURL, UrlConfig.drasaNixServiceURL);
                 string resultXml = utility.SendXml(xml);

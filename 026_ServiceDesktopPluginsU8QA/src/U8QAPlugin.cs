@@ -102,7 +102,7 @@ namespace ServiceDesktop.Plugins.U8QA
             if (isSubmitPeldavik || userData.IsAdmin)//都是管理员 或者分层设置内部服务员可提交
             {
                 //服务已过期产品来电
-                if (EnterpriseAuthService.ReadDogError == ReadDogError.SPSTimeOut)
+                if (EnterpriseAuthService.ReadDogError == ReadDogError.ServiceOutOfDate)
                 {
                     string serviceProviderName = EnterpriseAuthService.ServiceProviderInfo.ServiceProviderName;
                     string serviceProviderTel = EnterpriseAuthService.ServiceProviderInfo.ServiceProviderTel;
@@ -118,11 +118,11 @@ namespace ServiceDesktop.Plugins.U8QA
 					f.Text = "提示";
 					f.ShowDialog();
                 }
-                else if (EnterpriseAuthService.ReadDogError == ReadDogError.SPSNoTimeOut)//有效
+                else if (EnterpriseAuthService.ReadDogError == ReadDogError.Success)//有效
                 {
                     h.Add("isprotocoluser", true);//U8一直是true
                 }
-                else if (EnterpriseAuthService.ReadDogError == ReadDogError.UnObtain )//0021无法读取信息，可能服务识别码无效
+                else if (EnterpriseAuthService.ReadDogError == ReadDogError.PeldavikServerReturnError)//0021无法读取信息，可能服务识别码无效
                 {
                     h.Add("isprotocoluser", false);
                     h.Add("isprotocolusertip", "未能获取服务有效期，不能使用本服务。请确认服务识别码是否有效及是否购买用友标准支持服务(SPS)。");

@@ -2263,23 +2263,22 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
         #region 服务有效期提示
 
         /// <summary>
-        /// Shows a message for each failure state. Only OK allows the update. StateUnknow and any
+        /// Shows a message for each failure state. Only Success allows the update. ServerException and any
         /// unlisted state return false silently.
         /// </summary>
         private static bool ShowTipsByServiceValidPeriodState(ServiceValidPeriodState state)
         {
             switch (state)
             {
-                case ServiceValidPeriodState.Unknow://未知状态未能获取服务有效信息
+                case ServiceValidPeriodState.None://未知状态未能获取服务有效信息
                     MessageBox.Show("未能获取您的服务有效期不能更新补丁!请确认服务识别码是否有效!",
                     "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                     
-                case ServiceValidPeriodState.OK://SPS有效期内也可能已过期，在下载界面提示过期
+                case ServiceValidPeriodState.Success://SPS有效期内也可能已过期，在下载界面提示过期
                     return true;
                     
-                case ServiceValidPeriodState.Outdated://SPS超过有效期
-                case ServiceValidPeriodState.SoOutdated://超过有效期较长时间
+                case ServiceValidPeriodState.ServiceOutOfDate://SPS超过有效期
                     string providerName = _serviceProviderInfo.ServiceProviderName;
                     string providerTel = _serviceProviderInfo.ServiceProviderTel;
                     string validPeriod = _serviceProviderInfo.ServiceValidPeriod;
@@ -2291,29 +2290,29 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                     
-                case ServiceValidPeriodState.IsdVersionOutDated://ISD补丁更新服务端版本太老，使用的是老版本方式获取SPS有效期
+                case ServiceValidPeriodState.U8ServiceUpdate://ISD补丁更新服务端版本太老，使用的是老版本方式获取SPS有效期
                     MessageBox.Show("请更新U8应用服务器上的ISD到最新版本!",
                         "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                     
-                case ServiceValidPeriodState.BadFile:
+                case ServiceValidPeriodState.NotMatching:
                     MessageBox.Show("导入的授权文件与当前使用的服务识别码不一致，不能更新补丁!", "自动更新客户端",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                     
-                case ServiceValidPeriodState.NccUnknow:
+                case ServiceValidPeriodState.AuthorizeFileNotExist:
                     MessageBox.Show("无法更新补丁,请按以下步骤操作:" +
                         "\r\n1.升级补丁更新服务端到最新版本" +
                         "\r\n2.访问http://service-mall.example/up_service/进入服务入口,下载授权文件" +
                         "\r\n3.进入补丁更新服务端导入授权文件", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                     
-                case ServiceValidPeriodState.NccOutdated:
+                case ServiceValidPeriodState.WhiteListServiceOutOfDate:
                     MessageBox.Show("无法更新补丁,请按以下步骤操作:" +
                         "\r\n1.访问http://service-mall.example/up_service/进入服务入口,下载授权文件" +
                         "\r\n2.进入补丁更新服务端导入授权文件", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
-                case ServiceValidPeriodState.StateUnknow:
+                case ServiceValidPeriodState.ServerException:
                 default:
                     return false;
             }
@@ -2472,7 +2471,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                         ReadDogError readDogError = default(ReadDogError);
                         // dogInfo is not used. The result comes from IsOkValidPeriodGet, which is
                         // set elsewhere.
-                        var dogInfo = _dogInfoService.TryGetDogInfo(css, ref readDogError);
+                        var dogInfo = _dogInfoService.TryGetDogInfo(css, out readDogError);
 
                         // The value 2 matches the OK case in the state switches.
                         if (IsOkValidPeriodGet == 2)

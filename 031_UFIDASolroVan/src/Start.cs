@@ -588,7 +588,7 @@ namespace UFIDA.SolroVan
 						ServiceValidPeriodService.ServerDateService = new ServerDateService();
 						_dogInfoService.WebServerService = new ReservedWebServerService();
 						ReadDogError readDogErr = default(ReadDogError);
-						ProductData productData = _dogInfoService.TryGetDogInfo(ServiceDesktop.UserConfig.U8AppServer, ref readDogErr);
+						ProductData productData = _dogInfoService.TryGetDogInfo(ServiceDesktop.UserConfig.U8AppServer, out readDogErr);
 						if (productData != null)
 						{
 							LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 服务识别码：" +
@@ -633,7 +633,7 @@ namespace UFIDA.SolroVan
 							LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 不联网，在已下载补丁中点击安装安装");
 							if (ServiceValidPeriodService.GetLocalSpsPeriod(productData.ServiceCode,
 																			css,
-																			ServiceDesktop.UserConfig.U8AppServer) == ServiceValidPeriodState.VALID)
+																			ServiceDesktop.UserConfig.U8AppServer) == ServiceValidPeriodState.Success)
 							{
 								LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 本地有效期验证通过，比较补丁名称日期");
 								//本地有效期验证通过
@@ -652,7 +652,7 @@ namespace UFIDA.SolroVan
 									if (packDate > localDate.AddDays(1))
 									{
 										LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 异常补丁名称："+gridPackList.CheckedItems[i].Name);
-										return ShowTipsByServiceValidPeriodStateForCloud(ServiceValidPeriodState.INVALID);
+										return ShowTipsByServiceValidPeriodStateForCloud(ServiceValidPeriodState.ServiceOutOfDate);
 									}
 								}
 								return true;
@@ -721,7 +721,7 @@ namespace UFIDA.SolroVan
                         ServiceValidPeriodService.ServerDateService = new ServerDateService();
                         _dogInfoService.WebServerService = new ReservedWebServerService();
                         ReadDogError readDogErr = default(ReadDogError);
-						ProductData productData = _dogInfoService.TryGetDogInfo(ServiceDesktop.UserConfig.U8AppServer, ref readDogErr);
+						ProductData productData = _dogInfoService.TryGetDogInfo(ServiceDesktop.UserConfig.U8AppServer, out readDogErr);
                         if (productData != null)
                         {
 
@@ -767,7 +767,7 @@ namespace UFIDA.SolroVan
 								LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 不联网，在已下载补丁中点击安装安装");
 								if (ServiceValidPeriodService.GetLocalSpsPeriod(productData.ServiceCode,
 																				css,
-																				ServiceDesktop.UserConfig.U8AppServer) == ServiceValidPeriodState.VALID)
+																				ServiceDesktop.UserConfig.U8AppServer) == ServiceValidPeriodState.Success)
 								{
 									LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 本地有效期验证通过，比较补丁名称日期");
 									//本地有效期验证通过
@@ -783,7 +783,7 @@ namespace UFIDA.SolroVan
 										if (packDate > localDate.AddDays(1))
 										{
 											LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 异常补丁名称："+gridPackList.CheckedItems[i].Name);
-											return ShowTipsByServiceValidPeriodState(ServiceValidPeriodState.INVALID);
+											return ShowTipsByServiceValidPeriodState(ServiceValidPeriodState.ServiceOutOfDate);
 										}
 									}
 									return true;
@@ -873,7 +873,7 @@ namespace UFIDA.SolroVan
 						_dogInfoService.WebServerService = new ReservedWebServerService();
 						ReadDogError readDogErr = default(ReadDogError);
 						ProductData productData = _dogInfoService.TryGetDogInfo(ServiceDesktop.UserConfig.U8AppServer,
-																				ref readDogErr);
+																				out readDogErr);
 						if (productData != null)
 						{
 
@@ -925,7 +925,7 @@ namespace UFIDA.SolroVan
 								if (ServiceValidPeriodService.GetLocalSpsPeriod(productData.ServiceCode,
 																				css,
 																				ServiceDesktop.UserConfig.U8AppServer) ==
-									ServiceValidPeriodState.VALID)
+									ServiceValidPeriodState.Success)
 								{
 									LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 本地有效期验证通过，比较补丁名称日期");
 									//本地有效期验证通过
@@ -941,7 +941,7 @@ namespace UFIDA.SolroVan
 										if (packDate > localDate.AddDays(1))
 										{
 											LogManager.WriteLogFile("[Start] - IsOkValidPeriod() - 异常补丁名称：" + gridPackList.CheckedItems[i].Name);
-											return ShowTipsByServiceValidPeriodStateForCloudAndData(ServiceValidPeriodState.INVALID);
+											return ShowTipsByServiceValidPeriodStateForCloudAndData(ServiceValidPeriodState.ServiceOutOfDate);
 										}
 									}
 									// Every checked pack lies within the local period plus one
@@ -977,22 +977,19 @@ namespace UFIDA.SolroVan
 		}
 
 		/// <summary>
-		/// Shows the matching message for each non-valid state. Only VALID returns true; unknown
+		/// Shows the matching message for each non-valid state. Only Success returns true; unknown
 		/// states return false without a message.
 		/// </summary>
 		static bool ShowTipsByServiceValidPeriodState(ServiceValidPeriodState state)
 		{
 			switch (state)
 			{
-				case ServiceValidPeriodState.FAIL://无法获取U8服务授权信息，不能更新补丁，请检查加密服务器是否正常、加密狗是否正确!
+				case ServiceValidPeriodState.None://无法获取U8服务授权信息，不能更新补丁，请检查加密服务器是否正常、加密狗是否正确!
 					MessageBox.Show("未能获取您的服务有效期不能更新补丁!请确认服务识别码是否有效!", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
-				case ServiceValidPeriodState.VALID:
+				case ServiceValidPeriodState.Success:
 					return true;
-				case ServiceValidPeriodState.INVALID:
-				// Both states show the same expiry dialog with the provider's name, phone number
-				// and period.
-				case ServiceValidPeriodState.GMZBJ:
+				case ServiceValidPeriodState.ServiceOutOfDate:
 					string SPinTel = _serviceProviderInfo.ServiceProviderName;
 					string spTel = _serviceProviderInfo.ServiceProviderTel;
 					string SPValidPeriod = _serviceProviderInfo.ServiceValidPeriod;
@@ -1000,16 +997,16 @@ namespace UFIDA.SolroVan
 					string tipMessage = "您的用友标准产品支持服务(SPS)已到期" + SPValidPeriod + "，不能更新补丁。\r\n为了不影响您对U8产品的使用，请选择下列任一方式购买SPS产品：\r\n1.请联系您的服务提供商" + SPinTel + ",联系电话" + spTel + ",进行SPS服务产品购买。\r\n2.请登录用友服务商城http://servicemall.example购买SPS服务产品。";
 					new TipMessageFrom1(tipMessage) { Text = "提示" }.ShowDialog();
 					return false;
-				case ServiceValidPeriodState.STSLOW://U8应用服务器STS太低
+				case ServiceValidPeriodState.U8ServiceUpdate://U8应用服务器STS太低
 					MessageBox.Show("请更新U8应用服务器上的ISD到最新版本!", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
-				case ServiceValidPeriodState.HDIDDISSAME:
+				case ServiceValidPeriodState.NotMatching:
 					MessageBox.Show("导入的授权文件与当前使用的服务识别码不一致，不能更新补丁!", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
-				case ServiceValidPeriodState.GMZZU8://当前有效期类型不支持
+				case ServiceValidPeriodState.AuthorizeFileNotExist://当前有效期类型不支持
 					MessageBox.Show("无法更新补丁,请按以下步骤操作:\r\n1.升级补丁更新服务端到最新版本\r\n2.访问http://servicemall.example/up_service/进入服务入口,下载授权文件\r\n3.进入补丁更新服务端导入授权文件", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
-				case ServiceValidPeriodState.GMZU8://当前有效期类型不支持
+				case ServiceValidPeriodState.WhiteListServiceOutOfDate://当前有效期类型不支持
 					MessageBox.Show("无法更新补丁,请按以下步骤操作:\r\n1.访问http://servicemall.example/up_service/进入服务入口,下载授权文件\r\n2.进入补丁更新服务端导入授权文件", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
 				default:
@@ -1019,32 +1016,30 @@ namespace UFIDA.SolroVan
 
 		/// <summary>
 		/// Turns a state into the numeric code used by UpdateNow and shows nothing. The expiry text
-		/// built for INVALID is not shown or returned here.
+		/// built for ServiceOutOfDate is not shown or returned here.
 		/// </summary>
 		static int ShowTipsByServiceValidPeriodStateForCloudAndData(ServiceValidPeriodState state)
 		{
 			switch (state)
 			{
-				case ServiceValidPeriodState.FAIL://无法获取U8服务授权信息，不能更新补丁，请检查加密服务器是否正常、加密狗是否正确!
+				case ServiceValidPeriodState.None://无法获取U8服务授权信息，不能更新补丁，请检查加密服务器是否正常、加密狗是否正确!
 					return 1;
-				case ServiceValidPeriodState.VALID:
+				case ServiceValidPeriodState.Success:
 					return 2;
-				case ServiceValidPeriodState.GMZBJ://补丁名称异常
-					return 3;
-				case ServiceValidPeriodState.INVALID:
+				case ServiceValidPeriodState.ServiceOutOfDate:
 					string SPinTel = _serviceProviderInfo.ServiceProviderName;
 					string spTel = _serviceProviderInfo.ServiceProviderTel;
 					string SPValidPeriod = _serviceProviderInfo.ServiceValidPeriod;
 					//影响使用盘
 					string tipMessage = "您的用友标准产品支持服务(SPS)已到期" + SPValidPeriod + "，不能更新补丁。\r\n为了不影响您对U8产品的使用，请选择下列任一方式购买SPS产品：\r\n1.请联系您的服务提供商" + SPinTel + ",联系电话" + spTel + ",进行SPS服务产品购买。\r\n2.请登录用友服务商城http://servicemall.example购买SPS服务产品。";
 					return 4;
-				case ServiceValidPeriodState.STSLOW://U8应用服务器STS太低
+				case ServiceValidPeriodState.U8ServiceUpdate://U8应用服务器STS太低
 					return 5;
-				case ServiceValidPeriodState.HDIDDISSAME:
+				case ServiceValidPeriodState.NotMatching:
 					return 6;
-				case ServiceValidPeriodState.GMZZU8://当前有效期类型不支持
+				case ServiceValidPeriodState.AuthorizeFileNotExist://当前有效期类型不支持
 					return 7;
-				case ServiceValidPeriodState.GMZU8://当前有效期类型不支持
+				case ServiceValidPeriodState.WhiteListServiceOutOfDate://当前有效期类型不支持
 					return 8;
 				default:
 					return 0;
@@ -1052,31 +1047,30 @@ namespace UFIDA.SolroVan
 		}
 
 		/// <summary>
-		/// Silent variant: only VALID gives true.
+		/// Silent variant: only Success gives true.
 		/// </summary>
 		static bool ShowTipsByServiceValidPeriodStateForCloud(ServiceValidPeriodState state)
 		{
 			switch (state)
 			{
-				case ServiceValidPeriodState.FAIL://无法获取U8服务授权信息，不能更新补丁，请检查加密服务器是否正常、加密狗是否正确!
+				case ServiceValidPeriodState.None://无法获取U8服务授权信息，不能更新补丁，请检查加密服务器是否正常、加密狗是否正确!
 					return false;
-				case ServiceValidPeriodState.VALID:
+				case ServiceValidPeriodState.Success:
 					return true;
-				case ServiceValidPeriodState.INVALID:
-				case ServiceValidPeriodState.GMZBJ://补丁名称异常
+				case ServiceValidPeriodState.ServiceOutOfDate:
 					string SPinTel = _serviceProviderInfo.ServiceProviderName;
 					string spTel = _serviceProviderInfo.ServiceProviderTel;
 					string SPValidPeriod = _serviceProviderInfo.ServiceValidPeriod;
 					//影响使用盘
 					string tipMessage = "您的用友标准产品支持服务(SPS)已到期" + SPValidPeriod + "，不能更新补丁。\r\n为了不影响您对U8产品的使用，请选择下列任一方式购买SPS产品：\r\n1.请联系您的服务提供商" + SPinTel + ",联系电话" + spTel + ",进行SPS服务产品购买。\r\n2.请登录用友服务商城http://servicemall.example购买SPS服务产品。";
 					return false;
-				case ServiceValidPeriodState.STSLOW://U8应用服务器STS太低
+				case ServiceValidPeriodState.U8ServiceUpdate://U8应用服务器STS太低
 					return false;
-				case ServiceValidPeriodState.HDIDDISSAME:
+				case ServiceValidPeriodState.NotMatching:
 					return false;
-				case ServiceValidPeriodState.GMZZU8://当前有效期类型不支持
+				case ServiceValidPeriodState.AuthorizeFileNotExist://当前有效期类型不支持
 					return false;
-				case ServiceValidPeriodState.GMZU8://当前有效期类型不支持
+				case ServiceValidPeriodState.WhiteListServiceOutOfDate://当前有效期类型不支持
 					return false;
 				default:
 					return false;

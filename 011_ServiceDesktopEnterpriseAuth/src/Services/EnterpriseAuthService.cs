@@ -6,8 +6,6 @@ using ServiceDesktop.EnterpriseAuth.Interface;
 using ServiceDesktop.EnterpriseAuth.Interface.Services;
 using System.Threading;
 using ServiceDesktop.Controls;
-using ServiceDesktop.AccountManagement.Interface.Services;
-using ServiceDesktop.AccountManagement.ServiceProxies;
 using ServiceDesktop.Utils;
 using ServiceDesktop.Infrastructure.Interface.Services;
 
@@ -79,8 +77,8 @@ namespace ServiceDesktop.EnterpriseAuth.Services
         public void Authorize(string u8AppServer)
         {
             // State is reset before the old thread is aborted, so readers may briefly see null
-            // data with NoError.
-            this._readDogError = ReadDogError.NoError;
+            // data with Success.
+            this._readDogError = ReadDogError.Success;
             _productData = null;
             _serviceProviderInfo = null;
 
@@ -122,7 +120,7 @@ namespace ServiceDesktop.EnterpriseAuth.Services
             // still fire with null data.
             if (string.IsNullOrEmpty(u8AppServer))
             {
-                this._readDogError = ReadDogError.NoU8AppServer;
+                this._readDogError = ReadDogError.AppServerNoConfig;
                 return;
             }
 
@@ -166,9 +164,9 @@ namespace ServiceDesktop.EnterpriseAuth.Services
 
             ReadDogError de;
             serviceInfo.ServiceValidPeriod = _serviceValidPeriodService.GetServiceValidPeriod(_productData, out de);
-			// A period error only overwrites the read error; a NoError result keeps any earlier
+			// A period error only overwrites the read error; a Success result keeps any earlier
 			// error from GetDogInfo.
-			if (de != ReadDogError.NoError)
+			if (de != ReadDogError.Success)
 				this._readDogError = de;
         }
 

@@ -134,47 +134,47 @@ namespace ServiceDesktop.EnterpriseAuth.Services
                 TryInputServiceCode(productData);
 
                 if (productData == null || string.IsNullOrEmpty(productData.ServiceCode) || string.IsNullOrEmpty(productData.USBKey))
-                    errorCode = ReadDogError.ReadEmpty;
+                    errorCode = ReadDogError.ReadEmptyLicence;
                 else
                     errorCode = ReadDogError.Success;
             }
             catch (ReadEmptyLicenceException)
             {
-                errorCode = ReadDogError.ReadEmpty;
+                errorCode = ReadDogError.ReadEmptyLicence;
             }
             catch (WebException we)
             {
                 if (we.Status == WebExceptionStatus.NameResolutionFailure)
                 {
-                    errorCode = ReadDogError.NameResolutionFailure;
+                    errorCode = ReadDogError.AppServerConnectFailed;
                 }
                 else if (we.Status == WebExceptionStatus.ConnectFailure)
                 {
                     //连接失败
                     var se = we.InnerException as SocketException;
-                    // A connect timeout is reported as a name-resolution failure, not as the
-                    // server being unavailable.
+                    // A connect timeout, like a name-resolution failure or an unavailable server,
+                    // is reported as a failed connection.
                     if (se != null && se.SocketErrorCode == SocketError.TimedOut)
-                        errorCode = ReadDogError.NameResolutionFailure;
+                        errorCode = ReadDogError.AppServerConnectFailed;
                     else
-                        errorCode = ReadDogError.U8AppServerUnavaiable;
+                        errorCode = ReadDogError.AppServerConnectFailed;
                 }
                 else if (we.Message.Contains("404"))
                 {
                     //文件未找到
-                    errorCode = ReadDogError.U8AppServerUnavaiable;
+                    errorCode = ReadDogError.AppServerConnectFailed;
                 }
                 else
                 {
-                    errorCode = ReadDogError.U8AppServerUnavaiable;
+                    errorCode = ReadDogError.AppServerConnectFailed;
                 }
             }
             catch (Exception ex)
             {
                 Logger.Error("TryGetDogInfo", ex);
                 // Any other failure, including a service-code prompt that throws, is reported as
-                // NameResolutionFailure.
-                errorCode = ReadDogError.NameResolutionFailure;
+                // a failed connection.
+                errorCode = ReadDogError.AppServerConnectFailed;
             }
 
             return productData;
@@ -212,7 +212,7 @@ namespace ServiceDesktop.EnterpriseAuth.Services
                             ValidateServiceCodeForm inputForm = new ValidateServiceCodeForm(productData.USBKey);
                             inputForm.ShowDialog(FormBaseEx.MainForm);
                             // If the dialog is cancelled, ServiceCode may stay empty, and the
-                            // caller then reports ReadEmpty.
+                            // caller then reports ReadEmptyLicence.
                             productData.ServiceCode = inputForm.AvailableServiceCode;
                         });
                 }

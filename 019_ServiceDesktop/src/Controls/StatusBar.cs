@@ -171,7 +171,7 @@ namespace ServiceDesktop.Controls
         {
             switch (_enterpriseAuthService.ReadDogError)
             {
-                case ReadDogError.ConfigPathNotMatouiServer:
+                case ReadDogError.AppServerNoConfig:
                     var result = new LabelInfoCollection();
                     result.Add(new LabelInfo("尊敬的客户：您尚未指定U8应用服务器，请"));
                     result.Add(new ActionLabelInfo("配置。", () =>
@@ -182,11 +182,11 @@ namespace ServiceDesktop.Controls
                             ShowSetting(this, EventArgs.Empty);
                     }));
                     return result;
-                case ReadDogError.CannotConnectToMatouiService:
+                case ReadDogError.AppServerConnectFailed:
                     return new LabelInfoCollection("尊敬的客户：不能连接到U8应用服务器，请联系企业的IT管理人员检查原因。");
-                case ReadDogError.CannotGetKeyInfo:
+                case ReadDogError.ReadEmptyLicence:
                     return new LabelInfoCollection("尊敬的客户：未能获取U8服务授权信息，请检查加密服务器是否正常、加密狗是否正确。");
-                case ReadDogError.MatouiSetupe0xL:
+                case ReadDogError.AppServerNoPatch:
                     var result2 = new LabelInfoCollection();
                     result2.Add(new LabelInfo("尊敬的客户：请在U8应用服务器上安装适配补丁，以获取加密信息。"));
                     result2.Add(new ActionLabelInfo("查看详情", () =>
@@ -195,11 +195,11 @@ namespace ServiceDesktop.Controls
                     }));
                     return result2;
 
-                case ReadDogError.CannotGetValidPeriod:
+                case ReadDogError.PeldavikServerConnectFailed:
                     return new LabelInfoCollection("尊敬的客户：当前网络不通，未能获取服务有效期和服务商信息，请联系企业的IT管理人员检查原因。");
-                case ReadDogError.CannotGetKeyNO:
+                case ReadDogError.PeldavikServerReturnError:
                     return new LabelInfoCollection("尊敬的客户：未能获取您的服务有效期，请确认服务识别码是否有效。");
-                case ReadDogError.AuthExpire:
+                case ReadDogError.ServiceOutOfDate:
                     return new LabelInfoCollection("尊敬的客户：您的标准产品支持服务(SPS)已过有效期，请与您的服务提供商联系。");
                 // No read error, so GetWarningControl goes on to the expiry check.
                 default:

@@ -7,5 +7,8 @@ namespace DrasaNix
     {
         /// <summary>查询换修换件工单 (SearchCaseAndWorkorder)</summary>
         public const int QueryWorkOrders = 10;
+
+        /// <summary>服务合同有效期 (GetServiceContractValidityPeriod)</summary>
+        public const int GetServiceContractValidityPeriod = 13;
     }
 }

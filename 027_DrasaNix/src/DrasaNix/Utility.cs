@@ -209,7 +209,7 @@ namespace DrasaNix
 
         /// <summary>
         /// Builds the plain request XML. It has a shared security header, then a body whose
-        /// xsi:type selects the remote operation, chosen by type 1–12. For any other type no body
+        /// xsi:type selects the remote operation, chosen by type 1–13. For any other type no body
         /// is appended, and the string ends after the header without a closing message tag.
         /// </summary>
         public static string GenerateRequest(int type, Dictionary<string, string> paras,
@@ -419,6 +419,13 @@ namespace DrasaNix
                     reqXml += "<suggestion>" + GetDicValue(paras, "suggestion") + "</suggestion>";
                     reqXml += "<originalSubmissionTime>" + GetDicValue(paras, "originalSubmissionTime") +
                               "</originalSubmissionTime>";
+                    reqXml += "</bodyContent></body></message>";
+                    break;
+                case ActionType.GetServiceContractValidityPeriod: //服务合同有效期
+                    reqXml += @"<body xsi:type='PELDAVIK.IT.drasaNix.Service.GetServiceContractValidityPeriod'><bodyContent>";
+                    reqXml += "<serviceIdentifierCode>" + GetDicValue(paras, "serviceIdentifierCode") +
+                              "</serviceIdentifierCode>";
+                    reqXml += "<serviceProductSort>" + GetDicValue(paras, "serviceProductSort") + "</serviceProductSort>";
                     reqXml += "</bodyContent></body></message>";
                     break;
             }
