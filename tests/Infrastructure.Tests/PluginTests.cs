@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.Configuration;
+using Microsoft.Practices.CompositeUI.Services;
 using Microsoft.Practices.CompositeUI.WinForms;
+using ServiceDesktop;
 using ServiceDesktop.AccountManagement;
 using ServiceDesktop.AccountManagement.Interface;
 using ServiceDesktop.AccountManagement.Interface.Services;
@@ -52,6 +56,29 @@ namespace Infrastructure.Tests
         }
 
         [Fact]
+        public void PluginThatNeedsTheDongleDoesNotRunWhenNoLicenceWasRead()
+        {
+            TestShell shell = TestShell.Start(false, true);
+            try
+            {
+                IEnterpriseAuthService auth = shell.Root.Services.Get<IEnterpriseAuthService>();
+                ManualResetEventSlim read = new ManualResetEventSlim();
+                auth.GotServiceProviderInfo += (sender, e) => read.Set();
+                auth.Authorize(UserConfig.U8AppServer);
+                Assert.True(read.Wait(30000));
+
+                shell.Invoke(Key);
+
+                Assert.NotNull(shell.Root.WorkItems[Key]);
+                Assert.Empty(shell.Tabs.SmartParts);
+            }
+            finally
+            {
+                UserConfig.U8AppServer = shell.SavedServer;
+            }
+        }
+
+        [Fact]
         public void CloseAllClosesTabsThatRefuseANormalClose()
         {
             TestShell shell = TestShell.Start(false);
@@ -80,14 +107,26 @@ namespace Infrastructure.Tests
     internal class TestShell : FormShellApplication<WorkItem, TestShellForm>
     {
         private bool _needLogin;
+        private bool _needDog;
         public readonly NoUserSignsIn Users = new NoUserSignsIn();
+        public string SavedServer;
 
         public WorkItem Root { get { return RootWorkItem; } }
         public DeckWorkspace Tabs { get { return Shell.Tabs; } }
 
-        public static TestShell Start(bool needLogin)
+        /// <summary>
+        /// A plug-in that needs the dongle comes with the EnterpriseAuth module as the shell
+        /// starts it, with no U8 application server in the user settings (SavedServer has the
+        /// setting to put back).
+        /// </summary>
+        public static TestShell Start(bool needLogin, bool needDog = false)
         {
-            TestShell shell = new TestShell { _needLogin = needLogin };
+            TestShell shell = new TestShell { _needLogin = needLogin, _needDog = needDog };
+            if (needDog)
+            {
+                shell.SavedServer = UserConfig.U8AppServer;
+                UserConfig.U8AppServer = "";
+            }
             shell.Run();
             return shell;
         }
@@ -100,19 +139,34 @@ namespace Infrastructure.Tests
         protected override void AddServices()
         {
             // As ShellApplication.AddServices adds them, with one plug-in row in place of the database.
-            IPluginInfo plugin = new PluginInfo(PluginTests.Key, "Notes", @"Plugins\TestPlugin\Infrastructure.TestPlugin.dll", "Tools", null, 1, false, _needLogin, false);
+            IPluginInfo plugin = new PluginInfo(PluginTests.Key, "Notes", @"Plugins\TestPlugin\Infrastructure.TestPlugin.dll", "Tools", null, 1, false, _needLogin, _needDog);
             RootWorkItem.Services.Add<IPluginEnumerator>(new PluginList(plugin));
             RootWorkItem.Services.AddNew<PluginInvokeService, IPluginInvokeService>();
             RootWorkItem.Services.AddNew<PluginCloseService, IPluginCloseService>();
             // What the start-up modules and the shell add; none of them is called on these paths.
             RootWorkItem.Services.Add<IUserSelectService>(Users);
             RootWorkItem.Services.Add<IAccountService>(new NotCalled());
-            RootWorkItem.Services.Add<IEnterpriseAuthService>(new NotCalled());
             RootWorkItem.Services.Add<IActionRecordService>(new NotCalled());
+            if (!_needDog)
+            {
+                RootWorkItem.Services.Add<IEnterpriseAuthService>(new NotCalled());
+                return;
+            }
+            RootWorkItem.Services.AddNew<ReservedWebServerService, IReservedWebServerService>();
+            RootWorkItem.Services.AddNew<ServerDateService, IServerDateService>();
+            RootWorkItem.Services.Add<IModuleEnumerator>(new EnterpriseAuthModule());
         }
 
         protected override void Start()
         {
+        }
+    }
+
+    internal class EnterpriseAuthModule : IModuleEnumerator
+    {
+        public IModuleInfo[] EnumerateModules()
+        {
+            return new IModuleInfo[] { new ModuleInfo("ServiceDesktop.EnterpriseAuth.dll") };
         }
     }
 
