@@ -74,6 +74,21 @@ namespace EnterpriseAuth.Tests
         }
     }
 
+    public class ServiceValidPeriodTests
+    {
+        [Fact]
+        public void ServicePeriodThatCannotBeReadIsNotValid()
+        {
+            ServiceValidPeriodService service = new ServiceValidPeriodService { ServerDateService = new ServerDateService() };
+            ProductData product = new ProductData { ServiceCode = "S1", USBKey = "D1" };
+            string nowhere = "127.0.0.1:" + U8ApplicationServer.FreePort();
+
+            // Online: drasaNix (iSDLocalURL.xml) does not answer here; offline: no patch server.
+            Assert.NotEqual(ServiceValidPeriodState.Success, service.IsOkServiceValidPeriod(product));
+            Assert.NotEqual(ServiceValidPeriodState.Success, service.GetLocalSpsPeriod(product.ServiceCode, nowhere, nowhere));
+        }
+    }
+
     /// <summary>
     /// The desktop's start as far as the licence goes: the services that ShellApplication adds,
     /// the EnterpriseAuth module as StartupModules.txt names it, and the given U8 application

@@ -46,10 +46,19 @@ namespace ServiceDesktop.EnterpriseAuth.Services
         /// </summary>
         public string GetServiceValidPeriod(ProductData productData, out ReadDogError errorCode)
         {
-            XmlNode content;
             try
             {
-                content = QueryServiceContract(productData);
+                XmlNode content = QueryServiceContract(productData);
+                XmlNode period = content == null ? null : content.SelectSingleNode("validityPeriod");
+                DateTime end;
+                if (period == null || !DateTime.TryParse(period.InnerText, out end))
+                {
+                    errorCode = ReadDogError.PeldavikServerReturnError;
+                    return string.Empty;
+                }
+                errorCode = DateTime.Parse(ServerDateService.GetServerDate()).Date > end.Date
+                    ? ReadDogError.ServiceOutOfDate : ReadDogError.Success;
+                return period.InnerText;
             }
             catch (Exception ex)
             {
@@ -57,16 +66,6 @@ namespace ServiceDesktop.EnterpriseAuth.Services
                 errorCode = ReadDogError.PeldavikServerConnectFailed;
                 return string.Empty;
             }
-            XmlNode period = content == null ? null : content.SelectSingleNode("validityPeriod");
-            DateTime end;
-            if (period == null || !DateTime.TryParse(period.InnerText, out end))
-            {
-                errorCode = ReadDogError.PeldavikServerReturnError;
-                return string.Empty;
-            }
-            errorCode = DateTime.Parse(ServerDateService.GetServerDate()).Date > end.Date
-                ? ReadDogError.ServiceOutOfDate : ReadDogError.Success;
-            return period.InnerText;
         }
 
         /// <summary>
