@@ -413,6 +413,11 @@ namespace Infragistics.Win.UltraWinTree
             {
                 node.SetTree(tree);
             }
+            // Children added before the node joined the tree get their place in its view now.
+            if (tree != null)
+            {
+                tree.SyncChildren(Nodes);
+            }
         }
 
         private void OverrideChanged(object sender, EventArgs e)

@@ -56,6 +56,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.AccountUserControl
             {
                 table.Rows.Add(person.UserId, person.UserName, string.Format("{0}({1})", person.UserName, person.UserId));
             }
+            // Clearing the data source clears the display member too.
+            listBox1.DisplayMember = "Text";
             listBox1.DataSource = table.DefaultView;
         }
 

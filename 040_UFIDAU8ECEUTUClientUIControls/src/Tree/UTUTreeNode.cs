@@ -29,6 +29,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
             : base(person.UserId, person.UserName)
         {
             Person = person;
+            Tag = person;
             Override.NodeAppearance.Image = StateImage(_personState);
         }
 
