@@ -16,6 +16,7 @@ using System.Reflection;
 
 using UFIDA.SolroVan.CommonLib;
 using UFIDA.SolroVan.InfoCollectorLib;
+using ServiceDesktop.Utils.ThreadUtils;
 
 namespace UFIDA.SolroVan.SearchAndDownSpLib
 {

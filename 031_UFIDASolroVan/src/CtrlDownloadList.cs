@@ -12,6 +12,7 @@ using UFIDA.SolroVan.CommonLib;
 using UFIDA.SolroVan.TriStateTreeView;
 using UFIDA.SolroVan.UserControls;
 using UFIDA.SolroVan.SearchAndDownSpLib;
+using ServiceDesktop.Controls;
 
 
 namespace UFIDA.SolroVan
@@ -94,8 +95,8 @@ namespace UFIDA.SolroVan
         /// </summary>
         private void InitializeComponent()
         {
-            this.btnDel = new UFIDA.SolroVan.Controls.SimpleButton();
-            this.btnSetUp = new UFIDA.SolroVan.Controls.SimpleButton();
+            this.btnDel = new ServiceDesktop.Controls.SimpleButton();
+            this.btnSetUp = new ServiceDesktop.Controls.SimpleButton();
             this.lblWarning = new System.Windows.Forms.Label();
             this.sectionTitle1 = new UFIDA.SolroVan.Controls.SectionTitle();
             this.gridPackList = new UFIDA.SolroVan.UserControls.FileGrid();

@@ -9,13 +9,10 @@ using System.IO;
 using System.Reflection;
 using UFIDA.SolroVan.CommonLib;
 using UFIDA.SolroVan.InfoCollectorLib;
-using UFIDA.SolroVan.ControlManager;
 using UFIDA.SolroVan.UserControls;
 using UFIDA.SolroVan.TaskManage;
 using System.Xml;
 using ServiceDesktop.Infrastructure.Plugins;
-using ServiceDesktop.Infrastructure.ConsolePanel;
-using ServiceDesktop.Infrastructure.Panes;
 
 namespace UFIDA.SolroVan
 {
@@ -25,7 +22,7 @@ namespace UFIDA.SolroVan
     /// </summary>
     public class SettingForm : PluginView
     {
-        private UFIDA.SolroVan.CustomControls2.SimpleButton btOK;
+        private ServiceDesktop.Controls.SimpleButton btOK;
         public System.Windows.Forms.Panel pnlMain;
         private System.Windows.Forms.HelpProvider spusHelp;
         private System.Windows.Forms.Panel panel1;
@@ -91,7 +88,7 @@ namespace UFIDA.SolroVan
             this.spusHelp = new System.Windows.Forms.HelpProvider();
             this.panel1 = new System.Windows.Forms.Panel();
             this.picVerticalLine = new System.Windows.Forms.PictureBox();
-            this.btOK = new UFIDA.SolroVan.CustomControls2.SimpleButton();
+            this.btOK = new ServiceDesktop.Controls.SimpleButton();
             this.mainPanel = new System.Windows.Forms.Panel();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picVerticalLine)).BeginInit();

@@ -995,7 +995,7 @@ namespace UFIDA.SolroVan
 					string SPValidPeriod = _serviceProviderInfo.ServiceValidPeriod;
 					//影响使用盘
 					string tipMessage = "您的用友标准产品支持服务(SPS)已到期" + SPValidPeriod + "，不能更新补丁。\r\n为了不影响您对U8产品的使用，请选择下列任一方式购买SPS产品：\r\n1.请联系您的服务提供商" + SPinTel + ",联系电话" + spTel + ",进行SPS服务产品购买。\r\n2.请登录用友服务商城http://servicemall.example购买SPS服务产品。";
-					new TipMessageFrom1(tipMessage) { Text = "提示" }.ShowDialog();
+					new ServiceDesktop.Controls.TipMessageFrom(tipMessage) { Text = "提示" }.ShowDialog();
 					return false;
 				case ServiceValidPeriodState.U8ServiceUpdate://U8应用服务器STS太低
 					MessageBox.Show("请更新U8应用服务器上的ISD到最新版本!", "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -71,7 +71,7 @@ namespace UFIDA.SolroVan.InfoCollectorLib
 				//获取节点
 				XmlElement csclElement = (XmlElement)subDom.DocumentElement.SelectSingleNode("/configuration/csc/subscribinfo");
 				XmlElement subElement = (XmlElement)subDom.DocumentElement.SelectSingleNode("/configuration/csc/subscribinfo/sub[@isdefault='y']");
-				XmlElement destElement = (XmlElement)setupDom.DocumentElement.SelectSingleNode("/userinfotoken/ufsoft[@name='u8']/setupinfo");
+				XmlElement destElement = (XmlElement)setupDom.DocumentElement.SelectSingleNode("/userinfotoken/selsaro[@name='u8']/setupinfo");
 				//获取信息
 				subElement.SetAttribute("product",destElement.Attributes.GetNamedItem("product").Value.Trim());
 				subElement.SetAttribute("version",destElement.Attributes.GetNamedItem("version").Value.Trim());

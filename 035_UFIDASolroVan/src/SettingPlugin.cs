@@ -44,8 +44,8 @@ namespace UFIDA.SolroVan
                 SettingForm form = new SettingForm();
 
                 //记录用户行为数据
-                base.ActionRecordService.UserActionRecord(UserActionFrom.SolroVan,
-                    UserActionName.SolroVanParameterSetting);
+                base.ActionRecordService.UserActionRecord(UserActionFrom.功能入口,
+                    UserActionName.U8补丁更新);
                 return form;
             }
             else

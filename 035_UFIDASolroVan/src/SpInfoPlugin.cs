@@ -37,8 +37,8 @@ namespace UFIDA.SolroVan
                 SpInfoForm form = new SpInfoForm();
 
                 //记录用户行为数据
-                base.ActionRecordService.UserActionRecord(UserActionFrom.SolroVan,
-                    UserActionName.SolroVanPatchInstallInfo);
+                base.ActionRecordService.UserActionRecord(UserActionFrom.功能入口,
+                    UserActionName.补丁安装信息);
                 return form;
             }
             else

@@ -216,7 +216,7 @@ namespace UFIDA.SolroVan.TaskManage
 			try
 			{
 				//比如格式是UFIDA.Security.Remoting,UFIDA.Security.Remoting.SecurityClient.test
-				Assembly asm= System.Reflection.Assembly.LoadFrom(Path.GetDirectoryName(GetType().Assembly.Location)+"\\"+m_ApplicationToRun);
+				Assembly asm= System.Reflection.Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location),m_ApplicationToRun));
 				string s=m_Parameters;
 				// Parameters must read "TypeName|MethodName"; with no '|' ss[1] is out of range,
 				// and a null Parameters fails on Split, both surfacing as the wrapped exception

@@ -13,6 +13,7 @@ using UFIDA.SolroVan.CommonLib;
 using UFIDA.SolroVan.InfoCollectorLib;
 using UFIDA.SolroVan.Controls;
 using ServiceDesktop.Utils.XmlHelper;
+using ServiceDesktop.Controls;
 namespace UFIDA.SolroVan.UserControls
 {
     public class CtrlBaseSetting : System.Windows.Forms.UserControl
@@ -126,8 +127,8 @@ namespace UFIDA.SolroVan.UserControls
             this.lblShowThread = new System.Windows.Forms.Label();
             this.txtThreadNumber = new System.Windows.Forms.NumericUpDown();
             this.lblWebUpdate = new System.Windows.Forms.Label();
-            this.btDefault = new UFIDA.SolroVan.Controls.SimpleButton();
-            this.btFindDialog = new UFIDA.SolroVan.Controls.SimpleButton();
+            this.btDefault = new ServiceDesktop.Controls.SimpleButton();
+            this.btFindDialog = new ServiceDesktop.Controls.SimpleButton();
             this.sectionTitle1 = new UFIDA.SolroVan.Controls.SectionTitle();
             this.ctrlDayWebUpdate = new UFIDA.SolroVan.UserControls.CtrlByDay();
             this.txtLocalPath = new UFIDA.SolroVan.Controls.SimpleTextBox();
@@ -325,7 +326,7 @@ namespace UFIDA.SolroVan.UserControls
                 SetThr = null;
 
                 //将获取的值赋值给控件
-                this.txtLocalPath.Text = strShowLocalPath;
+                this.txtLocalPath.Text = ((XmlElement)GloableVariables.ConfigDom.DocumentElement.SelectSingleNode("/configuration/csc/othersetting/localpath")).GetAttribute("value");
                 // If the stored value lies outside Minimum..Maximum (1..30), the NumericUpDown
                 // setter throws. The catch below then reports it as a load failure, and the labels
                 // are left unset.

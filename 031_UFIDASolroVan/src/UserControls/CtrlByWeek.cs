@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using UFIDA.SolroVan.CommonLib;
+using UFIDA.SolroVan.SearchAndDownSpLib;
 
 namespace UFIDA.SolroVan.UserControls
 {

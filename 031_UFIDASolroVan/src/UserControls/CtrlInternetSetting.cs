@@ -9,6 +9,7 @@ using UFIDA.SolroVan;
 using UFIDA.SolroVan.Controls;
 
 using ServiceDesktop.Utils;
+using UFIDA.SolroVan.SearchAndDownSpLib;
 
 namespace UFIDA.SolroVan.UserControls
 {
@@ -64,7 +65,7 @@ namespace UFIDA.SolroVan.UserControls
         #region UI控件组件
 
         private System.Windows.Forms.Label lblNetType;
-        private UFIDA.SolroVan.Controls.SimpleButton btTestConnect;
+        private ServiceDesktop.Controls.SimpleButton btTestConnect;
         private System.Windows.Forms.ComboBox comboConnect;
 
         /// <summary>
@@ -94,7 +95,7 @@ namespace UFIDA.SolroVan.UserControls
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CtrlInternetSetting));
             this.comboConnect = new System.Windows.Forms.ComboBox();
             this.lblNetType = new System.Windows.Forms.Label();
-            this.btTestConnect = new UFIDA.SolroVan.Controls.SimpleButton();
+            this.btTestConnect = new ServiceDesktop.Controls.SimpleButton();
             this.pnSet = new System.Windows.Forms.Panel();
             this.chkDomain = new System.Windows.Forms.CheckBox();
             this.txtDomain = new UFIDA.SolroVan.Controls.SimpleTextBox();

@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using UFIDA.SolroVan.CommonLib;
+using ServiceDesktop.Controls;
+using UFIDA.SolroVan.Controls;
 
 namespace UFIDA.SolroVan.UserControls
 {
@@ -80,14 +82,14 @@ namespace UFIDA.SolroVan.UserControls
         {
             this.checkAuth = new System.Windows.Forms.CheckBox();
             this.lblLocalPath = new System.Windows.Forms.Label();
-            this.btTestConnect = new UFIDA.SolroVan.UserControls.SimpleButton();
+            this.btTestConnect = new ServiceDesktop.Controls.SimpleButton();
             this.pnSetAuth = new System.Windows.Forms.Panel();
             this.lblLocalPwd = new System.Windows.Forms.Label();
             this.lblLocalName = new System.Windows.Forms.Label();
             this.labelport = new System.Windows.Forms.Label();
-            this.txtLocalPwd = new UFIDA.SolroVan.UserControls.SimpleTextBox();
-            this.txtLocalName = new UFIDA.SolroVan.UserControls.SimpleTextBox();
-            this.txtLocalPath = new UFIDA.SolroVan.UserControls.SimpleTextBox();
+            this.txtLocalPwd = new UFIDA.SolroVan.Controls.SimpleTextBox();
+            this.txtLocalName = new UFIDA.SolroVan.Controls.SimpleTextBox();
+            this.txtLocalPath = new UFIDA.SolroVan.Controls.SimpleTextBox();
             this.pnSetAuth.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using UFIDA.SolroVan.CommonLib;
+using UFIDA.SolroVan.Controls;
 
 namespace UFIDA.SolroVan.UserControls
 {
@@ -75,8 +76,8 @@ namespace UFIDA.SolroVan.UserControls
             this.radioFtp = new System.Windows.Forms.RadioButton();
             this.radioHttp = new System.Windows.Forms.RadioButton();
             this.pnConnection = new System.Windows.Forms.Panel();
-            this.sectionTitle2 = new UFIDA.SolroVan.UserControls.SectionTitle();
-            this.sectionTitle1 = new UFIDA.SolroVan.UserControls.SectionTitle();
+            this.sectionTitle2 = new UFIDA.SolroVan.Controls.SectionTitle();
+            this.sectionTitle1 = new UFIDA.SolroVan.Controls.SectionTitle();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Xml;
 using UFIDA.SolroVan.CommonLib;
 using UFIDA.SolroVan.InfoCollectorLib;
+using ServiceDesktop.Controls;
+using UFIDA.SolroVan.Controls;
 
 namespace UFIDA.SolroVan.UserControls
 {
@@ -504,7 +506,7 @@ namespace UFIDA.SolroVan.UserControls
         {
             try
             {
-                if (btToDelete.Text == "删除")
+                if (btToDelete.Texts == "删除")
                 {
                     DialogResult result = MessageBox.Show("您确认要删除该订阅么？", "自动更新客户端", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     switch (result)
@@ -514,7 +516,7 @@ namespace UFIDA.SolroVan.UserControls
                         case DialogResult.OK:
                             XmlElement delterface = (XmlElement)GloableVariables.ConfigDom.SelectSingleNode("/configuration/csc/subscribinfo");
                             XmlElement deltenode = (XmlElement)GloableVariables.ConfigDom.SelectSingleNode("/configuration/csc/subscribinfo/sub[@subid='" + gridSubNodeList.SelectedItem.Value + "']");
-                            if (deltenode.Attributes.GetNamedItem("isdefault").Value.Trim() != "Y")
+                            if (deltenode.Attributes.GetNamedItem("isdefault").Value.Trim().ToUpper() != "Y")
                             {
                                 gridSubNodeList.SelectedIndex = gridSubNodeList.SelectedIndex - 1;
                                 delterface.RemoveChild(deltenode);
@@ -530,7 +532,7 @@ namespace UFIDA.SolroVan.UserControls
                     }
                     return;
                 }
-                else if (btToDelete.Text == "恢复")
+                else if (btToDelete.Texts == "恢复")
                 {
                     DialogResult result = MessageBox.Show("您确认要恢复默认订阅么？", "自动更新客户端", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     switch (result)
@@ -601,11 +603,11 @@ namespace UFIDA.SolroVan.UserControls
                 ShowTheMessage(subNode);
                 if (subNode.Attributes.GetNamedItem("isdefault").Value.Trim().ToUpper() == "Y")
                 {
-                    this.btToDelete.Text = "恢复";
+                    this.btToDelete.Texts = "恢复";
                 }
                 else
                 {
-                    this.btToDelete.Text = "删除";
+                    this.btToDelete.Texts = "删除";
                 }
             }
             catch (Exception ex)

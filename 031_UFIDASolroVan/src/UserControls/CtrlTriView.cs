@@ -153,7 +153,7 @@ namespace UFIDA.SolroVan.UserControls
                 setupDom.Load(ConfigFiles.SolroVanInfo);
                 // A missing setupinfo node gives null here and the GetAttribute call below throws,
                 // which surfaces as the wrapped exception.
-                XmlElement selectNode1 = (XmlElement)setupDom.DocumentElement.SelectSingleNode("/userinfotoken/ufsoft[@name='u8']/setupinfo");
+                XmlElement selectNode1 = (XmlElement)setupDom.DocumentElement.SelectSingleNode("/userinfotoken/selsaro[@name='u8']/setupinfo");
 
                 productValue=selectNode1.GetAttribute("marjorversion").Trim().ToLower();
                 versionValue=selectNode1.GetAttribute("minorversion").Trim().ToLower();

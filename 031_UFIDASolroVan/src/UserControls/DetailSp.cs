@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using UFIDA.SolroVan.CommonLib;
+using ServiceDesktop.Controls;
 
 namespace UFIDA.SolroVan.UserControls
 {
@@ -57,7 +58,7 @@ namespace UFIDA.SolroVan.UserControls
             this.pnlGrid = new System.Windows.Forms.FlowLayoutPanel();
             this.pnlName = new System.Windows.Forms.Panel();
             this.lblName = new System.Windows.Forms.Label();
-            this.btnReturn = new UFIDA.SolroVan.UserControls.SimpleButton();
+            this.btnReturn = new ServiceDesktop.Controls.SimpleButton();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.gridSpDetail)).BeginInit();

@@ -1,4 +1,7 @@
 using System;
+using ServiceDesktop.Controls;
+using UFIDA.SolroVan.Controls;
+using UFIDA.SolroVan.SearchAndDownSpLib;
 
 namespace UFIDA.SolroVan.UserControls
 {
@@ -559,7 +562,7 @@ namespace UFIDA.SolroVan.UserControls
             {
                 // Reloads the setup file each time, replacing whatever setupDom held before.
                 setupDom.Load(UFIDA.SolroVan.CommonLib.ConfigFiles.SolroVanInfo);
-                System.Xml.XmlElement node = (System.Xml.XmlElement)setupDom.DocumentElement.SelectSingleNode("/userinfotoken/ufsoft[@name='u8']/setupinfo");
+                System.Xml.XmlElement node = (System.Xml.XmlElement)setupDom.DocumentElement.SelectSingleNode("/userinfotoken/selsaro[@name='u8']/setupinfo");
                 // installsite is a '|' separated list of codes: 1 is client, 2 is database server,
                 // 3 is application server. For example, "1|3" checks chkClient and chkAppServer.
                 // Unknown codes are ignored.
@@ -686,7 +689,7 @@ namespace UFIDA.SolroVan.UserControls
                 }
                 // Add mode. A fresh GUID never equals an existing subid, so IsExistSubObj compares
                 // the subject against every entry.
-                if (btEdit.Text.Trim() == "增加")
+                if (btEdit.Texts.Trim() == "增加")
                 {
                     try
                     {
@@ -723,7 +726,7 @@ namespace UFIDA.SolroVan.UserControls
                 }
                 // This check runs even after the add branch; it is skipped there because the
                 // caption is still "增加".
-                if (btEdit.Text.Trim() == "确定")
+                if (btEdit.Texts.Trim() == "确定")
                 {
                     try
                     {
@@ -748,7 +751,7 @@ namespace UFIDA.SolroVan.UserControls
                         GloableVariables.ConfigDom.PreserveWhitespace = true;
                         // Restores add mode so the next SaveValue or HasChanged call does not
                         // treat the form as editing.
-                        btEdit.Text = "增加";
+                        btEdit.Texts = "增加";
                         this.Close();
                     }
                     catch (System.Exception ex)
@@ -780,7 +783,7 @@ namespace UFIDA.SolroVan.UserControls
             {
                 subNode.SetAttribute("subobject", txtSubObject.Text.Trim());
                 // New subscriptions start as non-default and disabled.
-                if (btEdit.Text.Trim() == "增加")
+                if (btEdit.Texts.Trim() == "增加")
                 {
                     subNode.SetAttribute("isdefault", "n");//默认订阅
                     subNode.SetAttribute("enabled", "n");//可用否
@@ -1061,7 +1064,7 @@ namespace UFIDA.SolroVan.UserControls
             this.Text = "增加补丁订阅";
             ShrinkShow();
             SetDefaultCheck();
-            btEdit.Text = "增加";
+            btEdit.Texts = "增加";
             // Modal; returns after btEdit_Click or btCancel_Click closes the form.
             this.ShowDialog();
         }
@@ -1144,7 +1147,7 @@ namespace UFIDA.SolroVan.UserControls
                 }
                 // The module attribute must exist, or this throws and the dialog is never shown.
                 ctrlTriView.SetValue(subNode.Attributes.GetNamedItem("module").Value.Trim(), true);
-                btEdit.Text = "确定";
+                btEdit.Texts = "确定";
                 this.ShowDialog();
             }
             catch (System.Exception ex)
@@ -1319,7 +1322,7 @@ namespace UFIDA.SolroVan.UserControls
             {
                 // An empty subject in add mode means the user entered nothing, so there is nothing
                 // to save.
-                if (btEdit.Text.Trim() == "增加" && txtSubObject.Text.Trim().Length != 0)
+                if (btEdit.Texts.Trim() == "增加" && txtSubObject.Text.Trim().Length != 0)
                 {
                     try
                     {
@@ -1348,7 +1351,7 @@ namespace UFIDA.SolroVan.UserControls
                         throw new System.Exception(ex.Message);
                     }  
                 }
-                if (btEdit.Text.Trim() == "确定")
+                if (btEdit.Texts.Trim() == "确定")
                 {
                     try
                     {
@@ -1367,7 +1370,7 @@ namespace UFIDA.SolroVan.UserControls
                         GloableVariables.ConfigDom.PreserveWhitespace = true;
                         // Switches back to add mode after an edit is applied, matching
                         // btEdit_Click.
-                        btEdit.Text = "增加";
+                        btEdit.Texts = "增加";
                         return true;
                     }
                     catch (System.Exception ex)
@@ -1391,11 +1394,11 @@ namespace UFIDA.SolroVan.UserControls
         {
             try
             {
-                if (txtSubObject.Text.Trim().Length != 0 && btEdit.Text.Trim() == "增加")
+                if (txtSubObject.Text.Trim().Length != 0 && btEdit.Texts.Trim() == "增加")
                 {
                     return true;
                 }
-                else if (btEdit.Text.Trim() == "确定")
+                else if (btEdit.Texts.Trim() == "确定")
                 {
                     return true;
                 }

@@ -1,4 +1,6 @@
 using System.Net;
+using System.Xml;
+using UFIDA.SolroVan.CommonLib;
 
 namespace UFIDA.SolroVan
 {
@@ -47,6 +49,18 @@ namespace UFIDA.SolroVan
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The update centre's list of patch servers (its GetUssList), asked at the ussurl of
+        /// SpusConfig.xml.
+        /// </summary>
+        public string GetUssListFromWebService()
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(ConfigFiles.SpusConfig);
+            string url = ((XmlElement)config.SelectSingleNode("/configuration/csc/othersetting/ussurl")).GetAttribute("value").Trim() + "/SpusInfoService.asmx";
+            return new SolroVanWebServiceProxy(url) { Timeout = TimeOut, Proxy = _proxy }.GetUssList();
         }
     }
 }

@@ -17,7 +17,9 @@ namespace UFIDA.SolroVan.CommonLib
         {
             get
             {
-                return System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles) + @"\UFIDASPUS\csc\";
+                // None where the system has no Common Files folder (Mono on Linux): the copy is then skipped.
+                string common = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+                return common.Length == 0 ? null : Path.Combine(common, "UFIDASPUS", "csc");
             }
         }
 
@@ -29,9 +31,12 @@ namespace UFIDA.SolroVan.CommonLib
                 if (_folderPath == null)
                 {
                     // The folder is the sibling "UT20130228000001\csc" under the parent of this
-                    // assembly's directory. It is cached for the life of the process.
-                    DirectoryInfo rp = Directory.GetParent(Path.GetDirectoryName(typeof(ConfigFiles).Assembly.Location));
-                    _folderPath = rp + @"\UT20130228000001\csc\";
+                    // assembly's directory, or, where the desktop loads this library from its own
+                    // folder, under that folder's uuTools. It is cached for the life of the process.
+                    string dir = Path.GetDirectoryName(typeof(ConfigFiles).Assembly.Location);
+                    string uuTools = Path.Combine(dir, "uuTools");
+                    DirectoryInfo rp = Directory.Exists(uuTools) ? new DirectoryInfo(uuTools) : Directory.GetParent(dir);
+                    _folderPath = Path.Combine(rp.FullName, "UT20130228000001", "csc") + Path.DirectorySeparatorChar;
                 }
 
                 return _folderPath;

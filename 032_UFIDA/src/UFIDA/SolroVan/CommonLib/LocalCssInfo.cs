@@ -16,7 +16,7 @@ namespace UFIDA.SolroVan.CommonLib
 			{
 				string spStorgePath = "";
 				XmlDocument xmlDocument = new XmlDocument( );
-				xmlDocument.Load( Environment.GetFolderPath( Environment.SpecialFolder.CommonProgramFiles ) + @"\ufidaspus\css\SpusConfig.xml" );
+				xmlDocument.Load( Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.CommonProgramFiles ), "ufidaspus", "css", "SpusConfig.xml" ) );
 				XmlNode node = xmlDocument.SelectSingleNode( "/configuration/css/othersetting/localpath" );
 				spStorgePath = node.Attributes["value"].Value.Trim( );
 				if( spStorgePath != "" && Directory.Exists( spStorgePath ) )
@@ -26,7 +26,7 @@ namespace UFIDA.SolroVan.CommonLib
 				else
 				{
 					spStorgePath = GetInstallPath( );
-					return spStorgePath + @"\css\warehouse";
+					return Path.Combine( spStorgePath, "css", "warehouse" );
 				}
 			}
 			catch

@@ -136,7 +136,7 @@ namespace UFIDA.SolroVan.CommonLib
                     Directory.CreateDirectory(path);
                 }
                 string str2 = "SolroVanLog.Log";
-                path = path + @"\" + str2;
+                path = Path.Combine(path, str2);
                 // The timestamp is joined directly to the "|LEVEL|" prefix, which gives lines like
                 // "2000-01-01 00:00:00|INFO|...".
                 string str3 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + megLog;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ServiceDesktop.Controls;
-using ServiceDesktop.Infrastructure.Interface.Services;
 
-namespace ServiceDesktop.Plugins.U8QA
+namespace ServiceDesktop.Controls
 {
     public partial class TipMessageFrom : FormBaseEx
     {

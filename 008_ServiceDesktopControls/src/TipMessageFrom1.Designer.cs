@@ -1,4 +1,4 @@
-namespace ServiceDesktop.Plugins.U8QA
+namespace ServiceDesktop.Controls
 {
     partial class TipMessageFrom
     {
