@@ -42,6 +42,18 @@ namespace ServiceDesktop.Controls
             return source.Subscribe(onNext, ex => Logger.Error("[ObservableExtensions] - SubscribeOnError()", ex));
         }
 
+        /// <summary>
+        /// The error is logged, then handed to onError.
+        /// </summary>
+        public static IDisposable SubscribeOnError<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError)
+        {
+            return source.Subscribe(onNext, ex =>
+            {
+                Logger.Error("[ObservableExtensions] - SubscribeOnError()", ex);
+                onError(ex);
+            });
+        }
+
         public static IObservable<EventPattern<EventArgs>> ClickObservable(this Control control)
         {
             return Observable.FromEventPattern<EventHandler, EventArgs>(h => control.Click += h, h => control.Click -= h);

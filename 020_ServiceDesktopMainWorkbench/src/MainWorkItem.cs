@@ -13,6 +13,8 @@ namespace ServiceDesktop.MainWorkbench
 {
     public partial class MainWorkItem : WorkItem
     {
+        private List<IPluginInfo> _favariteApps;
+
         public List<IPluginInfo> FavariteApps
         {
             private get { return _favariteApps; }

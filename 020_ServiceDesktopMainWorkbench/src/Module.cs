@@ -4,7 +4,9 @@ namespace ServiceDesktop.MainWorkbench
 {
     public partial class Module : ModuleInit
     {
-        public Module( WorkItem rootWorkItem )
+        private readonly WorkItem _rootWorkItem;
+
+        public Module( [ServiceDependency] WorkItem rootWorkItem )
             : base()
         {
             _rootWorkItem = rootWorkItem;

@@ -248,9 +248,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OngetResolvedNumByUserOperationCompleted(object arg) {
-            if ((this.y != null)) {
+            if ((this.getResolvedNumByUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.y(this, new getResolvedNumByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getResolvedNumByUserCompleted(this, new getResolvedNumByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -282,9 +282,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetOperatorByOrganizationConstructionPkOperationCompleted(object arg) {
-            if ((this.z != null)) {
+            if ((this.GetOperatorByOrganizationConstructionPkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.z(this, new GetOperatorByOrganizationConstructionPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetOperatorByOrganizationConstructionPkCompleted(this, new GetOperatorByOrganizationConstructionPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

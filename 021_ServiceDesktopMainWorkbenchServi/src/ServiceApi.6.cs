@@ -30,9 +30,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// call reaches the handler through Error rather than throwing here.
         /// </summary>
         private void OnDeleteRegisterWebSiteOperationCompleted(object arg) {
-            if ((this.aa != null)) {
+            if ((this.DeleteRegisterWebSiteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aa(this, new DeleteRegisterWebSiteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteRegisterWebSiteCompleted(this, new DeleteRegisterWebSiteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -80,9 +80,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// failure arrives as Error in the event arguments.
         /// </summary>
         private void OnServicesOrderBackOperationCompleted(object arg) {
-            if ((this.ab != null)) {
+            if ((this.ServicesOrderBackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ab(this, new ServicesOrderBackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ServicesOrderBackCompleted(this, new ServicesOrderBackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -129,9 +129,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// an exception.
         /// </summary>
         private void OnGetLeaveWordOperationCompleted(object arg) {
-            if ((this.ac != null)) {
+            if ((this.GetLeaveWordCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ac(this, new GetLeaveWordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetLeaveWordCompleted(this, new GetLeaveWordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -162,9 +162,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// in the event arguments.
         /// </summary>
         private void OnAddRegisterWebSiteOperationCompleted(object arg) {
-            if ((this.ad != null)) {
+            if ((this.AddRegisterWebSiteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ad(this, new AddRegisterWebSiteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AddRegisterWebSiteCompleted(this, new AddRegisterWebSiteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -194,9 +194,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// Nothing is reported when ae is null. Errors arrive in the event arguments.
         /// </summary>
         private void OnGetRoleListOperationCompleted(object arg) {
-            if ((this.ae != null)) {
+            if ((this.GetRoleListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ae(this, new GetRoleListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRoleListCompleted(this, new GetRoleListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -232,9 +232,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// Nothing is reported when af is null. Errors arrive in the event arguments.
         /// </summary>
         private void OnGetStatusInfoOperationCompleted(object arg) {
-            if ((this.af != null)) {
+            if ((this.GetStatusInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new GetStatusInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetStatusInfoCompleted(this, new GetStatusInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -274,9 +274,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// Error.
         /// </summary>
         private void OnUpdateSdCustomerOperationCompleted(object arg) {
-            if ((this.ag != null)) {
+            if ((this.UpdateSdCustomerCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new UpdateSdCustomerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateSdCustomerCompleted(this, new UpdateSdCustomerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -308,9 +308,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// Nothing is reported when ah is null. Errors arrive in the event arguments.
         /// </summary>
         private void OnGetOrganizationConstructionByPkOperationCompleted(object arg) {
-            if ((this.ah != null)) {
+            if ((this.GetOrganizationConstructionByPkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ah(this, new GetOrganizationConstructionByPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetOrganizationConstructionByPkCompleted(this, new GetOrganizationConstructionByPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -75,8 +75,8 @@ namespace ServiceDesktop.Controls
                 var favApps = WorkItem.State["FavariteApps"] as List<IPluginInfo>;
                 if (favApps == null)
                 {
-                    WorkItem.State["FavariteApps"] = new List<IPluginInfo>();
                     favApps = new List<IPluginInfo>();
+                    WorkItem.State["FavariteApps"] = favApps;
                 }
                 return favApps;
             }
@@ -327,7 +327,7 @@ namespace ServiceDesktop.Controls
             ///为空则返回                     
             if (selectUser == null) return;
             string url = "http://tools.example/toolcenter/tool/index?userName={0}&nickName={1}";
-            string targetUrl = string.Format(url, ToolsDownloadDESService.DESEnCode(selectUser.UserName, ToolsDownloadDESService.DES_Key), ToolsDownloadDESService.DESEnCode(selectUser.NickName, ToolsDownloadDESService.DES_Key));
+            string targetUrl = string.Format(url, DrasaNix.DESService.DESEnCode(selectUser.UserName, DrasaNix.DESService.DES_Key), DrasaNix.DESService.DESEnCode(selectUser.NickName, DrasaNix.DESService.DES_Key));
             Process.Start(targetUrl);
         }
         #endregion

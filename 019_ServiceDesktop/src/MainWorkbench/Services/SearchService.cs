@@ -73,12 +73,12 @@ namespace ServiceDesktop.MainWorkbench.Services
             value += "|" + prodData.EnterpriseName;
             value += "|"; //行业类型 备用
             //3 姓名
-            if (UserSelectService.CurrentState == AccountManagement.Interface.UserState.Known) 
+            if (UserSelectService.CurrentState == AccountManagement.Interface.UserState.Online) 
                 value += "|" + user.RealName;
             else
                 value += "|";
             //4 邮箱
-            if (UserSelectService.CurrentState == AccountManagement.Interface.UserState.Known) 
+            if (UserSelectService.CurrentState == AccountManagement.Interface.UserState.Online) 
                 value += "|" + user.Email;
             else
                 value += "|";

@@ -20,7 +20,6 @@ using ServiceDesktop.EnterpriseAuth.Interface;
 using ServiceDesktop.EnterpriseAuth.Interface.Services;
 using ServiceDesktop.Infrastructure.Interface;
 using ServiceDesktop.Infrastructure.Plugins;
-using System.Reactive.Windows.Forms;
 using ServiceDesktop.Log;
 using System.Reactive.Disposables;
 using ServiceDesktop.MainWorkbench.ServiceProxies;
@@ -204,12 +203,12 @@ namespace ServiceDesktop.MainWorkbench.Views
 			// load, even without a real login event.
 			var UserStateChangedOb = Observables.Instance.UserStateObservable
 					.Merge(Click.Select((EventArgs e) => { 
-							return new UserStateChangedEventArgs(UserState.Connecting, UserSelectService.CurrentState, null, UserSelectService.CurrentUser); }));
+							return new UserStateChangedEventArgs(UserState.Logining, UserSelectService.CurrentState, null, UserSelectService.CurrentUser); }));
 			
-			// Only Connected counts as online. Connecting and every other state go to the offline
+			// Only Online counts as online. Logining and every other state go to the offline
 			// branch, which clears the counts.
-			var UserOnline = UserStateChangedOb.Where(e => e.NewState == UserState.Connected);
-			var UserOffline = UserStateChangedOb.Where(e => e.NewState != UserState.Connected);
+			var UserOnline = UserStateChangedOb.Where(e => e.NewState == UserState.Online);
+			var UserOffline = UserStateChangedOb.Where(e => e.NewState != UserState.Online);
             UserOnline.SafeObserveOn(this).Subscribe(e =>
             {
                 HandleOnlineStateChanged(true, e.NewUser);
@@ -227,9 +226,9 @@ namespace ServiceDesktop.MainWorkbench.Views
                 .Where(_ => UserSelectService.CurrentState != UserState.Disconnected)
                 .SelectMany(_ => Observable.Start(() =>
                 {
-                    // Any state that is neither Disconnected nor Connected shows the panel, so the
+                    // Any state that is neither Disconnected nor Online shows the panel, so the
                     // admin login prompt stays reachable.
-                    if (UserSelectService.CurrentState != UserState.Connected)
+                    if (UserSelectService.CurrentState != UserState.Online)
                         return true;
                     UserData user = UserSelectService.CurrentUser;
                     // When connected, a non-admin never sees the panel. An admin sees it only when
@@ -255,7 +254,7 @@ namespace ServiceDesktop.MainWorkbench.Views
             ).Merge(
                 Observables.Instance.DogInfoReadObservable.Select(e => e)
             ).Merge(AdminChangedOb)
-            .Where(_ => EnterpriseAuthService.ProductData != null && !string.IsNullOrEmpty(EnterpriseAuthService.ProductData.ServiceCode) && UserSelectService.CurrentState == UserState.Connected)
+            .Where(_ => EnterpriseAuthService.ProductData != null && !string.IsNullOrEmpty(EnterpriseAuthService.ProductData.ServiceCode) && UserSelectService.CurrentState == UserState.Online)
             .Select(_ => new { user = UserSelectService.CurrentUser, productData = EnterpriseAuthService.ProductData })
             // 加入请求刷新标记
             .Where(r => !IsRequesting)
@@ -307,14 +306,16 @@ namespace ServiceDesktop.MainWorkbench.Views
             // upstream.
             IsRequesting = true;
             // Zip emits only after every one of the five counts has produced a value, and fails if
-            // any of them fails. Each label is updated independently as its own count arrives.
+            // any of them fails. Each label is updated independently as its own count arrives. A
+            // failed count ends only this request (its label is emptied), so the refresh that
+            // waits for the next trigger goes on.
             return Observable.Zip(
                 SubscribeServiceRecordCountObservable(_presenter.Get400HandledCountObservable(productData), lbl400Handled, null),
                 SubscribeServiceRecordCountObservable(SPQUtils.GetCustomServiceHandledObservable(user, productData), lblCustomServiceHandled, null),
                 SubscribeServiceRecordCountObservable(SPQUtils.GetSubmitQuestionsHandledObservable(isSubmitPeldavik, user, productData), lblSubmitQuestionsHandled, picSubmitQuestionsIndicator),
                 SubscribeServiceRecordCountObservable(SPQUtils.GetSubmitQuestionsUnHandledObservable(isSubmitPeldavik, user, productData), lblSubmitQuestionsUnhandled, null),
                 SubscribeServiceRecordCountObservable(SPQUtils.GetQuestionsForMeCountObservable(user, productData), lblQuestionsForMeUnhandled, picQuestionsForMeIndicator)
-            );
+            ).Catch(Observable.Return<IList<QuestionCount>>(new QuestionCount[0]));
         }
 
         private void RefreshQuestionCount()
@@ -427,9 +428,9 @@ namespace ServiceDesktop.MainWorkbench.Views
 
         public void OnUserChanged(UserStateChangedEventArgs e2)
         {
-            // Only Connected builds the refresh pipelines. Every other state clears the counts
+            // Only Online builds the refresh pipelines. Every other state clears the counts
             // through the offline branch.
-            if (e2.NewState == UserState.Connected)
+            if (e2.NewState == UserState.Online)
             {
                 HandleOnlineStateChanged(true, e2.NewUser);
 
@@ -441,10 +442,10 @@ namespace ServiceDesktop.MainWorkbench.Views
                 var UserStateChangedOb = Observables.Instance.UserStateObservable
                         .Merge(Click.Select((EventArgs e) =>
                         {
-                            return new UserStateChangedEventArgs(UserState.Connecting, UserSelectService.CurrentState, null, UserSelectService.CurrentUser);
+                            return new UserStateChangedEventArgs(UserState.Logining, UserSelectService.CurrentState, null, UserSelectService.CurrentUser);
                         }));
 
-                var UserOnline = UserStateChangedOb.Where(e => e.NewState == UserState.Connected);
+                var UserOnline = UserStateChangedOb.Where(e => e.NewState == UserState.Online);
 
                 var AdminChangedOb = Observables.Instance.AdminChangedObservable;
 
@@ -454,7 +455,7 @@ namespace ServiceDesktop.MainWorkbench.Views
                     .Where(_ => UserSelectService.CurrentState != UserState.Disconnected)
                     .SelectMany(_ => Observable.Start(() =>
                     {
-                        if (UserSelectService.CurrentState != UserState.Connected)
+                        if (UserSelectService.CurrentState != UserState.Online)
                             return true;
                         
                         UserData user = UserSelectService.CurrentUser;
@@ -478,7 +479,7 @@ namespace ServiceDesktop.MainWorkbench.Views
                 ).Merge(
                     Observables.Instance.DogInfoReadObservable.Select(e => e)
                 ).Merge(AdminChangedOb)
-                .Where(_ => EnterpriseAuthService.ProductData != null && !string.IsNullOrEmpty(EnterpriseAuthService.ProductData.ServiceCode) && UserSelectService.CurrentState == UserState.Connected)
+                .Where(_ => EnterpriseAuthService.ProductData != null && !string.IsNullOrEmpty(EnterpriseAuthService.ProductData.ServiceCode) && UserSelectService.CurrentState == UserState.Online)
                 .Select(_ => new { user = UserSelectService.CurrentUser, productData = EnterpriseAuthService.ProductData })
                 // 加入请求刷新标记
                 .Where(r => !IsRequesting)
