@@ -12,9 +12,15 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -f out/tests/*.results.xml
 # One Mono process a test assembly: Mono cannot run several WinForms test assemblies in one process.
+# A run that leaves no results (the display did not open, Mono crashed or hung past 10 minutes) is
+# run once more.
 for project in tests/*/*.Tests.csproj; do
   name=$(basename "$project" .csproj)
-  xvfb-run -a mono "$runner" "out/tests/$name.dll" -nologo -noshadow -parallel none -xml "out/tests/$name.results.xml" || true
+  for attempt in 1 2; do
+    xvfb-run -a timeout -k 10 600 mono "$runner" "out/tests/$name.dll" -nologo -noshadow -parallel none -xml "out/tests/$name.results.xml" || true
+    [ -s "out/tests/$name.results.xml" ] && break
+    echo "$name: no results, run again"
+  done
 done
 python3 - <<'PY'
 import glob, sys, xml.etree.ElementTree as ET
