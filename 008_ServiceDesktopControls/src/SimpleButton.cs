@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace ServiceDesktop.Controls
 {
     /// <summary>
-    /// A flat button: Texts is centred over BackColor (or BackgroundImage), a darker edge shows
-    /// while the mouse is over it.
+    /// A flat button: Texts (its Text too) is centred over BackColor (or BackgroundImage), a darker
+    /// edge shows while the mouse is over it.
     /// </summary>
     public class SimpleButton : UserControl
     {
@@ -23,6 +23,12 @@ namespace ServiceDesktop.Controls
         {
             get { return _texts; }
             set { _texts = value ?? ""; Invalidate(); }
+        }
+
+        public override string Text
+        {
+            get { return Texts; }
+            set { Texts = value; }
         }
 
         protected override void OnMouseEnter(EventArgs e)

@@ -483,7 +483,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                 sSpInfo += "\r\n涉及模块：" + showInfo.ModulesShow(nd.Attributes["modules"].Value,productline,version);
                 sSpInfo += "\r\n补丁类型：" + showInfo.SpTypeShow(nd.Attributes["sptype"].Value) ;
                 sSpInfo += "\r\n安装级别：" + showInfo.InstallSuggestShow(nd.Attributes["installtype"].Value) ;
-                sSpInfo += "\r\n补丁状态：" + showInfo.SpTypeShow(nd.Attributes["spstate"].Value);
+                sSpInfo += "\r\n补丁状态：" + showInfo.SpStateShow(nd.Attributes["spstate"].Value);
                 sSpInfo += "\r\n描述信息：" + nd.Attributes["issuedesc"].Value ;
                 this.txtPackInfo.Text = sSpInfo;
             }

@@ -13,6 +13,8 @@ using System.IO;
 using System.Diagnostics;
 using UFIDA.SolroVan.CommonLib;
 using UFIDA.SolroVan.Controls;
+using ServiceDesktop.Controls;
+using ServiceDesktop.Utils.ThreadUtils;
 using System.Collections;
 
 namespace UFIDA.SolroVan.SearchAndDownSpLib
@@ -462,8 +464,8 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.timer3 = new System.Windows.Forms.Timer(this.components);
             this.lblMessage = new UFIDA.SolroVan.SearchAndDownSpLib.LineSpacedLabel();
-            this.btView = new UFIDA.SolroVan.Controls.SimpleButton();
-            this.btClose = new UFIDA.SolroVan.Controls.SimpleButton();
+            this.btView = new ServiceDesktop.Controls.SimpleButton();
+            this.btClose = new ServiceDesktop.Controls.SimpleButton();
             this.lblCaption = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 

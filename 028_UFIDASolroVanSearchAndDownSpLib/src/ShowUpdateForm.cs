@@ -2119,7 +2119,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                                     // The local file name is the last '/' segment of the URL. Two
                                     // URLs that end in the same name overwrite the same local
                                     // file.
-                                    tempLocalPath = locatPath + "\\" + arrSplitUrl[arrSplitUrl.Length - 1];
+                                    tempLocalPath = Path.Combine(locatPath, arrSplitUrl[arrSplitUrl.Length - 1]);
 
                                     DownFileInfo item = new DownFileInfo(udesName, tempLocalPath, tempUrl,
                                         ((MySpItem)lstSpFileList.Items[aa]).SpXml);
@@ -2190,7 +2190,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                                         }
                                         arrSplitUrl = tempUrl.Split('/');
 
-                                        tempLocalPath = locatPath + "\\" + arrSplitUrl[arrSplitUrl.Length - 1];
+                                        tempLocalPath = Path.Combine(locatPath, arrSplitUrl[arrSplitUrl.Length - 1]);
 
                                         DownFileInfo item = new DownFileInfo(udesName, tempLocalPath, tempUrl,
                                             ((MySpItem)lstSpFileList.Items[aa]).SpXml);

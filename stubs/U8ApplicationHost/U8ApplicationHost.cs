@@ -1,11 +1,14 @@
-// Stand-in for the web server of the U8 application server (IIS there), which serves the web folder
-// out/U8Application, the dongle service 030 among it, at /U8Application. Debian's xsp4 (4.2) can't
-// start on Debian's Mono 6.8: it needs TLS classes that Mono.Security no longer has. This console
-// program serves the folder with Mono's own ASP.NET runtime instead, on 127.0.0.1 only (port 14319,
-// the Apache port that the desktop tries first, unless another is given): each HTTP request is
-// handed to HttpRuntime as it comes. Enter or Ctrl+C stops it.
-//   mono out/U8Application/bin/U8ApplicationHost.exe [port]
+// Stand-in for the web server of the U8 application server (IIS there, or its Apache at port 14319), which
+// serves the web folder out/U8Application, the dongle service 030 among it, at /U8Application, and any other
+// web folder given after the port at /<its name> (the patch server stand-in out/UfidaSpusInfo, whose bin/
+// holds a copy of this program). Debian's xsp4 (4.2) can't start on Debian's Mono 6.8: it needs TLS classes
+// that Mono.Security no longer has. This console program serves the folders with Mono's own ASP.NET runtime
+// instead, on 127.0.0.1 only (port 14319, the Apache port that the desktop and the patch tool try first,
+// unless another is given): each HTTP request is handed to HttpRuntime as it comes. It writes one line for
+// each folder once all listen. Enter or Ctrl+C stops it.
+//   mono out/U8Application/bin/U8ApplicationHost.exe [port [folder ...]]
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
@@ -27,45 +30,124 @@ namespace U8ApplicationHost
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 14319;
-            string folder = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(typeof(Program).Assembly.Location)));
-            // ASP.NET runs the application's assemblies from shadow copies, where no native library
-            // lies beside them: the ones in bin/ are loaded first, so that their names resolve.
-            foreach (string library in Directory.GetFiles(Path.Combine(folder, "bin"), "*.so"))
-                dlopen(library, RTLD_NOW | RTLD_GLOBAL);
-            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/U8Application", folder);
-            string prefix = "http://127.0.0.1:" + port + "/U8Application/";
-            host.Start(prefix);
-            Console.WriteLine("Serving " + folder + " at " + prefix);
+            var folders = new List<string> { Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(typeof(Program).Assembly.Location))) };
+            for (int i = 1; i < args.Length; i++)
+                folders.Add(Path.GetFullPath(args[i]).TrimEnd(Path.DirectorySeparatorChar));
+            // One listener for the port; each request goes to the application whose folder its path names.
+            var hosts = new Dictionary<string, Host>(StringComparer.OrdinalIgnoreCase);
+            var listener = new HttpListener();
+            foreach (string folder in folders)
+            {
+                // ASP.NET runs the application's assemblies from shadow copies, where no native library
+                // lies beside them: the ones in bin/ are loaded first, so that their names resolve.
+                foreach (string library in Directory.GetFiles(Path.Combine(folder, "bin"), "*.so"))
+                    dlopen(library, RTLD_NOW | RTLD_GLOBAL);
+                string name = Path.GetFileName(folder);
+                hosts[name] = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/" + name, folder);
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/" + name + "/");
+            }
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    Host host;
+                    if (hosts.TryGetValue(context.Request.Url.Segments[1].TrimEnd('/'), out host))
+                        ThreadPool.QueueUserWorkItem(state => host.Process(new Exchange(context)));
+                    else
+                        context.Response.Abort();
+                }
+            }) { IsBackground = true }.Start();
+            foreach (string folder in folders)
+                Console.WriteLine("Serving " + folder + " at http://127.0.0.1:" + port + "/" + Path.GetFileName(folder) + "/");
             if (Console.In.ReadLine() == null)
                 Thread.Sleep(Timeout.Infinite);
         }
     }
 
     /// <summary>
-    /// Lives in the application's domain and passes every request of the listener to ASP.NET.
+    /// Lives in the application's domain and passes each request that the listener hands it to ASP.NET.
     /// </summary>
     public class Host : MarshalByRefObject
     {
-        private HttpListener _listener;
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        public void Process(Exchange exchange)
+        {
+            HttpRuntime.ProcessRequest(new ListenerWorkerRequest(exchange));
+        }
+    }
+
+    /// <summary>
+    /// One request of the listener and its response, which stay in the listener's domain: the
+    /// application's domain reads and writes them through this reference.
+    /// </summary>
+    public class Exchange : MarshalByRefObject
+    {
+        private readonly HttpListenerRequest _request;
+        private readonly HttpListenerResponse _response;
+
+        public Exchange(HttpListenerContext context)
+        {
+            _request = context.Request;
+            _response = context.Response;
+        }
 
         public override object InitializeLifetimeService()
         {
             return null;
         }
 
-        public void Start(string prefix)
+        public string Path { get { return _request.Url.AbsolutePath; } }
+        public string Query { get { return _request.Url.Query.TrimStart('?'); } }
+        public string RawUrl { get { return _request.RawUrl; } }
+        public string Method { get { return _request.HttpMethod; } }
+        public string Version { get { return "HTTP/" + _request.ProtocolVersion; } }
+        public string RemoteAddress { get { return _request.RemoteEndPoint.Address.ToString(); } }
+        public int RemotePort { get { return _request.RemoteEndPoint.Port; } }
+        public string LocalAddress { get { return _request.LocalEndPoint.Address.ToString(); } }
+        public int LocalPort { get { return _request.LocalEndPoint.Port; } }
+        public NameValueCollection Headers { get { return new NameValueCollection(_request.Headers); } }
+
+        public byte[] Read(int size)
         {
-            _listener = new HttpListener();
-            _listener.Prefixes.Add(prefix);
-            _listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext context = _listener.GetContext();
-                    ThreadPool.QueueUserWorkItem(state => HttpRuntime.ProcessRequest(new ListenerWorkerRequest(context)));
-                }
-            }) { IsBackground = true }.Start();
+            byte[] buffer = new byte[size];
+            int read = _request.InputStream.Read(buffer, 0, size);
+            Array.Resize(ref buffer, read);
+            return buffer;
+        }
+
+        public void SetStatus(int statusCode, string statusDescription)
+        {
+            _response.StatusCode = statusCode;
+            _response.StatusDescription = statusDescription;
+        }
+
+        public void SetHeader(string name, string value)
+        {
+            if (string.Equals(name, "Content-Length", StringComparison.OrdinalIgnoreCase))
+                _response.ContentLength64 = long.Parse(value);
+            else if (!string.Equals(name, "Transfer-Encoding", StringComparison.OrdinalIgnoreCase))
+                _response.Headers[name] = value;
+        }
+
+        public void Write(byte[] data, int length)
+        {
+            _response.OutputStream.Write(data, 0, length);
+        }
+
+        public void Flush()
+        {
+            _response.OutputStream.Flush();
+        }
+
+        public void End()
+        {
+            _response.Close();
         }
     }
 
@@ -74,26 +156,24 @@ namespace U8ApplicationHost
     /// </summary>
     internal class ListenerWorkerRequest : HttpWorkerRequest
     {
-        private readonly HttpListenerContext _context;
-        private readonly HttpListenerRequest _request;
-        private readonly HttpListenerResponse _response;
+        private readonly Exchange _exchange;
+        private readonly NameValueCollection _headers;
 
-        public ListenerWorkerRequest(HttpListenerContext context)
+        public ListenerWorkerRequest(Exchange exchange)
         {
-            _context = context;
-            _request = context.Request;
-            _response = context.Response;
+            _exchange = exchange;
+            _headers = exchange.Headers;
         }
 
-        public override string GetUriPath() { return _request.Url.AbsolutePath; }
-        public override string GetQueryString() { return _request.Url.Query.TrimStart('?'); }
-        public override string GetRawUrl() { return _request.RawUrl; }
-        public override string GetHttpVerbName() { return _request.HttpMethod; }
-        public override string GetHttpVersion() { return "HTTP/" + _request.ProtocolVersion; }
-        public override string GetRemoteAddress() { return _request.RemoteEndPoint.Address.ToString(); }
-        public override int GetRemotePort() { return _request.RemoteEndPoint.Port; }
-        public override string GetLocalAddress() { return _request.LocalEndPoint.Address.ToString(); }
-        public override int GetLocalPort() { return _request.LocalEndPoint.Port; }
+        public override string GetUriPath() { return _exchange.Path; }
+        public override string GetQueryString() { return _exchange.Query; }
+        public override string GetRawUrl() { return _exchange.RawUrl; }
+        public override string GetHttpVerbName() { return _exchange.Method; }
+        public override string GetHttpVersion() { return _exchange.Version; }
+        public override string GetRemoteAddress() { return _exchange.RemoteAddress; }
+        public override int GetRemotePort() { return _exchange.RemotePort; }
+        public override string GetLocalAddress() { return _exchange.LocalAddress; }
+        public override int GetLocalPort() { return _exchange.LocalPort; }
         public override string GetAppPath() { return HttpRuntime.AppDomainAppVirtualPath; }
         public override string GetAppPathTranslated() { return HttpRuntime.AppDomainAppPath; }
 
@@ -123,17 +203,17 @@ namespace U8ApplicationHost
 
         public override string GetKnownRequestHeader(int index)
         {
-            return _request.Headers[GetKnownRequestHeaderName(index)];
+            return _headers[GetKnownRequestHeaderName(index)];
         }
 
         public override string GetUnknownRequestHeader(string name)
         {
-            return _request.Headers[name];
+            return _headers[name];
         }
 
         public override string[][] GetUnknownRequestHeaders()
         {
-            NameValueCollection headers = _request.Headers;
+            NameValueCollection headers = _headers;
             var unknown = new System.Collections.Generic.List<string[]>();
             foreach (string name in headers.AllKeys)
                 if (GetKnownRequestHeaderIndex(name) < 0)
@@ -146,13 +226,14 @@ namespace U8ApplicationHost
 
         public override int ReadEntityBody(byte[] buffer, int size)
         {
-            return _request.InputStream.Read(buffer, 0, size);
+            byte[] read = _exchange.Read(size);
+            Array.Copy(read, buffer, read.Length);
+            return read.Length;
         }
 
         public override void SendStatus(int statusCode, string statusDescription)
         {
-            _response.StatusCode = statusCode;
-            _response.StatusDescription = statusDescription;
+            _exchange.SetStatus(statusCode, statusDescription);
         }
 
         public override void SendKnownResponseHeader(int index, string value)
@@ -162,15 +243,12 @@ namespace U8ApplicationHost
 
         public override void SendUnknownResponseHeader(string name, string value)
         {
-            if (string.Equals(name, "Content-Length", StringComparison.OrdinalIgnoreCase))
-                _response.ContentLength64 = long.Parse(value);
-            else if (!string.Equals(name, "Transfer-Encoding", StringComparison.OrdinalIgnoreCase))
-                _response.Headers[name] = value;
+            _exchange.SetHeader(name, value);
         }
 
         public override void SendResponseFromMemory(byte[] data, int length)
         {
-            _response.OutputStream.Write(data, 0, length);
+            _exchange.Write(data, length);
         }
 
         public override void SendResponseFromFile(string filename, long offset, long length)
@@ -186,18 +264,18 @@ namespace U8ApplicationHost
                 file.Seek(offset, SeekOrigin.Begin);
                 byte[] buffer = new byte[length];
                 int read = file.Read(buffer, 0, buffer.Length);
-                _response.OutputStream.Write(buffer, 0, read);
+                _exchange.Write(buffer, read);
             }
         }
 
         public override void FlushResponse(bool finalFlush)
         {
-            _response.OutputStream.Flush();
+            _exchange.Flush();
         }
 
         public override void EndOfRequest()
         {
-            _response.Close();
+            _exchange.End();
         }
     }
 }

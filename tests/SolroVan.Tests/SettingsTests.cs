@@ -81,12 +81,12 @@ namespace SolroVan.Tests
                 {
                     OpenPage(form, "下载设置");
                     TextBox path = PatchTool.Find<TextBox>(form.pnlMain, "txtLocalPath");
-                    Assert.Equal(@"C:\downloads", path.Text);
+                    Assert.Equal("/tmp/downloads", path.Text);
 
                     path.Text = store + Path.DirectorySeparatorChar;
                     string refusal = PatchTool.Answer(() => PatchTool.Raise(path, "OnLostFocus"), DialogResult.OK);
                     Assert.StartsWith("下载路径与本地补丁服务端的补丁存储路径不能指向同一文件夹", refusal);
-                    Assert.Equal(@"C:\downloads", path.Text);
+                    Assert.Equal("/tmp/downloads", path.Text);
 
                     path.Text = downloads;
                     Assert.Null(PatchTool.Answer(() => PatchTool.Raise(path, "OnLostFocus"), DialogResult.OK));

@@ -121,7 +121,7 @@ namespace UFIDA.SolroVan.CommonLib
                     // Only the file name is kept and joined to the configured local path; entries
                     // whose package is not on disk are dropped.
                     string fileName = Path.GetFileName(xn1.Attributes["FileName"].Value.Trim());
-                    string packPath = host + @"\" + fileName;
+                    string packPath = Path.Combine(host, fileName);
                     if (!File.Exists(packPath))
                     {
                         continue;
