@@ -12,6 +12,7 @@ using ServiceDesktop.Utils;
 using ServiceDesktop.Infrastructure.Interface;
 using FormCollection = System.Windows.Forms.Control;
 using ServiceDesktop.Infrastructure.Interface.Services;
+using ServiceDesktop.Plugins.Interface;
 using System.Linq;
 using UserInfo = ServiceDesktop.AccountManagement.UserData;
 using ProductData = ServiceDesktop.EnterpriseAuth.Interface.ProductData;
@@ -128,7 +129,7 @@ namespace ServiceDesktop.Plugins.ICC
         }
         private void GuideToQA(string question)
         {
-            OpenQA(question, QAFrom.HumanQuestion);
+            OpenQA(question, QAFrom.iCC进入_客服不在线_并没有找到相应问题的答案);
         }
 
         public static void OpenQA(string question, QAFrom qaFrom)

@@ -12,8 +12,8 @@ namespace ServiceDesktop.Plugins.RegDog
     {
         public override void Run(PluginInitArgs args)
         {
-            ActionRecordService.UserActionRecord(UserActionFrom.Online,
-                UserActionName.ChangePwd);
+            ActionRecordService.UserActionRecord(UserActionFrom.功能入口,
+                UserActionName.修改服务识别码密码);
 
 
             // Recorded first, so the action counts even if Process.Start throws because no browser

@@ -9,8 +9,8 @@ namespace ServiceDesktop.Plugins.RegDog
     {
         public override void Run(PluginInitArgs args)
         {
-            ActionRecordService.UserActionRecord(UserActionFrom.Online,
-                UserActionName.FindPwd);
+            ActionRecordService.UserActionRecord(UserActionFrom.功能入口,
+                UserActionName.找回服务识别码密码);
 
             // Runs after the FindPwd record, so a failing Process.Start still leaves the action
             // counted.

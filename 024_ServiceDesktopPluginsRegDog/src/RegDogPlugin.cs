@@ -9,8 +9,8 @@ namespace ServiceDesktop.Plugins.RegDog
     {
         public override void Run(PluginInitArgs args)
         {
-            ActionRecordService.UserActionRecord(UserActionFrom.Online,
-                UserActionName.RegDog);
+            ActionRecordService.UserActionRecord(UserActionFrom.功能入口,
+                UserActionName.产品注册);
 
             // On .NET Framework, Process.Start on a URL goes through the shell and opens the
             // default browser.

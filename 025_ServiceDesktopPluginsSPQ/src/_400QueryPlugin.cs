@@ -22,7 +22,7 @@ namespace ServiceDesktop.Plugins.SPQ
         private SPQClientForm Open400Tab(string ActionFrom, ServiceRecordArgs args )
         {
             string path = Path.GetDirectoryName(this.GetType().Assembly.Location);
-            string url = Path.Combine(path, "html\\HLList.htm");
+            string url = Path.Combine(path, "html", "HLList.htm");
             if (args != null)
             {
                 if (args.DateFrom.HasValue)

@@ -51,7 +51,7 @@ namespace ServiceDesktop.Plugins.U8QA
         protected override PluginView CreateView(PluginInitArgs args)
         {
             QAData qaData = (args.Data as QAData)
-                ?? new QAData() { QAFrom = QAFrom.呼出电话 };
+                ?? new QAData() { QAFrom = QAFrom.功能入口 };
 
             return this.OnStart(qaData.ProductMsg, qaData.QAQueryArgs, qaData.Question, qaData.QAFrom);
         }
@@ -114,7 +114,7 @@ namespace ServiceDesktop.Plugins.U8QA
                                          + "\r\n2.请登录用友服务商城http://shop.example购买SPS服务产品。";
 
                     h.Add("isprotocoluser", true);// 兼容老服务台的有效期判断方式
-                    TipMessageFrom1 f = new TipMessageFrom1(productTip);
+                    TipMessageFrom f = new TipMessageFrom(productTip);
 					f.Text = "提示";
 					f.ShowDialog();
                 }
@@ -177,34 +177,19 @@ namespace ServiceDesktop.Plugins.U8QA
             //在线支持 呼入=7 || 呼出=8
             //网友解答 呼入=9 || 呼出=10
 
+            // The question's way in, by meaning: from the online service (iCC) it came in as online
+            // support, from an online chat as instant messaging; the desktop's and the portal's own
+            // entries keep the default.
             switch (qaFrom)
             {
-                case QAFrom.呼入电话:
-                    h.Add("source", "001");
-                    break;
-                case QAFrom.呼出电话:
-                    h.Add("source", "002");
-                    break;
-                case QAFrom.呼入邮件:
-                    h.Add("source", "003");
-                    break;
-                case QAFrom.呼出邮件:
-                    h.Add("source", "004");
-                    break;
-                case QAFrom.呼入聊天:
-                    h.Add("source", "005");
-                    break;
-                case QAFrom.呼出聊天:
-                    h.Add("source", "006");
-                    break;
-                case QAFrom.呼入在线:
+                case QAFrom.iCC进入_客服不在线_并没有找到相应问题的答案:
+                case QAFrom.iCC进入_客服在线_客户主动点击进入提交问题:
+                case QAFrom.在线客服iCC主窗口右上角点留言提问:
                     h.Add("source", "007");
                     break;
-                case QAFrom.呼出在线:
-                    h.Add("source", "008");
-                    break;
-                case QAFrom.呼入网友解答:
-                    h.Add("source", "009");
+                case QAFrom.在线交谈选业务类型时转留言提问:
+                case QAFrom.在线交谈排队等待时转留言提问:
+                    h.Add("source", "005");
                     break;
                 default:
                     h.Add("source", "002");

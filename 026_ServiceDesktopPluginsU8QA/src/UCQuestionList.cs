@@ -65,13 +65,13 @@ namespace ServiceDesktop.Plugins.U8QA
             {
                 // The status is sent as its number, so a status of 2 gives "?index=2". Dates are
                 // added only when set, as yyyy-MM-dd.
-                url = System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location.ToString()) + "\\html\\QAList.htm?index=" + (int)args.Status;
+                url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location.ToString()), "html", "QAList.htm") + "?index=" + (int)args.Status;
                 if (args.DateFrom != null) url += "&DateFrom=" + args.DateFrom.Value.ToString("yyyy-MM-dd");
                 if (args.DateTo != null) url += "&DateTo=" + args.DateTo.Value.ToString("yyyy-MM-dd");
             }
             else
             {
-                url = System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location.ToString()) + "\\html\\QAListLayering.htm?index=" + (int)args.Status;
+                url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location.ToString()), "html", "QAListLayering.htm") + "?index=" + (int)args.Status;
                 if (args.DateFrom != null) url += "&DateFrom=" + args.DateFrom.Value.ToString("yyyy-MM-dd");
                 if (args.DateTo != null) url += "&DateTo=" + args.DateTo.Value.ToString("yyyy-MM-dd");
             }

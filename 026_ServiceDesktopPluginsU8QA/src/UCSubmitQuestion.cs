@@ -22,16 +22,14 @@ namespace ServiceDesktop.Plugins.U8QA
 
             if ((bool)ht["issubmityy"])
             {
-                htmlpath = System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location)
-                + @"\html\QASubmit.htm";
+                htmlpath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location), "html", "QASubmit.htm");
                 // The script host is set before Navigate so the page's script can reach it once it
                 // loads.
                 webBrowserEx1.ObjectForScripting = new FormQASubmit(ht, this.webBrowserEx1, view);
             }
             else
             {
-                htmlpath = System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location)
-                + @"\html\QASubmitLayering.htm";
+                htmlpath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location), "html", "QASubmitLayering.htm");
                 webBrowserEx1.ObjectForScripting = new FormQASubmitLayering(ht, this.webBrowserEx1, view);
 
             }
@@ -45,8 +43,7 @@ namespace ServiceDesktop.Plugins.U8QA
         /// </summary>
         public void SubmitYy(string qid)
         {
-            string htmlpath = System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location)
-                + @"\html\QASubmitLayering.htm?qid="+ qid;
+            string htmlpath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.GetType().Assembly.Location), "html", "QASubmitLayering.htm") + "?qid="+ qid;
             webBrowserEx1.Navigate(htmlpath);
         }
         private void UCSubmitQuestion_Load(object sender, EventArgs e)

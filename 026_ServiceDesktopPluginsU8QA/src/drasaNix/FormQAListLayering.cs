@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -2214,12 +2215,12 @@ xmlns:i=""http://www.w3.org/2001/XMLSchema-instance""><Body>
         }
         public string GetVersionById(string versionid)
         {
-            string filePath = Application.StartupPath + "\\Plugins\\U8QA\\data\\ProductVersion.xml";
+            string filePath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "ProductVersion.xml");
             return GetXmlData(filePath, versionid);
         }
         public string GetDbTypeById(string dbtypeid)
         {
-            string filePath = Application.StartupPath + "\\Plugins\\U8QA\\data\\DataSourceList.xml";
+            string filePath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "DataSourceList.xml");
             return GetXmlData(filePath, dbtypeid);
         }
         /// <summary>
@@ -2228,12 +2229,12 @@ xmlns:i=""http://www.w3.org/2001/XMLSchema-instance""><Body>
         /// </summary>
         public string GetFieldById(string versionid, string fieldid)
         {
-            string filePath = Application.StartupPath + string.Format("\\Plugins\\U8QA\\data\\U8_{0}\\ProductLine.xml", versionid);
+            string filePath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + versionid, "ProductLine.xml");
             return GetXmlData(filePath, fieldid);
         }
         public string GetModuleById(string versionid, string fieldid, string moduleid)
         {
-            string filePath = Application.StartupPath + string.Format("\\Plugins\\U8QA\\data\\U8_{0}\\ProductModule_{1}.xml", versionid, fieldid);
+            string filePath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + versionid, "ProductModule_" + fieldid + ".xml");
             return GetXmlData(filePath, moduleid);
         }
 

@@ -1,5 +1,6 @@
 using ServiceDesktop.Utils;
 using System;
+using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1639,7 +1640,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
         {
             // Dictionary files are resolved relative to the executable's folder, not the working
             // directory.
-            string xmlPath = Application.StartupPath + "\\Plugins\\U8QA\\data\\ProductVersion.xml";
+            string xmlPath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "ProductVersion.xml");
             return GetXmlData(xmlPath, versionid);
         }
 
@@ -1650,7 +1651,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
         /// <returns>数据类型名称</returns>
         public string GetDbTypeById(string dbtypeid)
         {
-            string xmlPath = Application.StartupPath + "\\Plugins\\U8QA\\data\\DataSourceList.xml";
+            string xmlPath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "DataSourceList.xml");
             return GetXmlData(xmlPath, dbtypeid);
         }
 
@@ -1662,7 +1663,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
         /// <returns>产品分支名称</returns>
         public string GetFieldById(string versionid, string fieldid)
         {
-            string xmlPath = Application.StartupPath + string.Format("\\Plugins\\U8QA\\data\\U8_{0}\\ProductLine.xml", versionid);
+            string xmlPath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + versionid, "ProductLine.xml");
             return GetXmlData(xmlPath, fieldid);
         }
 
@@ -1675,7 +1676,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
         /// <returns>系统模块名称</returns>
         public string GetModuleById(string versionid, string fieldid, string moduleid)
         {
-            string xmlPath = Application.StartupPath + string.Format("\\Plugins\\U8QA\\data\\U8_{0}\\ProductModule_{1}.xml", versionid, fieldid);
+            string xmlPath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + versionid, "ProductModule_" + fieldid + ".xml");
             return GetXmlData(xmlPath, moduleid);
         }
 

@@ -88,23 +88,23 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
 
         public string LoadVersions()
         {
-            return GetXmlData(Application.StartupPath + @"\Plugins\U8QA\data\ProductVersion.xml");
+            return GetXmlData(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "ProductVersion.xml"));
         }
 
         public string LoadDbTypes()
         {
-            return GetXmlData(Application.StartupPath + @"\Plugins\U8QA\data\DataSourceList.xml");
+            return GetXmlData(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "DataSourceList.xml"));
         }
 
         public string LoadFields(string version)
         {
             // The version is used as a folder suffix: version "X" reads data\U8_X\ProductLine.xml.
-            return GetXmlData(Application.StartupPath + string.Format(@"\Plugins\U8QA\data\U8_{0}\ProductLine.xml", version));
+            return GetXmlData(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + version, "ProductLine.xml"));
         }
 
         public string LoadModules(string version, string field)
         {
-            return GetXmlData(Application.StartupPath + string.Format(@"\Plugins\U8QA\data\U8_{0}\ProductModule_{1}.xml", version, field));
+            return GetXmlData(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + version, "ProductModule_" + field + ".xml"));
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using System.Xml;
 using ServiceDesktop.Controls;
 using Newtonsoft.Json;
 using System.Web;
-using ServiceDesktop.ModuleBase;
 using System.Threading;
 using System.Text.RegularExpressions;
 using DrasaNix;
@@ -188,17 +187,17 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
 
         public string LoadVersions()
         {
-            return GetXmlData(Application.StartupPath + "\\Plugins\\U8QA\\data\\ProductVersion.xml");
+            return GetXmlData(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "ProductVersion.xml"));
         }
 
         public string LoadDbTypes()
         {
-            return GetXmlData(Application.StartupPath + "\\Plugins\\U8QA\\data\\DataSourceList.xml");
+            return GetXmlData(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "DataSourceList.xml"));
         }
 
         public string LoadFields(string version)
         {
-            string filePath = Application.StartupPath + string.Format("\\Plugins\\U8QA\\data\\U8_{0}\\ProductLine.xml", version);
+            string filePath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + version, "ProductLine.xml");
             if (!IsInDataFolder(filePath))
             {
                 return "";
@@ -208,7 +207,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
 
         public string LoadModules(string version, string field)
         {
-            string filePath = Application.StartupPath + string.Format("\\Plugins\\U8QA\\data\\U8_{0}\\ProductModule_{1}.xml", version, field);
+            string filePath = Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data", "U8_" + version, "ProductModule_" + field + ".xml");
             if (!IsInDataFolder(filePath))
             {
                 return "";
@@ -220,7 +219,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
         {
             try
             {
-                string baseDir = Path.GetFullPath(Application.StartupPath + "\\Plugins\\U8QA\\data");
+                string baseDir = Path.GetFullPath(Path.Combine(Application.StartupPath, "Plugins", "U8QA", "data"));
                 if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
                     baseDir += Path.DirectorySeparatorChar;
