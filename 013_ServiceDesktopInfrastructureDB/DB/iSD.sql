@@ -32,8 +32,8 @@ INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.SPQ.SPQPlugin', '我的服�
 INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.SPQ.ICCQueryPlugin', 'ICC查询', 'Plugins/SPQ/ServiceDesktop.Plugins.SPQ.dll', 'Service', '', 4, 1, 1, 1);
 INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.SPQ._400QueryPlugin', '400热线查询', 'Plugins/SPQ/ServiceDesktop.Plugins.SPQ.dll', 'Service', '', 5, 0, 1, 1);
 INSERT INTO Plugins VALUES ('ServiceDesktop.Infrastructure.Shell.SuggestionWorkItem', '投诉建议', '', 'Service', '', 6, 0, 1, 0);
--- The message box: no category, so no tile; the button in the main window (and the portal's) invokes it.
-INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.MsgBox.MsgBoxPlugin', '消息盒子', 'Plugins/MsgBox/ServiceDesktop.Plugins.MsgBox.dll', '', '', 7, 0, 0, 0);
+-- The message box: also invoked by its button in the main window (and by the portal's).
+INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.MsgBox.MsgBoxPlugin', '消息盒子', 'Plugins/MsgBox/ServiceDesktop.Plugins.MsgBox.dll', 'Service', '', 7, 0, 0, 0);
 INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.RegDog.RegDogPlugin', '产品注册', 'Plugins/RegDog/ServiceDesktop.Plugins.RegDog.dll', 'SelfHelp', '', 1, 0, 0, 0);
 INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.RegDog.FindPasswordPlugin', '找回服务识别码密码', 'Plugins/RegDog/ServiceDesktop.Plugins.RegDog.dll', 'SelfHelp', '', 2, 0, 0, 0);
 INSERT INTO Plugins VALUES ('ServiceDesktop.Plugins.RegDog.ChangePasswordPlugin', '修改服务识别码密码', 'Plugins/RegDog/ServiceDesktop.Plugins.RegDog.dll', 'SelfHelp', '', 3, 0, 0, 0);
