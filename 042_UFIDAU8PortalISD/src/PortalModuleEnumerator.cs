@@ -15,7 +15,7 @@ namespace UFIDA.U8.Portal.ISD
                  "ServiceDesktop.Controls.dll", 
                  "ServiceDesktop.Infrastructure.Plugins.dll",
                  "BrariDor.exe",
-                 "ServiceDesktop.EnterpriseAuth.Module.dll",
+                 "ServiceDesktop.EnterpriseAuth.dll",
                  System.IO.Path.Combine("Plugins","MsgBox","ServiceDesktop.Plugins.MsgBox.dll"),
 		         "ServiceDesktop.AccountManagement.Module.dll" 
 	        };

@@ -52,7 +52,7 @@ namespace UFIDA.U8.Portal.ISD
                 try
                 {
                     //设置
-                    LoginContext.UserData loginData = Runtime.ScenarioMiner.PortalAdvisor.Login.LoginUserData;
+                    LoginContext.UserData loginData = Scenario.Runtime.ScenarioMiner.PortalAdvisor.Login.LoginUserData;
                     string ip = loginData.AppServer;
                     ServiceDesktop.EnterpriseAuth.Interface.Services.IEnterpriseAuthService authService
                        = this._application.RootWorkItem.Services.Get<ServiceDesktop.EnterpriseAuth.Interface.Services.IEnterpriseAuthService>();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using UFIDA.U8.Portal.Scenario.Common.Entities;
 using UFIDA.U8.Portal.Framework.MainFrames;
@@ -9,6 +10,7 @@ using UFIDA.U8.Portal.Common.Collections;
 using XPExplorerBar;
 using UFIDA.U8.Portal.Framework.Internals;
 using Crownwood.DotNetMagic.Controls;
+using Message = UFIDA.U8.Portal.Common.Communication.Message;
 
 namespace UFIDA.U8.Portal.Scenario.Runtime {
     /// <summary>
@@ -81,7 +83,7 @@ namespace UFIDA.U8.Portal.Scenario.Runtime {
                     result = this.SaveAsPrivateLayout(para);
                     break;
                 default:
-                    this.ScenarioPrivate.DoAction(new UFIDA.U8.Portal.Framework.Actions.Action(para.ActionType,null));
+                    ScenarioPrivate.DoAction(new UFIDA.U8.Portal.Framework.Actions.Action(para.ActionType,null));
                     break;
             }
             return result;

@@ -164,7 +164,7 @@ namespace UFIDA.U8.Portal.Scenario.Runtime
             entity = UFIDA.U8.Portal.Scenario.Common.Helpers.ScenarioHelper.GetScenarioRuntime(scenarioId, UserID);
             if (entity != null)
             {
-                result = UFIDA.U8.Portal.Framework.MainFrames.ScenarioManager.Instance.CreateScenario(entity, string.Empty) as UFIDA.U8.Portal.Framework.MainFrames.IScenario;
+                result = ScenarioManager.Instance.CreateScenario(entity, string.Empty) as UFIDA.U8.Portal.Framework.MainFrames.IScenario;
                 InitViewsThemselves(entity.Views, result);
             }
             PerformanceTimer.TimeEnd("【GetScenarioByScenarioId 3.0.0: 场景[{0}]】 创建这个场景实体",(result!=null)?result.Name:string.Empty);

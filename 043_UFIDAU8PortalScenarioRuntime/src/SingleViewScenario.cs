@@ -5,6 +5,7 @@ using UFIDA.U8.Portal.Framework.Internals;
 using UFIDA.U8.Portal.Scenario.Common.Entities;
 using Crownwood.DotNetMagic.Controls;
 using UFIDA.U8.Portal.Common.Communication;
+using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
 
 namespace UFIDA.U8.Portal.Scenario.Runtime {
     /// <summary>

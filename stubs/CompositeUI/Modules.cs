@@ -51,9 +51,11 @@ namespace Microsoft.Practices.CompositeUI.Services
     }
 
     /// <summary>
-    /// Loads each module assembly once: its [Service] classes are registered in the WorkItem, its
-    /// ModuleInit classes are built up there, AddServices runs, the eager services are created, then
-    /// Load runs. Any failure is reported as a ModuleLoadException.
+    /// Loads each module assembly once. For all the modules of one Load, in their order and step by
+    /// step, so that a module may use what one listed after it adds: their [Service] classes are
+    /// registered in the WorkItem, their ModuleInit classes are built up there and AddServices runs,
+    /// their eager services are created, then Load runs. Any failure is reported as a
+    /// ModuleLoadException.
     /// </summary>
     internal class ModuleLoaderService : IModuleLoaderService
     {
@@ -61,45 +63,94 @@ namespace Microsoft.Practices.CompositeUI.Services
 
         public void Load(WorkItem workItem, params IModuleInfo[] modules)
         {
+            var loaded = new List<KeyValuePair<IModuleInfo, Type[]>>();
             foreach (IModuleInfo module in modules)
-            {
-                try
+                Guard(module, () =>
                 {
                     string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, module.AssemblyFile.Replace('\\', Path.DirectorySeparatorChar));
                     Assembly assembly = Assembly.LoadFrom(file);
                     lock (_loaded)
                         if (!_loaded.Add(assembly))
-                            continue;
-                    Initialize(assembly, workItem);
-                }
-                catch (Exception ex)
+                            return;
+                    Type[] types = LoadableTypes(assembly);
+                    foreach (Type type in types)
+                    {
+                        var service = (ServiceAttribute)Attribute.GetCustomAttribute(type, typeof(ServiceAttribute));
+                        if (service != null)
+                            workItem.Services.AddOnDemand(type, service.RegisterAs);
+                    }
+                    loaded.Add(new KeyValuePair<IModuleInfo, Type[]>(module, types));
+                });
+            var inits = new List<KeyValuePair<IModuleInfo, List<ModuleInit>>>();
+            foreach (var module in loaded)
+                Guard(module.Key, () =>
                 {
-                    throw new ModuleLoadException("The module " + module.AssemblyFile + " could not be loaded: " + ex.Message, ex);
-                }
+                    var moduleInits = new List<ModuleInit>();
+                    foreach (Type type in module.Value.Where(t => typeof(ModuleInit).IsAssignableFrom(t) && !t.IsAbstract))
+                    {
+                        ModuleInit init = (ModuleInit)Builder.Create(type, workItem);
+                        Builder.BuildUp(init, workItem, null);
+                        init.AddServices();
+                        moduleInits.Add(init);
+                    }
+                    inits.Add(new KeyValuePair<IModuleInfo, List<ModuleInit>>(module.Key, moduleInits));
+                });
+            foreach (var module in loaded)
+                Guard(module.Key, () =>
+                {
+                    foreach (Type type in module.Value)
+                    {
+                        var service = (ServiceAttribute)Attribute.GetCustomAttribute(type, typeof(ServiceAttribute));
+                        if (service != null && !service.AddOnDemand)
+                            workItem.Services.Get(service.RegisterAs);
+                    }
+                });
+            foreach (var module in inits)
+                Guard(module.Key, () => module.Value.ForEach(init => init.Load()));
+        }
+
+        private static void Guard(IModuleInfo module, System.Action load)
+        {
+            try
+            {
+                load();
+            }
+            catch (Exception ex)
+            {
+                throw new ModuleLoadException("The module " + module.AssemblyFile + " could not be loaded: " + ex.Message, ex);
             }
         }
 
-        private static void Initialize(Assembly assembly, WorkItem workItem)
+        /// <summary>
+        /// The module's types less those that cannot be loaded on this runtime (under Mono, the WPF
+        /// types of BrariDor.exe, which the portal add-in loads as a module).
+        /// </summary>
+        private static Type[] LoadableTypes(Assembly assembly)
         {
-            Type[] types = assembly.GetTypes();
-            var services = types.Select(t => new { Type = t, Service = (ServiceAttribute)Attribute.GetCustomAttribute(t, typeof(ServiceAttribute)) })
-                .Where(s => s.Service != null).ToList();
-            foreach (var service in services)
-                workItem.Services.AddOnDemand(service.Type, service.Service.RegisterAs);
-
-            List<ModuleInit> inits = new List<ModuleInit>();
-            foreach (Type type in types.Where(t => typeof(ModuleInit).IsAssignableFrom(t) && !t.IsAbstract))
+            Type[] types;
+            try
             {
-                ModuleInit init = (ModuleInit)Builder.Create(type, workItem);
-                Builder.BuildUp(init, workItem, null);
-                inits.Add(init);
+                types = assembly.GetTypes();
             }
-            foreach (ModuleInit init in inits)
-                init.AddServices();
-            foreach (var service in services.Where(s => !s.Service.AddOnDemand))
-                workItem.Services.Get(service.Service.RegisterAs);
-            foreach (ModuleInit init in inits)
-                init.Load();
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types;
+            }
+            return types.Where(t =>
+            {
+                try
+                {
+                    if (t == null)
+                        return false;
+                    t.GetCustomAttributes(false);
+                    typeof(ModuleInit).IsAssignableFrom(t);
+                    return true;
+                }
+                catch (TypeLoadException)
+                {
+                    return false;
+                }
+            }).ToArray();
         }
     }
 
