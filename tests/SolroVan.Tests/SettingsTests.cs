@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using ServiceDesktop.Controls;
@@ -33,7 +35,31 @@ namespace SolroVan.Tests
         private static void OpenPage(SettingForm form, string title)
         {
             PatchTool.Click(form.Controls.Find("panel1", true)[0].Controls.OfType<LeftTabHeader>().Single(h => h.Title == title));
+            // The subscription page fills the module tree of its edit window on a worker thread
+            // (SubEditForm.LoadProductTree). Under Mono the tree's calls reach the X11 driver from
+            // that thread, which can deadlock with messages pumped meanwhile: the tree is awaited
+            // (it ends expanded) before any message is pumped.
+            CtrlSubSetting subscriptions = form.pnlMain.Controls.OfType<CtrlSubSetting>().SingleOrDefault();
+            if (subscriptions != null)
+            {
+                object edit = Field(subscriptions, "_editForm");
+                for (int waited = 0; waited < 5000 && !TreeBuilt(edit); waited += 20)
+                    Thread.Sleep(20);
+                Thread.Sleep(200);
+            }
             Application.DoEvents();
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static bool TreeBuilt(object edit)
+        {
+            object tree = Field(edit, "ctrlTriView");
+            TreeView view = tree == null ? null : (TreeView)Field(tree, "triView");
+            return view != null && view.Nodes.Count > 0 && view.Nodes[0].IsExpanded;
         }
 
         private static string Save(SettingForm form)
