@@ -8,6 +8,7 @@ using ServiceDesktop.Infrastructure.Interface.Services;
 using ServiceDesktop.MainWorkbench;
 using ServiceDesktop.MainWorkbench.Views;
 using Xunit;
+using Tests.Common;
 
 namespace MainWorkbench.Tests
 {

@@ -13,6 +13,7 @@ using ServiceDesktop.Infrastructure.Interface.Services;
 using ServiceDesktop.Infrastructure.Plugins;
 using ServiceDesktop.MainWorkbench.Interface.Services;
 using Xunit;
+using Tests.Common;
 
 namespace Plugins.Tests
 {
