@@ -49,6 +49,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             _container.GroupChatClick += (sender, e) => ShowVoucherChatRoom(e.contact);
             _container.CreatMoreChatClick += (sender, e) => CreateDiscussion(e);
             _container.ShowMsgManager += (sender, e) => ShowMessageCenter(null);
+            _container.UTUTaskMessageCenterClick += (sender, e) => GetSingleInstanceForms<UTUTaskMessageCenterForm>().ShowMessages();
             _flash.Tick += (sender, e) => _container.FlashNodeIcon();
             engine.GroupManager.PushoffClick += (sender, e) =>
             {
@@ -89,11 +90,23 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
         {
             _login.Visible = false;
             _container.Engine = _engine;
+            // After the main panel's handler, which tells why the user went offline.
+            _engine.Disconnected -= Engine_Disconnected;
+            _engine.Disconnected += Engine_Disconnected;
             _container.Visible = true;
             _container.LoadGroupData();
             Text = UTUContext.Current.User == null ? _engine.CurrentUserID : UTUContext.Current.User.UserName;
             _flash.Start();
             HotKeys(UTUHotkeyHelper.RegisterAllHotKeys);
+        }
+
+        /// <summary>Signed in at another place: the log-in panel shows, and the notice stays.</summary>
+        private void Engine_Disconnected(object sender, DisconnectedEventArgs e)
+        {
+            if (e.DisconnectType == DisconnectedEventArgs.DisconnectTypeEnum.Kick)
+            {
+                Invoke(new Action(() => LoginOut(true)));
+            }
         }
 
         /// <summary>Registers or unregisters the global hot keys; without user32's calls (Mono on Linux) there are none.</summary>
@@ -211,11 +224,12 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             }
         }
 
-        /// <summary>A small window over the tray, closed after the delay when one is given.</summary>
+        /// <summary>A small window over the tray, closed after the delay when one is given; a sign-out leaves it open.</summary>
         public void RemindModel(RemindTypeEnum remindType, FloatWindowInfo info)
         {
             Form remind = new Form
             {
+                Owner = this,
                 Text = info.caption,
                 FormBorderStyle = FormBorderStyle.FixedToolWindow,
                 ShowInTaskbar = false,
@@ -262,7 +276,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             }
             _flash.Stop();
             HotKeys(UTUHotkeyHelper.UnRegisterAllHotKeys);
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form != this).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form != this && form.Owner != this).ToList())
             {
                 form.Close();
             }

@@ -463,6 +463,18 @@ namespace ESPlus.Rapid
                 _heartBeatTimer = null;
             }
             channel.Close();
+            // What came before the drop is handled before the drop is told: a notice to sign out closes the engine.
+            lock (_inbox)
+            {
+                while (_delivering)
+                {
+                    Monitor.Wait(_inbox);
+                }
+            }
+            if (session != _session)
+            {
+                return;
+            }
             if (ConnectionInterrupted != null)
             {
                 ConnectionInterrupted();
@@ -521,6 +533,7 @@ namespace ESPlus.Rapid
                         if (_inbox.Count == 0)
                         {
                             _delivering = false;
+                            Monitor.PulseAll(_inbox);
                             return;
                         }
                         next = _inbox.Dequeue();

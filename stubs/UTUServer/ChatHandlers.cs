@@ -433,16 +433,67 @@ namespace UTUServer
         }
     }
 
-    /// <summary>The stand-in has no message centre: no new messages and no plug-in settings.</summary>
+    /// <summary>
+    /// The message centre: each user's messages, newest first, and their count of unread ones. A
+    /// message is created for the user it is sent to (or for its sender); a query for one message,
+    /// marking read and deleting name the messages' IDs. After a change the user's client is told
+    /// the new count.
+    /// </summary>
+    [CustomHandler(MessageType = (int)UTUMessageTypeEnum.CreateMessage)]
+    [CustomHandler(MessageType = (int)UTUMessageTypeEnum.GetMessageList)]
+    [CustomHandler(MessageType = (int)UTUMessageTypeEnum.GetMessage)]
+    [CustomHandler(MessageType = (int)UTUMessageTypeEnum.SetMessageToRead)]
+    [CustomHandler(MessageType = (int)UTUMessageTypeEnum.DeleteMessage)]
     [CustomHandler(MessageType = (int)UTUMessageTypeEnum.GetNewMessageCount)]
-    public class MessageCountHandler : UTUServerHandler
+    public class MessageCenterHandler : UTUServerHandler
     {
+        private static readonly Dictionary<string, List<UTUMessageContract>> Messages = new Dictionary<string, List<UTUMessageContract>>(StringComparer.OrdinalIgnoreCase);
+        private static long _lastID;
+
         public override void Handle(ChatServer server, MsgArgus args)
         {
-            args.ReturnInfo = new MessageCountContract { NewCount = 0, AllCount = 0 };
+            MessageCountContract count;
+            lock (ChatState.Lock)
+            {
+                List<UTUMessageContract> messages;
+                if (!Messages.TryGetValue(args.OriginalSourceID, out messages))
+                {
+                    Messages[args.OriginalSourceID] = messages = new List<UTUMessageContract>();
+                }
+                List<long> ids = args.Info == null || args.MessageType == (int)UTUMessageTypeEnum.CreateMessage ? new List<long>() : ContractBase.GetInstance<MessageIDListContract>(args.Info).IDs;
+                switch ((UTUMessageTypeEnum)args.MessageType)
+                {
+                    case UTUMessageTypeEnum.CreateMessage:
+                        CreateMessageContract created = ContractBase.GetInstance<CreateMessageContract>(args.Info);
+                        messages.Insert(0, new UTUMessageContract { ID = ++_lastID, Title = created.Header, Body = created.Body, MessageType = created.MessageType, SendTime = DateTime.Now });
+                        break;
+                    case UTUMessageTypeEnum.GetMessageList:
+                        args.ReturnInfo = new MessageIDListContract { IDs = messages.Select(m => m.ID).ToList() };
+                        return;
+                    case UTUMessageTypeEnum.GetMessage:
+                        args.ReturnInfo = messages.FirstOrDefault(m => ids.Contains(m.ID));
+                        return;
+                    case UTUMessageTypeEnum.SetMessageToRead:
+                        messages.Where(m => ids.Contains(m.ID)).ToList().ForEach(m => m.State = 1);
+                        break;
+                    case UTUMessageTypeEnum.DeleteMessage:
+                        messages.RemoveAll(m => ids.Contains(m.ID));
+                        break;
+                }
+                count = new MessageCountContract { NewCount = messages.Count(m => m.State == 0), AllCount = messages.Count };
+            }
+            if (args.MessageType == (int)UTUMessageTypeEnum.GetNewMessageCount)
+            {
+                args.ReturnInfo = count;
+            }
+            else
+            {
+                server.SendTo(args.OriginalSourceID, (int)UTUMessageTypeEnum.GetNewMessageCount, count.Serialize(), null);
+            }
         }
     }
 
+    /// <summary>The stand-in holds no plug-in settings: the answer is the question, with no value.</summary>
     [CustomHandler(MessageType = (int)UTUMessageTypeEnum.GetPluginParam)]
     public class PluginParamHandler : UTUServerHandler
     {

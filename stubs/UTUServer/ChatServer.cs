@@ -17,6 +17,7 @@ using ESPlus;
 using UFIDA.U8.ECE.UTU.Common;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
+using UFIDA.U8.ECE.UTU.Common.Contracts.UTUMessageCenter;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UTUSystemMessage;
 using UFIDA.U8.ECE.UTU.Common.MessageProcess;
 
@@ -122,9 +123,10 @@ namespace UTUServer
                     _sessions.TryGetValue(userID, out old);
                     _sessions[userID] = session;
                 }
-                // The same user logging on again takes over from the older connection.
+                // The same user logging on again takes over: the older place is told why, then its connection closes.
                 if (old != null)
                 {
+                    SendTo(old, (int)UserManagerMessageTypeEnum.UserLogoutNotification, Encoding.UTF8.GetBytes("您的账号已在其他地方登录，您已下线。"), null);
                     old.Channel.Close();
                 }
                 AnnounceState(userID, OnlineStateEnum.Offline, session.OnlineState);
@@ -207,7 +209,7 @@ namespace UTUServer
                         }
                         break;
                     case PacketKind.Query:
-                        MsgArgus args = Process(session, SourceTypeEnum.UserQuery, packet.Type, packet.Body);
+                        MsgArgus args = Process(session.UserID, SourceTypeEnum.UserQuery, packet.Type, packet.Body);
                         session.Channel.Send(new Packet { Kind = PacketKind.QueryResult, ID = packet.ID, Body = args.ReturnInfo == null ? null : args.ReturnInfo.Serialize() });
                         break;
                 }
@@ -218,12 +220,15 @@ namespace UTUServer
             }
         }
 
-        /// <summary>A message without a target is the server's to handle; one with a target goes to that user when signed in.</summary>
+        /// <summary>
+        /// A message without a target is the server's to handle; one with a target goes to that user
+        /// when signed in, except a message-centre message, which the server keeps for that user.
+        /// </summary>
         private void Deliver(ClientSession source, string destUserID, int type, byte[] info)
         {
-            if (destUserID == null)
+            if (destUserID == null || type == (int)UTUMessageTypeEnum.CreateMessage)
             {
-                Process(source, SourceTypeEnum.User, type, info);
+                Process(destUserID == null ? source.UserID : UserIDInfo.CreateUserID(destUserID), SourceTypeEnum.User, type, info);
                 return;
             }
             ClientSession target;
@@ -264,10 +269,11 @@ namespace UTUServer
             {
                 _sessions.TryGetValue(UserIDInfo.CreateUserID(userID), out target);
             }
-            if (target == null)
-            {
-                return false;
-            }
+            return target != null && SendTo(target, type, info, fromUserID);
+        }
+
+        private static bool SendTo(ClientSession target, int type, byte[] info, string fromUserID)
+        {
             try
             {
                 target.Channel.Send(new Packet { Kind = PacketKind.Information, Type = type, UserID = fromUserID, Body = info });
@@ -305,9 +311,9 @@ namespace UTUServer
             }
         }
 
-        private MsgArgus Process(ClientSession source, SourceTypeEnum sourceType, int type, byte[] info)
+        private MsgArgus Process(string userID, SourceTypeEnum sourceType, int type, byte[] info)
         {
-            MsgArgus args = new MsgArgus { MessageType = type, SourceType = sourceType, OriginalSourceID = source.UserID, Info = info };
+            MsgArgus args = new MsgArgus { MessageType = type, SourceType = sourceType, OriginalSourceID = userID, Info = info };
             UTUContractTuple<Type, UTUServerHandler> handler;
             if (_handlers.TryGetValue(type, out handler))
             {

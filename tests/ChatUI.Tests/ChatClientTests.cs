@@ -11,9 +11,11 @@ using UFIDA.U8.ECE.UTU.Client.UI.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.SystemOptionMenu;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
+using UFIDA.U8.ECE.UTU.Common.Client;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
+using UFIDA.U8.ECE.UTU.Common.Contracts.UTUMessageCenter;
 using UFIDA.U8.ECE.UTU.Common.MessageProcess;
 using Xunit;
 using static ChatUI.Tests.ChatUITests;
@@ -119,6 +121,53 @@ namespace ChatUI.Tests
             Pump(() => discussions.GetNodeByKey(created.GroupID.UID) != null);
             Assert.Equal(new[] { "zhangsan@u8", "lisi@u8" }, new ChatMsgOperation().GetUsers(created.GroupID.UID));
             Pump(() => discussions.GetNodeByKey(created.GroupID.UID).Override.NodeAppearance.ForeColor == System.Drawing.Color.Red);
+        }
+
+        [Fact]
+        public void SignedInAtASecondPlaceTheFirstShowsWhyAndStaysSignedOut()
+        {
+            MainForm form = Start("zhangsan");
+            UTUClient first = UTUContext.Current.ClientEngine;
+            UTUClient second = SignIn("zhangsan");
+            Pump(() => Find<Login>(form, "login").Visible);
+            Form notice = Application.OpenForms.Cast<Form>().Single(open => open.Text == ST.OfflineNotification);
+            Assert.Contains("其他地方登录", notice.Controls.OfType<Label>().Single().Text);
+            Assert.False(Find<MainFormContainer>(form, "container").Visible);
+
+            // The engine would log on again within a second, had it taken the notice as a lost connection.
+            Thread.Sleep(2000);
+            Assert.False(((ClientEngineBase)first).Connected);
+            Assert.Equal(OnlineStateEnum.Offline, first.CurrentUserOnlineState);
+            var received = new System.Collections.Concurrent.BlockingCollection<TextImageContact>();
+            second.ChatMessageReceived += (sender, e) => received.Add(e.Message);
+            SignIn("lisi").Send(101, new TextImageContact { ChatID = "zhangsan@u8", ToUserID = "zhangsan@u8", Text = "还在吗", TimeSended = DateTime.Now, MsgType = 101 }, "zhangsan@u8");
+            TextImageContact message;
+            Assert.True(received.TryTake(out message, 15000));
+            Assert.Equal("还在吗", message.Text);
+        }
+
+        [Fact]
+        public void MessageCentreButtonCountsTheUnreadAndOpensTheMessages()
+        {
+            MainForm form = Start("zhangsan");
+            ToolStripItem button = Find<ToolStrip>(form, "toolStrip1").Items["btnMsgManager"];
+            // As U8's side puts a message into a user's centre: sent to the user, kept by the server.
+            SignIn("lisi").SendByServer((int)UTUMessageTypeEnum.CreateMessage, new CreateMessageContract { Header = "采购订单待审批", Body = "订单 0001 等您审批。", MessageType = 602 }, "zhangsan@u8");
+            Pump(() => button.Text == "1");
+
+            button.PerformClick();
+            UTUTaskMessageCenterForm centre = Application.OpenForms.OfType<UTUTaskMessageCenterForm>().Single();
+            ListView list = Find<ListView>(centre, "messages");
+            Assert.Equal(new[] { "采购订单待审批", "未读" }, new[] { list.Items[0].Text, list.Items[0].SubItems[2].Text });
+            list.Items[0].Selected = true;
+            Assert.Equal("订单 0001 等您审批。", Find<TextBox>(centre, "body").Text);
+            Assert.Equal("已读", list.Items[0].SubItems[2].Text);
+            Pump(() => button.Text == "");
+
+            Find<Button>(centre, "delete").PerformClick();
+            Assert.Equal(0, list.Items.Count);
+            Assert.Empty(UTUContext.Current.ClientEngine.MessageCenter.GetMessageList());
+            Assert.Equal(0, UTUContext.Current.ClientEngine.MessageCenter.LoadNewMessageCount());
         }
 
         [Fact]

@@ -162,6 +162,41 @@ namespace ChatUI.Tests
         }
 
         [Fact]
+        public void AfterTheServerComesBackTheUserHasTheStateOfBeforeTheDrop()
+        {
+            ChatServer server = new ChatServer(ServerData.Load(Utlis.GetFilePath("UTUServerData.xml")));
+            server.Start(0);
+            int port = server.Port;
+            UTUClient li = new UTUClient();
+            _engines.Add(li);
+            li.Login("lisi", "123", "127.0.0.1:" + port, new LoginToken());
+            li.ChangeOnlineState(OnlineStateEnum.Busy);
+            Pump(() => server.OnlineStates.ContainsKey("lisi@u8") && server.OnlineStates["lisi@u8"] == OnlineStateEnum.Busy);
+            var dropped = new BlockingCollection<DisconnectedEventArgs>();
+            var connected = new BlockingCollection<ConnectedEventArgs>();
+            li.Disconnected += (sender, e) => dropped.Add(e);
+            li.Connected += (sender, e) => connected.Add(e);
+
+            server.Stop();
+            Assert.Equal(DisconnectedEventArgs.DisconnectTypeEnum.ServerOffline, Wait(dropped).DisconnectType);
+            Assert.Equal(OnlineStateEnum.Offline, li.CurrentUserOnlineState);
+            server = new ChatServer(server.Data);
+            server.Start(port);
+            try
+            {
+                Wait(connected);
+                Assert.Equal(OnlineStateEnum.Busy, li.CurrentUserOnlineState);
+                // The log-on token said online; the server is told the state of before.
+                Pump(() => server.OnlineStates.ContainsKey("lisi@u8") && server.OnlineStates["lisi@u8"] == OnlineStateEnum.Busy);
+            }
+            finally
+            {
+                li.Close();
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void PeopleAreFoundByNameOrCode()
         {
             UTUClient zhang = SignIn("zhangsan");

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UTUMessageCenter;
 
@@ -24,6 +26,31 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
             MessageCountContract count = _engine.Query<MessageCountContract>((int)UTUMessageTypeEnum.GetNewMessageCount, null);
             NewMessageCount = count == null ? 0 : count.NewCount;
             return NewMessageCount;
+        }
+
+        /// <summary>The user's messages, newest first (their title, send time and State: 0 unread, 1 read).</summary>
+        public List<UTUMessageContract> GetMessageList()
+        {
+            MessageIDListContract list = _engine.Query<MessageIDListContract>((int)UTUMessageTypeEnum.GetMessageList, null);
+            return list == null ? new List<UTUMessageContract>() : list.IDs.Select(GetMessage).Where(message => message != null).ToList();
+        }
+
+        /// <summary>One message with its body and attachment names; null when it is gone.</summary>
+        public UTUMessageContract GetMessage(long id)
+        {
+            return _engine.Query<UTUMessageContract>((int)UTUMessageTypeEnum.GetMessage, new MessageIDListContract { IDs = { id } });
+        }
+
+        /// <summary>The server then tells the new count.</summary>
+        public void SetMessageToRead(long id)
+        {
+            _engine.Query((int)UTUMessageTypeEnum.SetMessageToRead, new MessageIDListContract { IDs = { id }, MessageState = 1 });
+        }
+
+        /// <summary>The server then tells the new count.</summary>
+        public void DeleteMessage(long id)
+        {
+            _engine.Query((int)UTUMessageTypeEnum.DeleteMessage, new MessageIDListContract { IDs = { id } });
         }
 
         /// <summary>A setting of a plug-in (such as the PDM server's address); empty when it has none.</summary>

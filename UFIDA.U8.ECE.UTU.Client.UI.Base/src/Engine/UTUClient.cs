@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using ESFramework;
+using ESPlus.Application.Basic;
 using ESPlus.Application.CustomizeInfo;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
@@ -21,6 +23,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
     public class UTUClient : ClientEngineBase, ICustomizeHandler
     {
         private OnlineStateEnum _onlineState = OnlineStateEnum.Offline;
+        private OnlineStateEnum _stateBeforeDrop;
         private TimeSpan _serverTimeOffset;
         private string _password;
         private bool _closing;
@@ -33,7 +36,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
             MultimediaManager = new MultimediaManager(this);
             U8Helper = new U8Helper(this);
             ConnectionInterrupted += OnConnectionInterrupted;
-            RelogonCompleted += response => OnConnected();
+            RelogonCompleted += OnRelogonCompleted;
         }
 
         /// <summary>The link to the server is up (after log-on and after each automatic re-log-on).</summary>
@@ -208,10 +211,25 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
             }
         }
 
+        /// <summary>
+        /// Logged on again by itself after a drop: the state the user had comes back, and the
+        /// server is told it when the log-on token carried another.
+        /// </summary>
+        private void OnRelogonCompleted(LogonResponse response)
+        {
+            if (response.LogonResult == LogonResult.Succeed)
+            {
+                _onlineState = ContractBase.GetInstanceFromString<LoginToken>(SystemToken).OnlineState;
+                ChangeOnlineState(_stateBeforeDrop);
+            }
+            OnConnected();
+        }
+
         private void OnConnectionInterrupted()
         {
             if (!_closing)
             {
+                _stateBeforeDrop = _onlineState;
                 SetOffline(DisconnectedEventArgs.DisconnectTypeEnum.ServerOffline, string.Empty);
             }
         }
