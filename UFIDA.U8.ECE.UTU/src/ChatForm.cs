@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ESPlus.FileTransceiver;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
@@ -16,6 +17,7 @@ using UFIDA.U8.ECE.UTU.Common.Contracts;
 using UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager;
 using UFIDA.U8.ECE.UTU.Common.Contracts.MultimediaManager;
 using UFIDA.U8.ECE.UTU.Common.Contracts.UserManager;
+using UFIDA.U8.ECE.UTU.Common.MessageProcess;
 using ST = UFIDA.U8.ECE.UTU.Client.UI.Controls.Resource.TextResource;
 
 namespace UFIDA.U8.ECE.UTU.Client.UI
@@ -38,6 +40,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
         private readonly string _destUserID;
         private IMediaRequest _audioRequest;
         private HistoryTabControl _history;
+        private FileTransferPanel _files;
 
         private ChatForm(string chatID, string destUserID, FormType formType, IEnumerable<string> users)
         {
@@ -63,12 +66,20 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             _textChat.StartAudioChat += (sender, e) => _audioRequest = Ask(new AudioRequest());
             _textChat.StartVideoChat += (sender, e) => Ask(new VideoRequest(new VideoFunction(this, "视频", "Video", true, destUserID)));
             _textChat.StartRemote += (sender, e) => Ask(new RemoteRequest(new RemoteFunction(this, "远程协助", "Remote", destUserID)));
+            _textChat.FileBeginSending += (sender, e) => SendFile(e.FilePath);
+            if (destUserID != null)
+            {
+                // Files go to a person who is signed in.
+                _textChat.SetBtnTransferEnabled(_engine.UserManager.GetOnlineState(destUserID));
+            }
             _engine.MultimediaManager.Connected += MultimediaManager_Connected;
             _engine.GroupManager.GroupMemberChanaged += GroupManager_GroupMemberChanaged;
+            _engine.UserManager.FriendOnlineStateChanaged += UserManager_FriendOnlineStateChanaged;
             FormClosed += (sender, e) =>
             {
                 _engine.MultimediaManager.Connected -= MultimediaManager_Connected;
                 _engine.GroupManager.GroupMemberChanaged -= GroupManager_GroupMemberChanaged;
+                _engine.UserManager.FriendOnlineStateChanaged -= UserManager_FriendOnlineStateChanaged;
                 _media.ForEach(media => media.Dispose());
                 _textChat.DisposeControls();
             };
@@ -121,6 +132,55 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
         public void CaptureScreen()
         {
             _textChat.CaptureScreen();
+        }
+
+        /// <summary>Sends a file to the person: the one dropped on the chat, else one picked.</summary>
+        public void SendFile(string filePath)
+        {
+            if (string.IsNullOrEmpty(filePath))
+            {
+                using (OpenFileDialog dialog = new OpenFileDialog())
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    filePath = dialog.FileName;
+                }
+            }
+            Files.Send(filePath);
+        }
+
+        /// <summary>A file that the person offers, to save or decline.</summary>
+        public void ReceiveFile(TransferingProject project)
+        {
+            Files.Add(project);
+        }
+
+        /// <summary>The transfers beside the chat; each one's end goes into the history.</summary>
+        private FileTransferPanel Files
+        {
+            get
+            {
+                if (_files == null)
+                {
+                    _files = new FileTransferPanel(_engine, _destUserID);
+                    _files.Completed += _textChat.Add_OpenFile_and_Categoly_Btn;
+                    _files.Stopped += _textChat.Add_System_Message;
+                    _media.Add(_files);
+                    AddAdditional("File", "文件传输", _files);
+                }
+                ShowAdditional("File");
+                return _files;
+            }
+        }
+
+        private void UserManager_FriendOnlineStateChanaged(object sender, UserOnlineStateEventArgs e)
+        {
+            if (Utlis.UserIDIsEquals(e.UserID, _destUserID))
+            {
+                BeginInvoke(new Action(() => _textChat.SetBtnTransferEnabled(e.OnlineState != OnlineStateEnum.Offline)));
+            }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ESPlus.FileTransceiver;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
@@ -45,7 +46,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             Controls.Add(_login);
             _login.Engine = engine;
             _login.LoginComplated += Login_LoginComplated;
-            _container.ContactClick += (sender, e) => OpenChat(e.ContactID);
+            _container.ContactClick += (sender, e) => OpenChat(e);
             _container.GroupChatClick += (sender, e) => ShowVoucherChatRoom(e.contact);
             _container.CreatMoreChatClick += (sender, e) => CreateDiscussion(e);
             _container.ShowMsgManager += (sender, e) => ShowMessageCenter(null);
@@ -61,7 +62,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             engine.GroupManager.ModifyGroupName += (sender, e) => UpdateChatFormText(e.UID, e.NewName);
             // The engine's events come on its worker threads.
             engine.ChatMessageReceived += (sender, e) => BeginInvoke(new Action(() => ReceiveMessage(e.Message)));
-            engine.UserManager.ChatFormRequested += (sender, e) => BeginInvoke(new Action(() => OpenChat(e.ContactID)));
+            engine.UserManager.ChatFormRequested += (sender, e) => BeginInvoke(new Action(() => OpenChat(e)));
             engine.MultimediaManager.Connected += (sender, e) =>
             {
                 if (e.ActionType == ResponseTypeEnum.None)
@@ -93,6 +94,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             // After the main panel's handler, which tells why the user went offline.
             _engine.Disconnected -= Engine_Disconnected;
             _engine.Disconnected += Engine_Disconnected;
+            // Each log-on has its own file outter: a file offered opens the chat with its sender.
+            _engine.FileOutter.FileRequestReceived -= FileOutter_FileRequestReceived;
+            _engine.FileOutter.FileRequestReceived += FileOutter_FileRequestReceived;
             _container.Visible = true;
             _container.LoadGroupData();
             Text = UTUContext.Current.User == null ? _engine.CurrentUserID : UTUContext.Current.User.UserName;
@@ -107,6 +111,11 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             {
                 Invoke(new Action(() => LoginOut(true)));
             }
+        }
+
+        private void FileOutter_FileRequestReceived(TransferingProject project)
+        {
+            BeginInvoke(new Action(() => OpenChat(project.DestUserID).ReceiveFile(project)));
         }
 
         /// <summary>Registers or unregisters the global hot keys; without user32's calls (Mono on Linux) there are none.</summary>
@@ -126,6 +135,16 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
         {
             string chatID = Utlis.ConvertUserID(contactID);
             return Open(FindChat(chatID) ?? ChatForm.WithPerson(chatID));
+        }
+
+        /// <summary>The chat with the person clicked; for 发送文件 the file to send is picked there.</summary>
+        private void OpenChat(ContactClickEventArgs e)
+        {
+            ChatForm chat = OpenChat(e.ContactID);
+            if (e.IsSendFile)
+            {
+                chat.SendFile(null);
+            }
         }
 
         public void ShowVoucherChatRoom(VoucherInfoContract voucherInfo)

@@ -3,9 +3,9 @@
 // that they call are here, written from those calls. RapidPassiveEngine is a real TCP client of the
 // chat server stand-in (stubs/UTUServer): it logs on with user, password and system token, sends
 // typed messages to the server or, relayed by it, to other users, runs queries with a response
-// timeout, sends blobs in fragments, sends heartbeats, and on a lost connection raises
-// ConnectionInterrupted and logs on again by itself. Direct (P2P) channels are not built: every
-// message goes through the server.
+// timeout, sends blobs in fragments, sends files to other users in fragments once they accept them,
+// sends heartbeats, and on a lost connection raises ConnectionInterrupted and logs on again by
+// itself. Direct (P2P) channels are not built: every message and file goes through the server.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +23,7 @@ using ESPlus.Application.Basic.Passive;
 using ESPlus.Application.CustomizeInfo;
 using ESPlus.Application.CustomizeInfo.Passive;
 using ESPlus.Application.FileTransfering.Passive;
+using ESPlus.FileTransceiver;
 
 [assembly: InternalsVisibleTo("UTUServer")]
 
@@ -75,7 +76,20 @@ namespace ESPlus
         QueryResult,
         BlobFragment,
         BlobLastFragment,
-        HeartBeat
+        HeartBeat,
+        File
+    }
+
+    /// <summary>What a File packet carries: its Text is the transfer's ID.</summary>
+    internal enum FileOperation
+    {
+        /// <summary>A file offered; the body is its size, a line break and its name.</summary>
+        Offer = 1,
+        Accept,
+        Data,
+        End,
+        /// <summary>Declined or stopped by the side that sends it (or by the server, when the other side is not signed in).</summary>
+        Cancel
     }
 
     /// <summary>
@@ -234,8 +248,31 @@ namespace ESPlus.Application.CustomizeInfo.Passive
 
 namespace ESPlus.Application.FileTransfering.Passive
 {
+    /// <summary>
+    /// Files to and from other users, relayed by the server in fragments. The events come on the
+    /// engine's threads.
+    /// </summary>
     public interface IFileOutter
     {
+        /// <summary>Another user offers a file; BeginReceiveFile accepts it, CancelTransfering declines it.</summary>
+        event CbGeneric<TransferingProject> FileRequestReceived;
+
+        /// <summary>More of a file was sent or received (TransmittedSize).</summary>
+        event CbGeneric<TransferingProject> FileTransProgress;
+
+        event CbGeneric<TransferingProject> FileTransCompleted;
+
+        /// <summary>A transfer ended unfinished: declined or stopped here (false) or by the other side (true).</summary>
+        event CbGeneric<TransferingProject, bool> FileTransDisruptted;
+
+        /// <summary>Offers the file to the user; it is sent once they accept.</summary>
+        TransferingProject BeginSendFile(string accepterID, string filePath);
+
+        /// <summary>Accepts an offered file, written to savePath.</summary>
+        void BeginReceiveFile(string projectID, string savePath);
+
+        /// <summary>Declines an offered file, or stops a transfer on either side; the other side is told.</summary>
+        void CancelTransfering(string projectID);
     }
 }
 
@@ -248,8 +285,13 @@ namespace ESPlus.FileTransceiver
         public ulong TotalSize { get; set; }
         public bool IsSender { get; set; }
         public bool IsFolder { get; set; }
+        /// <summary>Accepted and under way; it stays as it was when the transfer is disrupted.</summary>
         public bool IsTransfering { get; set; }
+        /// <summary>The sender's file, or where the receiver saves it.</summary>
         public string LocalSavePath { get; set; }
+        /// <summary>The other side.</summary>
+        public string DestUserID { get; set; }
+        public ulong TransmittedSize { get; set; }
     }
 }
 
@@ -289,6 +331,7 @@ namespace ESPlus.Rapid
         private PacketChannel _channel;
         private Timer _heartBeatTimer;
         private ICustomizeHandler _customizeHandler;
+        private readonly FileOutterImpl _fileOutter;
         private string _password;
         private int _lastID;
         // Each Initialize and Close starts a new session; work of an older session stops when it sees this change.
@@ -297,6 +340,7 @@ namespace ESPlus.Rapid
         public RapidPassiveEngine()
         {
             CustomizeOutter = new CustomizeOutterImpl(this);
+            _fileOutter = new FileOutterImpl(this);
             P2PController = new P2PController();
             HeartBeatSpanInSecs = 10;
             WaitResponseTimeoutInSecs = 30;
@@ -316,10 +360,9 @@ namespace ESPlus.Rapid
         public P2PController P2PController { get; private set; }
         public ICustomizeOutter CustomizeOutter { get; private set; }
 
-        /// <summary>File transfer is not part of this stand-in.</summary>
         public IFileOutter FileOutter
         {
-            get { return null; }
+            get { return _fileOutter; }
         }
 
         /// <summary>Basic services are not part of this stand-in.</summary>
@@ -441,6 +484,10 @@ namespace ESPlus.Rapid
                 else if (packet.Kind == PacketKind.Information)
                 {
                     Deliver(packet);
+                }
+                else if (packet.Kind == PacketKind.File)
+                {
+                    _fileOutter.Handle(packet);
                 }
             }
             lock (_pendingQueries)
@@ -676,6 +723,226 @@ namespace ESPlus.Rapid
             public byte[] Query(int informationType, byte[] info)
             {
                 return _engine.Query(informationType, info);
+            }
+        }
+
+        /// <summary>
+        /// The sender offers the file; once the receiver accepts, a worker thread sends it in
+        /// fragments and then its end, and the receiver writes them to the path it chose.
+        /// </summary>
+        private class FileOutterImpl : IFileOutter
+        {
+            private const int FragmentSize = 16 * 1024;
+            private readonly RapidPassiveEngine _engine;
+            private readonly Dictionary<string, TransferingProject> _projects = new Dictionary<string, TransferingProject>();
+            private readonly Dictionary<string, FileStream> _received = new Dictionary<string, FileStream>();
+
+            public FileOutterImpl(RapidPassiveEngine engine)
+            {
+                _engine = engine;
+            }
+
+            public event CbGeneric<TransferingProject> FileRequestReceived;
+            public event CbGeneric<TransferingProject> FileTransProgress;
+            public event CbGeneric<TransferingProject> FileTransCompleted;
+            public event CbGeneric<TransferingProject, bool> FileTransDisruptted;
+
+            public TransferingProject BeginSendFile(string accepterID, string filePath)
+            {
+                FileInfo file = new FileInfo(filePath);
+                TransferingProject project = new TransferingProject { ProjectID = Guid.NewGuid().ToString("N"), ProjectName = file.Name, TotalSize = (ulong)file.Length, IsSender = true, LocalSavePath = file.FullName, DestUserID = accepterID };
+                lock (_projects)
+                {
+                    _projects[project.ProjectID] = project;
+                }
+                Send(project, FileOperation.Offer, Encoding.UTF8.GetBytes(file.Length + "\n" + file.Name));
+                return project;
+            }
+
+            public void BeginReceiveFile(string projectID, string savePath)
+            {
+                TransferingProject project = Find(projectID);
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(savePath)));
+                lock (_projects)
+                {
+                    _received[projectID] = new FileStream(savePath, FileMode.Create, FileAccess.Write);
+                }
+                project.LocalSavePath = savePath;
+                project.IsTransfering = true;
+                Send(project, FileOperation.Accept, null);
+            }
+
+            public void CancelTransfering(string projectID)
+            {
+                TransferingProject project = Find(projectID);
+                if (project != null && Stop(project, false))
+                {
+                    try
+                    {
+                        Send(project, FileOperation.Cancel, null);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // Offline: the other side's transfer ended with the connection.
+                    }
+                }
+            }
+
+            /// <summary>A File packet from the other side (on the receiving thread).</summary>
+            public void Handle(Packet packet)
+            {
+                TransferingProject project = Find(packet.Text);
+                switch ((FileOperation)packet.Type)
+                {
+                    case FileOperation.Offer:
+                        string[] offer = Encoding.UTF8.GetString(packet.Body).Split(new[] { '\n' }, 2);
+                        project = new TransferingProject { ProjectID = packet.Text, ProjectName = Path.GetFileName(offer[1]), TotalSize = ulong.Parse(offer[0]), DestUserID = packet.UserID };
+                        lock (_projects)
+                        {
+                            _projects[project.ProjectID] = project;
+                        }
+                        Raise(FileRequestReceived, project);
+                        break;
+                    case FileOperation.Accept:
+                        if (project != null)
+                        {
+                            project.IsTransfering = true;
+                            new Thread(() => SendFile(project)) { IsBackground = true }.Start();
+                        }
+                        break;
+                    case FileOperation.Data:
+                        FileStream stream;
+                        lock (_projects)
+                        {
+                            _received.TryGetValue(packet.Text, out stream);
+                        }
+                        if (stream != null)
+                        {
+                            stream.Write(packet.Body, 0, packet.Body.Length);
+                            project.TransmittedSize += (ulong)packet.Body.Length;
+                            Raise(FileTransProgress, project);
+                        }
+                        break;
+                    case FileOperation.End:
+                        if (project != null && Remove(project))
+                        {
+                            project.IsTransfering = false;
+                            Raise(FileTransCompleted, project);
+                        }
+                        break;
+                    case FileOperation.Cancel:
+                        if (project != null)
+                        {
+                            Stop(project, true);
+                        }
+                        break;
+                }
+            }
+
+            private void SendFile(TransferingProject project)
+            {
+                try
+                {
+                    using (FileStream file = File.OpenRead(project.LocalSavePath))
+                    {
+                        byte[] buffer = new byte[FragmentSize];
+                        int length;
+                        while (Find(project.ProjectID) != null && (length = file.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            byte[] fragment = new byte[length];
+                            Buffer.BlockCopy(buffer, 0, fragment, 0, length);
+                            Send(project, FileOperation.Data, fragment);
+                            project.TransmittedSize += (ulong)length;
+                            Raise(FileTransProgress, project);
+                        }
+                    }
+                    if (Find(project.ProjectID) != null)
+                    {
+                        Send(project, FileOperation.End, null);
+                        if (Remove(project))
+                        {
+                            project.IsTransfering = false;
+                            Raise(FileTransCompleted, project);
+                        }
+                    }
+                }
+                catch (Exception ex) when (ex is IOException || ex is InvalidOperationException || ex is UnauthorizedAccessException)
+                {
+                    CancelTransfering(project.ProjectID);
+                }
+            }
+
+            private void Send(TransferingProject project, FileOperation operation, byte[] body)
+            {
+                _engine.Channel.Send(new Packet { Kind = PacketKind.File, Type = (int)operation, Text = project.ProjectID, UserID = project.DestUserID, Body = body });
+            }
+
+            private TransferingProject Find(string projectID)
+            {
+                TransferingProject project;
+                lock (_projects)
+                {
+                    _projects.TryGetValue(projectID ?? string.Empty, out project);
+                }
+                return project;
+            }
+
+            /// <summary>The transfer is over: its file closes. False when it was over already.</summary>
+            private bool Remove(TransferingProject project)
+            {
+                FileStream stream;
+                lock (_projects)
+                {
+                    if (!_projects.Remove(project.ProjectID))
+                    {
+                        return false;
+                    }
+                    if (_received.TryGetValue(project.ProjectID, out stream))
+                    {
+                        _received.Remove(project.ProjectID);
+                    }
+                }
+                if (stream != null)
+                {
+                    stream.Dispose();
+                }
+                return true;
+            }
+
+            /// <summary>Ends an unfinished transfer; a file received in part is deleted.</summary>
+            private bool Stop(TransferingProject project, bool byOtherSide)
+            {
+                bool partial;
+                lock (_projects)
+                {
+                    partial = _received.ContainsKey(project.ProjectID);
+                }
+                if (!Remove(project))
+                {
+                    return false;
+                }
+                if (partial)
+                {
+                    File.Delete(project.LocalSavePath);
+                }
+                Raise(FileTransDisruptted, project, byOtherSide);
+                return true;
+            }
+
+            private static void Raise(CbGeneric<TransferingProject> handler, TransferingProject project)
+            {
+                if (handler != null)
+                {
+                    handler(project);
+                }
+            }
+
+            private static void Raise(CbGeneric<TransferingProject, bool> handler, TransferingProject project, bool byOtherSide)
+            {
+                if (handler != null)
+                {
+                    handler(project, byOtherSide);
+                }
             }
         }
     }

@@ -1,8 +1,8 @@
 // Stand-in for the UTU chat server that the chat client (038-040) logs on to; the vendor ran it and
 // it is not part of this code. A small working replacement: a console program on 127.0.0.1 (port
 // 11521 unless another is given) that speaks the ESPlus stand-in's protocol. It accepts log-ons of
-// the people in UTUServerData.xml, answers the client's server-information probe, relays messages
-// and blobs between signed-in users, and answers queries through the handlers in Handlers.cs.
+// the people in UTUServerData.xml, answers the client's server-information probe, relays messages,
+// blobs and files between signed-in users, and answers queries through the handlers in Handlers.cs.
 //   mono UTUServer.exe [port] [data file]
 using System;
 using System.Collections.Generic;
@@ -208,6 +208,9 @@ namespace UTUServer
                             Deliver(session, packet.UserID, packet.Type, blob);
                         }
                         break;
+                    case PacketKind.File:
+                        RelayFile(session, packet);
+                        break;
                     case PacketKind.Query:
                         MsgArgus args = Process(session.UserID, SourceTypeEnum.UserQuery, packet.Type, packet.Body);
                         session.Channel.Send(new Packet { Kind = PacketKind.QueryResult, ID = packet.ID, Body = args.ReturnInfo == null ? null : args.ReturnInfo.Serialize() });
@@ -274,9 +277,28 @@ namespace UTUServer
 
         private static bool SendTo(ClientSession target, int type, byte[] info, string fromUserID)
         {
+            return Send(target, new Packet { Kind = PacketKind.Information, Type = type, UserID = fromUserID, Body = info });
+        }
+
+        /// <summary>A file transfer's packet goes on to the other side; when that is not signed in, the sender is told the transfer stops.</summary>
+        private void RelayFile(ClientSession source, Packet packet)
+        {
+            ClientSession target;
+            lock (_sessions)
+            {
+                _sessions.TryGetValue(UserIDInfo.CreateUserID(packet.UserID), out target);
+            }
+            if (target == null || !Send(target, new Packet { Kind = PacketKind.File, Type = packet.Type, Text = packet.Text, UserID = source.UserID, Body = packet.Body }))
+            {
+                Send(source, new Packet { Kind = PacketKind.File, Type = (int)FileOperation.Cancel, Text = packet.Text, UserID = packet.UserID });
+            }
+        }
+
+        private static bool Send(ClientSession target, Packet packet)
+        {
             try
             {
-                target.Channel.Send(new Packet { Kind = PacketKind.Information, Type = type, UserID = fromUserID, Body = info });
+                target.Channel.Send(packet);
                 return true;
             }
             catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)

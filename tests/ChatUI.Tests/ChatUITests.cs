@@ -4,11 +4,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ESPlus.FileTransceiver;
+using UFIDA.U8.ECE.UTU.Client.UI;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls.FileTransferControl;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
 using UFIDA.U8.ECE.UTU.Common;
@@ -193,6 +197,66 @@ namespace ChatUI.Tests
             {
                 li.Close();
                 server.Stop();
+            }
+        }
+
+        /// <summary>The chat windows' transfer panels of two signed-in users, as the sender's window sends and the receiver's shows the offer.</summary>
+        private static Tuple<FileTransferPanel, FileTransferPanel> Transfer(Form form, UTUClient sender, UTUClient receiver, string filePath)
+        {
+            var offered = new BlockingCollection<TransferingProject>();
+            receiver.FileOutter.FileRequestReceived += offered.Add;
+            var sending = new FileTransferPanel(sender, receiver.CurrentUserID);
+            var receiving = new FileTransferPanel(receiver, sender.CurrentUserID);
+            form.Controls.Add(sending);
+            form.Controls.Add(receiving);
+            form.Show();
+            sending.Send(filePath);
+            receiving.Add(Wait(offered));
+            return Tuple.Create(sending, receiving);
+        }
+
+        [Fact]
+        public void FileSentToAnotherUserArrivesWholeInTheFolderTheyChose()
+        {
+            UTUClient zhang = SignIn("zhangsan");
+            UTUClient li = SignIn("lisi");
+            string folder = Path.Combine(Path.GetTempPath(), "chatui-" + Guid.NewGuid());
+            string file = Path.Combine(Path.GetTempPath(), "报价单-" + Guid.NewGuid() + ".bin");
+            byte[] content = new byte[200 * 1024 + 123];
+            new Random(7).NextBytes(content);
+            File.WriteAllBytes(file, content);
+            UTUContext.Current.UserConfig.DefaultSavePath = folder;
+            using (Form form = new Form())
+            {
+                var panels = Transfer(form, zhang, li, file);
+                var completed = new List<TransferingProject>();
+                panels.Item1.Completed += completed.Add;
+                panels.Item2.Completed += completed.Add;
+                panels.Item2.Controls.OfType<FileTransferItem>().Single().SaveDefault();
+                Pump(() => completed.Count == 2);
+                Assert.Equal(content, File.ReadAllBytes(Path.Combine(folder, Path.GetFileName(file))));
+                Assert.Equal(Path.Combine(folder, Path.GetFileName(file)), completed.Single(project => !project.IsSender).LocalSavePath);
+                Assert.Empty(panels.Item1.Controls);
+                Assert.Empty(panels.Item2.Controls);
+            }
+        }
+
+        [Fact]
+        public void DeclinedFileIsToldToTheSender()
+        {
+            UTUClient zhang = SignIn("zhangsan");
+            UTUClient li = SignIn("lisi");
+            string file = Path.GetTempFileName();
+            using (Form form = new Form())
+            {
+                var panels = Transfer(form, zhang, li, file);
+                var told = new List<string>();
+                panels.Item1.Stopped += told.Add;
+                LinkLabel decline = Find<LinkLabel>(panels.Item2, "btn_Cancel");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(decline, new object[] { new LinkLabelLinkClickedEventArgs(decline.Links[0]) });
+                Pump(() => told.Count == 1);
+                Assert.Equal("对方拒绝接收文件“" + Path.GetFileName(file) + "”。", told[0]);
+                Assert.Empty(panels.Item1.Controls);
             }
         }
 

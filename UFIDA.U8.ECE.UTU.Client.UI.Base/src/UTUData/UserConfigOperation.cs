@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Common;
@@ -39,7 +40,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.UTUData
         /// <summary>The user's settings; the defaults for those never saved.</summary>
         public UTUConfig.UserConfig GetUserConfig()
         {
-            UTUConfig.UserConfig config = new UTUConfig.UserConfig { UserID = UTUContext.Current.UserID };
+            // Files received are saved in the user's folder unless another is set.
+            UTUConfig.UserConfig config = new UTUConfig.UserConfig { UserID = UTUContext.Current.UserID, DefaultSavePath = Path.Combine(UTUContext.Current.UserPath, "FileRecv") };
             Apply(config, Read());
             return config;
         }
