@@ -94,7 +94,7 @@ namespace ServiceDesktop.Plugins.U8QA
             h.Add("isadmin", userData.IsAdmin);
 
             //是否企业要求服务员提交问题到用友. true: 是  
-            bool isSubmitPeldavik = true;
+            bool isSubmitPeldavik = GetLayeringParam(productData.ServiceCode);
 
             h.Add("issubmityy", isSubmitPeldavik);
 

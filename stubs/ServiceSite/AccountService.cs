@@ -223,6 +223,13 @@ namespace ServiceSite
             return XElement.Parse(reply.ToXml());
         }
 
+        /// <summary>The account's real name; null when there is no such account.</summary>
+        public string NameOf(string userName)
+        {
+            UserInfo user = Find(userName);
+            return user == null ? null : user.Name;
+        }
+
         private UserInfo Find(string userName)
         {
             return _users.FirstOrDefault(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase));

@@ -1,10 +1,9 @@
 // Part of the service site stand-in (see ServiceSite.cs): the broadcast messages and ads that the
-// message box (023) and the home tab (019) show, the home tab's question counts and the licence's
-// server date and report (U8ServiceManageURL), the question markers (U8QAMessageURL) and the online
-// service's count of resolved consultations (021's SOAP proxy at <iCCURL>icc_api/services/ServiceApi).
-// The requests and answers are plain XML in the WCF data-contract namespaces that the callers write
-// and strip (the message services spell Sucess as they do); the counts come from the data file's
-// Question and Consultation records.
+// message box (023) and the home tab (019) show, the licence's server date and report
+// (U8ServiceManageURL) and the online service's count of resolved consultations (021's SOAP proxy at
+// <iCCURL>icc_api/services/ServiceApi), which comes from the data file's Consultation records. The
+// requests and answers are plain XML in the WCF data-contract namespaces that the callers write and
+// strip (the message services spell Sucess as they do).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,9 +29,6 @@ namespace ServiceSite
         public Reply Answer(string path, string body)
         {
             XElement request = body.Length == 0 ? new XElement("Empty") : XElement.Parse(body);
-            string operation = path.Substring(path.LastIndexOf('/') + 1);
-            string serviceSign = Value(request, "ServiceSign");
-            string userName = Value(request, "UserName") ?? Value(request, "ISDUserName");
             switch (path)
             {
                 case "/BroadcastMessage/Service.svc/GetBMessages":
@@ -50,38 +46,16 @@ namespace ServiceSite
                 case "/BroadcastMessage/Service.svc/GetAdvertisements":
                     return Message("AdvertisementsResponseData", new XElement("Advertisements", _data.Elements("Ad").Select(ad =>
                         new XElement("Advertisement", new XElement("ImageUrl", (string)ad.Attribute("ImageUrl")), new XElement("Link", (string)ad.Attribute("Link"))))));
-                case "/U8ServiceManage/Service/SubmitLayeringService.svc/GetSubmitLayingConfig":
-                    // True: the enterprise's questions go to the vendor; false: to its administrator first.
-                    XElement enterprise = _data.Elements("Enterprise").FirstOrDefault(e => (string)e.Attribute("ServiceSign") == serviceSign);
-                    return Manage(operation, new XElement(ManageName("IsSubmitPeldavik"), enterprise == null || (bool)enterprise.Attribute("SubmitToVendor")));
-                case "/U8ServiceManage/Service/SubmitLayeringService.svc/GetQuestionNotifyAmount":
-                    // Flag 0: all the user's questions, 1: those handled, 2: those submitted to the enterprise's administrator and not handled.
-                    string flag = Value(request, "Flag");
-                    var questions = Questions(serviceSign).Where(q => flag == "2" ? (bool)q.Attribute("ToAdmin") && !(bool)q.Attribute("Handled")
-                        : (string)q.Attribute("UserName") == userName && (flag == "0" || (bool)q.Attribute("Handled"))).ToList();
-                    return Manage(operation, new XElement(ManageName("Amount"), questions.Count), new XElement(ManageName("AmountOfNew"), questions.Count(q => (bool)q.Attribute("New"))));
                 case "/U8ServiceManage/Service/PrivilegeService.svc/GetServerDateTime":
                     return Reply.Xml(new XElement(XName.Get("dateTime", Serialization), DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss")));
                 case "/U8ServiceManage/Service/BoundAccountsService.svc/IsValidated":
                     // The report is sealed with a key that it does not carry: it is taken as it is.
                     return Reply.Xml(new XElement(XName.Get("boolean", Serialization), true));
-                case "/U8QAMessage/Service.svc/GetQANewNotifyAmount":
-                    var mine = Questions(serviceSign).Where(q => (string)q.Attribute("UserName") == userName && (bool)q.Attribute("New") && (Value(request, "Flag") == "0" || (bool)q.Attribute("Handled")));
-                    return Message("GetQANewNotifyAmountResponseData", new XElement("Amount", mine.Count()));
-                case "/U8QAMessage/Service.svc/SetQANewNotifyState":
-                    // Seen: the user's questions are not new any more.
-                    Questions(serviceSign).Where(q => (string)q.Attribute("UserName") == userName).ToList().ForEach(q => q.SetAttributeValue("New", false));
-                    return Message("SetQANewNotifyStateResponseData");
                 case "/icc/icc_api/services/ServiceApi":
                     return Resolved(request);
             }
             string file = path.StartsWith("/BroadcastMessage/ads/") ? Path.Combine(_adFolder, Path.GetFileName(path)) : null;
             return file != null && File.Exists(file) ? new Reply { ContentType = "image/png", Body = File.ReadAllBytes(file) } : null;
-        }
-
-        private IEnumerable<XElement> Questions(string serviceSign)
-        {
-            return _data.Elements("Question").Where(q => (string)q.Attribute("ServiceSign") == serviceSign);
         }
 
         /// <summary>
@@ -103,7 +77,7 @@ namespace ServiceSite
         }
 
         /// <summary>A message service's answer: Head/Sucess true, and the body when there is one.</summary>
-        private static Reply Message(string root, XElement body = null)
+        internal static Reply Message(string root, XElement body = null)
         {
             XNamespace ns = MessageService;
             var reply = new XElement("Reply", new XElement("Head", new XElement("Sucess", true), new XElement("Message", string.Empty)), new XElement("Body", body));

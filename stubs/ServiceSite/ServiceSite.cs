@@ -3,9 +3,10 @@
 // replacement: a console program on 127.0.0.1 (port 8080 unless another is given) that works out each
 // answer from its data file (ServiceSiteData.xml) and the request, in the formats that the desktop's
 // callers send and parse, and keeps changes while it runs. It answers the account service
-// (FeedBackURL, AccountService.cs), the broadcast messages and ads (BroadcastMessageURL), the home
-// tab's and the licence's services (U8ServiceManageURL, U8QAMessageURL) and the online service's
-// SOAP count (iCCURL) (HomeServices.cs). Left out: the ticket system (DrasaNix), whose requests only
+// (FeedBackURL, AccountService.cs), the question service of the U8QA plug-in and the home tab's
+// question counts (U8ServiceManageURL, U8QAMessageURL; QuestionService.cs), the broadcast messages
+// and ads (BroadcastMessageURL), the licence's server date and report and the online service's SOAP
+// count (iCCURL) (HomeServices.cs). Left out: the ticket system (DrasaNix), whose requests only
 // the vendor's key can read, and the web pages.
 //   mono ServiceSite.exe [port] [data file]
 using System;
@@ -25,6 +26,7 @@ namespace ServiceSite
             XElement data = XElement.Load(args.Length > 1 ? args[1] : Path.Combine(folder, "ServiceSiteData.xml"));
             var accounts = new AccountService(data);
             AccountService.Port = port;
+            var questions = new QuestionService(data, accounts.NameOf);
             var home = new HomeServices(data, Path.Combine(folder, "ServiceSite", "ads"));
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -38,7 +40,7 @@ namespace ServiceSite
                 {
                     string path = context.Request.Url.AbsolutePath;
                     string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    Reply reply = accounts.Answer(path, context.Request.QueryString, body) ?? home.Answer(path, body);
+                    Reply reply = accounts.Answer(path, context.Request.QueryString, body) ?? questions.Answer(path, body) ?? home.Answer(path, body);
                     Console.WriteLine("{0} {1} -> {2}", context.Request.HttpMethod, path, reply == null ? "404" : "200");
                     context.Response.StatusCode = reply == null ? 404 : 200;
                     if (reply != null)

@@ -58,6 +58,37 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void InALayeredEnterpriseAnAdministratorAlsoSeesTheQuestionsSubmittedToHim()
+        {
+            TestServer.Answer = (path, body) => path.EndsWith("/GetSubmitLayingConfig") && body.Contains("<ServiceSign>0111125287</ServiceSign>")
+                ? "<GetSubmitLayingConfigResponseData xmlns=\"http://schemas.datacontract.org/2004/07/UFIDA.U8.ISD.Service\"><Head><Success>true</Success></Head><Body><IsSubmitPeldavik>false</IsSubmitPeldavik></Body></GetSubmitLayingConfigResponseData>" : null;
+            PluginShell shell = PluginShell.Launch(s => s.User.IsAdmin = true);
+            shell.Invoke(QA, new QAData(new QAQueryArgs { TabItem = QAQueryArgs.TabItemType.Submited }));
+
+            TestServer.Answer = (path, body) => null;
+            Control view = (Control)shell.Shell.Tabs.SmartParts.Single();
+            Assert.True(view.Controls.Find("ucButtonSubmittome", true).Single().Visible);
+            shell.Shell.Close();
+        }
+
+        /// <summary>The submit page's scripting class of a layered enterprise checks the question before it posts it.</summary>
+        [Fact]
+        public void ALayeredQuestionWithoutATitleOrWithAWrongPhoneIsNotSent()
+        {
+            TestServer.Start();
+            Type des = Type.GetType("DrasaNix.DESService, DrasaNix");
+            Func<string, object> encode = text => des.GetMethod("DESEnCode").Invoke(null, new object[] { text, des.GetField("DES_Key").GetValue(null) });
+            var ht = new System.Collections.Hashtable { { "isadmin", false }, { "servercode", encode("0111125287") }, { "operatorid", encode("zhang@example.com") }, { "source", "002" } };
+            object page = Activator.CreateInstance(System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugins", "U8QA", "ServiceDesktop.Plugins.U8QA.dll"))
+                .GetType("ServiceDesktop.Plugins.U8QA.drasaNix.FormQASubmitLayering"), ht, null, null);
+            Func<string, string, string> submit = (title, phone) => UI.CatchBox(() => Assert.Equal("", UI.Call(page, "Submit", "1101", title, "001", "001001", "009020", "张三", phone, "zhang@example.com", "样例客户", "凭证无法保存", "", "")));
+
+            Assert.Contains("请输入[问题标题]！", submit(" ", "13800000000"));
+            Assert.Contains("[联系电话]格式不正确！", submit("凭证无法保存", "123"));
+            Assert.Empty(TestServer.Requests);
+        }
+
+        [Fact]
         public void WithNoLicenceReadAQuestionCannotBeSubmitted()
         {
             PluginShell shell = PluginShell.Launch(s => { s.Product = null; s.Error = ReadDogError.ReadEmptyLicence; });
