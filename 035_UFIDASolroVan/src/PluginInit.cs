@@ -19,5 +19,15 @@ namespace UFIDA.SolroVan
             yield return new SettingPlugin();
             yield return new SpInfoPlugin();
         }
+
+        /// <summary>
+        /// Loaded at the desktop's start (a start-up module), the patch tool's scheduled tasks start
+        /// without its tab being opened.
+        /// </summary>
+        public override void Load()
+        {
+            base.Load();
+            ((SettingPlugin)ParentWorkItem.WorkItems[PluginWorkItem.GetID(typeof(SettingPlugin))]).OnAutoRun();
+        }
     }
 }

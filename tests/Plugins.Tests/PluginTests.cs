@@ -43,6 +43,21 @@ namespace Plugins.Tests
             shell.Shell.Close();
         }
 
+        /// <summary>The patch tool, a start-up module of the desktop's list, starts its scheduler when it is loaded, without its tab.</summary>
+        [Fact]
+        public void ThePatchToolLoadedAtTheDesktopsStartStartsItsScheduler()
+        {
+            PluginShell shell = PluginShell.Launch();
+            string module = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "045_ServiceDesktop", "StartupModules.txt")).Single(line => line.EndsWith("/UFIDA.SolroVan.dll"));
+            // Under Mono the U8 scan's kernel32 call fails, and the scheduler's start shows its error box, closed here.
+            UI.CatchBox(() => shell.Root.Services.Get<IModuleLoaderService>().Load(shell.Root, new ModuleInfo(module)));
+
+            Type start = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.GetName().Name == "UFIDA.SolroVan").GetType("UFIDA.SolroVan.Start");
+            Assert.True((bool)start.GetField("_initialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
+            Assert.Empty(shell.Shell.Tabs.SmartParts);
+            shell.Shell.Close();
+        }
+
         [Fact]
         public void TheSubmittedQuestionsOpenInATab()
         {

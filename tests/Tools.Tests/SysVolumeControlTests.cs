@@ -23,5 +23,19 @@ namespace Tools.Tests
             Assert.True(control.SystemMicroPhoneMute);
             Assert.False(control.SystemSpeakersMute);
         }
+
+        [Fact]
+        public void AnotherProgramMutingTheDefaultSpeakerRaisesTheMuteEvent()
+        {
+            if (Environment.OSVersion.Version.Major != 6)
+                return;
+            var control = new SysVolumeControl.SysVolumeControl();
+            var seen = new List<bool>();
+            control.SystemSpeakersMuteChange += mute => seen.Add(mute);
+            var speaker = new CoreAudioApi.MMDeviceEnumerator().GetDefaultAudioEndpoint(CoreAudioApi.EDataFlow.eRender, CoreAudioApi.ERole.eMultimedia).AudioEndpointVolume;
+            speaker.Mute = true;
+            speaker.Mute = false;
+            Assert.Equal(new[] { true, false }, seen);
+        }
     }
 }

@@ -32,11 +32,13 @@ namespace SysVolumeControl.CoreAudio
             // A scalar of 0.5 gives (int)(127.5) = 127; the cast truncates, so only 1.0 yields
             // 255.
             volumeControl.OnSystemSpeakersVolumeChange((int)(data.MasterVolume * 0xFF));
+            volumeControl.OnSystemSpeakersMuteChange(data.Muted);
         }
 
         private void micVolume_OnVolumeNotification(AudioVolumeNotificationData data)
         {
             volumeControl.OnSystemMicroPhoneVolumeChange((int)(data.MasterVolume * 0xFF));
+            volumeControl.OnSystemMicroPhoneMuteChange(data.Muted);
         }
 
         #region IVolumeControl 成员
