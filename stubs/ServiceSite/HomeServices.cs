@@ -15,7 +15,6 @@ namespace ServiceSite
     public class HomeServices
     {
         private const string MessageService = "http://schemas.datacontract.org/2004/07/Peldavik.U8ISD.MessageBackgroundService";
-        private const string ServiceManage = "http://schemas.datacontract.org/2004/07/UFIDA.U8.ISD.Service";
         private const string Serialization = "http://schemas.microsoft.com/2003/10/Serialization/";
         private readonly XElement _data;
         private readonly string _adFolder;
@@ -79,27 +78,11 @@ namespace ServiceSite
         /// <summary>A message service's answer: Head/Sucess true, and the body when there is one.</summary>
         internal static Reply Message(string root, XElement body = null)
         {
-            XNamespace ns = MessageService;
-            var reply = new XElement("Reply", new XElement("Head", new XElement("Sucess", true), new XElement("Message", string.Empty)), new XElement("Body", body));
-            foreach (XElement element in reply.DescendantsAndSelf())
-                element.Name = ns + element.Name.LocalName;
-            reply.Name = ns + root;
-            return Reply.Xml(reply);
-        }
-
-        /// <summary>A U8 service management answer of an operation: Head/Success true and the body's values.</summary>
-        private static Reply Manage(string operation, params XElement[] body)
-        {
-            return Reply.Xml(new XElement(ManageName(operation + "ResponseData"), new XElement(ManageName("Head"), new XElement(ManageName("Success"), true)), new XElement(ManageName("Body"), body)));
-        }
-
-        private static XName ManageName(string name)
-        {
-            return XName.Get(name, ServiceManage);
+            return Reply.Xml(new XElement(root, new XElement("Head", new XElement("Sucess", true), new XElement("Message", string.Empty)), new XElement("Body", body)), MessageService);
         }
 
         /// <summary>The first element of this name anywhere in the request, whatever its namespace.</summary>
-        private static string Value(XElement request, string name)
+        internal static string Value(XElement request, string name)
         {
             XElement element = request.Descendants().FirstOrDefault(e => e.Name.LocalName == name);
             return element == null ? null : element.Value;

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using static ServiceSite.HomeServices;
 
 namespace ServiceSite
 {
@@ -52,11 +53,11 @@ namespace ServiceSite
                     return Response(operation, null, new XElement("Amount", counted.Count), new XElement("AmountOfNew", counted.Count(q => (bool)q.Attribute("New"))));
                 case "GetQANewNotifyAmount":
                     int fresh = Enterprise(request).Count(q => (string)q.Attribute("SubmitterID") == user && (bool)q.Attribute("New") && (Value(request, "Flag") == "0" || In(q, "QS003", "QS004")));
-                    return HomeServices.Message("GetQANewNotifyAmountResponseData", new XElement("Amount", fresh));
+                    return Message("GetQANewNotifyAmountResponseData", new XElement("Amount", fresh));
                 case "SetQANewNotifyState":
                     // Seen: the user's answers are not new any more.
                     Enterprise(request).Where(q => (string)q.Attribute("SubmitterID") == user).ToList().ForEach(q => q.SetAttributeValue("New", false));
-                    return HomeServices.Message("SetQANewNotifyStateResponseData");
+                    return Message("SetQANewNotifyStateResponseData");
                 case "SubmitQuestion":
                     XElement submitted = request.Descendants().First(e => e.Name.LocalName == "Question");
                     int last = Questions.Select(q => int.Parse(((string)q.Attribute("QuestionNumber")).Substring(1))).DefaultIfEmpty().Max();
@@ -192,17 +193,7 @@ namespace ServiceSite
         /// <summary>The operation's answer: Head (Message, Success: false when there is a message) and Body.</summary>
         private static Reply Response(string operation, string message, params XElement[] body)
         {
-            var reply = new XElement(operation + "ResponseData", new XElement("Head", new XElement("Message", message ?? string.Empty), new XElement("Success", message == null)), new XElement("Body", body));
-            foreach (XElement element in reply.DescendantsAndSelf())
-                element.Name = NS + element.Name.LocalName;
-            return Reply.Xml(reply);
-        }
-
-        /// <summary>The first element of this name anywhere in the request, whatever its namespace.</summary>
-        private static string Value(XElement request, string name)
-        {
-            XElement element = request.Descendants().FirstOrDefault(e => e.Name.LocalName == name);
-            return element == null ? null : element.Value;
+            return Reply.Xml(new XElement(operation + "ResponseData", new XElement("Head", new XElement("Message", message ?? string.Empty), new XElement("Success", message == null)), new XElement("Body", body)), NS);
         }
     }
 }

@@ -69,5 +69,13 @@ namespace ServiceSite
         {
             return new Reply { Body = new UTF8Encoding(false).GetBytes(xml.ToString(SaveOptions.DisableFormatting)) };
         }
+
+        /// <summary>The XML with every element of it in the namespace.</summary>
+        public static Reply Xml(XElement xml, XNamespace ns)
+        {
+            foreach (XElement element in xml.DescendantsAndSelf())
+                element.Name = ns + element.Name.LocalName;
+            return Xml(xml);
+        }
     }
 }
