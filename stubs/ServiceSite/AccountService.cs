@@ -94,8 +94,6 @@ namespace ServiceSite
                 case "U8USER_VERIFY_SERVICEUSER":
                     returned = user;
                     return user == null ? 400107 : 200;
-                case "U8USER_ACCEPT_OUT":
-                    return user == null ? 400107 : user.Servicesign == request.Servicesign ? 200 : 400108;
                 case "U8USER_UPDATECOMNAME":
                     if (signedIn == null)
                         return 400106;
