@@ -52,6 +52,13 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             _container.ShowMsgManager += (sender, e) => ShowMessageCenter(null);
             _container.UTUTaskMessageCenterClick += (sender, e) => GetSingleInstanceForms<UTUTaskMessageCenterForm>().ShowMessages();
             _flash.Tick += (sender, e) => _container.FlashNodeIcon();
+            // Each log-on, and a log-on again with a fresh engine, has its own file outter: a file
+            // offered opens the chat with its sender.
+            engine.Connected += (sender, e) =>
+            {
+                engine.FileOutter.FileRequestReceived -= FileOutter_FileRequestReceived;
+                engine.FileOutter.FileRequestReceived += FileOutter_FileRequestReceived;
+            };
             engine.GroupManager.PushoffClick += (sender, e) =>
             {
                 if (e.GroupID != null)
@@ -94,9 +101,6 @@ namespace UFIDA.U8.ECE.UTU.Client.UI
             // After the main panel's handler, which tells why the user went offline.
             _engine.Disconnected -= Engine_Disconnected;
             _engine.Disconnected += Engine_Disconnected;
-            // Each log-on has its own file outter: a file offered opens the chat with its sender.
-            _engine.FileOutter.FileRequestReceived -= FileOutter_FileRequestReceived;
-            _engine.FileOutter.FileRequestReceived += FileOutter_FileRequestReceived;
             _container.Visible = true;
             _container.LoadGroupData();
             Text = UTUContext.Current.User == null ? _engine.CurrentUserID : UTUContext.Current.User.UserName;

@@ -165,6 +165,10 @@ namespace ChatUI.Tests
             Assert.Equal(OnlineStateEnum.Offline, Wait(changes).OnlineState);
         }
 
+        /// <summary>
+        /// The server goes down twice, the second time sooner after the automatic re-log-on than that
+        /// took (which gives the client a fresh engine): each time it comes back with the state of before.
+        /// </summary>
         [Fact]
         public void AfterTheServerComesBackTheUserHasTheStateOfBeforeTheDrop()
         {
@@ -181,17 +185,22 @@ namespace ChatUI.Tests
             li.Disconnected += (sender, e) => dropped.Add(e);
             li.Connected += (sender, e) => connected.Add(e);
 
-            server.Stop();
-            Assert.Equal(DisconnectedEventArgs.DisconnectTypeEnum.ServerOffline, Wait(dropped).DisconnectType);
-            Assert.Equal(OnlineStateEnum.Offline, li.CurrentUserOnlineState);
-            server = new ChatServer(server.Data);
-            server.Start(port);
             try
             {
-                Wait(connected);
-                Assert.Equal(OnlineStateEnum.Busy, li.CurrentUserOnlineState);
-                // The log-on token said online; the server is told the state of before.
-                Pump(() => server.OnlineStates.ContainsKey("lisi@u8") && server.OnlineStates["lisi@u8"] == OnlineStateEnum.Busy);
+                for (int drop = 0; drop < 2; drop++)
+                {
+                    server.Stop();
+                    Assert.Equal(DisconnectedEventArgs.DisconnectTypeEnum.ServerOffline, Wait(dropped).DisconnectType);
+                    Assert.Equal(OnlineStateEnum.Offline, li.CurrentUserOnlineState);
+                    // The first re-log-on takes two seconds; the second drop follows it at once.
+                    Thread.Sleep(2000 - 2000 * drop);
+                    server = new ChatServer(server.Data);
+                    server.Start(port);
+                    Wait(connected);
+                    Assert.Equal(OnlineStateEnum.Busy, li.CurrentUserOnlineState);
+                    // The log-on token said online; the server is told the state of before.
+                    Pump(() => server.OnlineStates.ContainsKey("lisi@u8") && server.OnlineStates["lisi@u8"] == OnlineStateEnum.Busy);
+                }
             }
             finally
             {

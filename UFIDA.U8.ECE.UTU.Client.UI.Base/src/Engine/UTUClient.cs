@@ -26,6 +26,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
         private OnlineStateEnum _stateBeforeDrop;
         private TimeSpan _serverTimeOffset;
         private string _password;
+        private string _userID;
+        private string _serverIP;
         private bool _closing;
 
         public UTUClient()
@@ -96,6 +98,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
             ServerID = result.ServerID;
             _serverTimeOffset = result.ServerTime == DateTime.MinValue ? TimeSpan.Zero : result.ServerTime - DateTime.Now;
             _password = password;
+            _userID = userID;
+            _serverIP = address.Item1;
             _onlineState = state;
             IsGetLeaveMessage = false;
             UTUContext context = UTUContext.Current;
@@ -230,7 +234,31 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Base.Engine
             if (!_closing)
             {
                 _stateBeforeDrop = _onlineState;
-                SetOffline(DisconnectedEventArgs.DisconnectTypeEnum.ServerOffline, string.Empty);
+                SetOffline(DisconnectedEventArgs.DisconnectTypeEnum.ServerOffline, "与服务器的连接已断开。");
+                // A drop sooner after a re-log-on than that took throws the engine away: the fresh
+                // one, which has no server yet, is logged on here.
+                if (string.IsNullOrEmpty(UTUServerIPAddress))
+                {
+                    Utlis.QueueUserWorkItem(delegate { Relogon(); });
+                }
+            }
+        }
+
+        /// <summary>Logs the fresh engine on once a second until the server answers or the user signs out.</summary>
+        private void Relogon()
+        {
+            while (!_closing && !base.Connected)
+            {
+                try
+                {
+                    LoginReturnInfoContract result = UTUInitialize(_userID, _password, _serverIP, this);
+                    OnRelogonCompleted(new LogonResponse(result.LoginResult == LoginResultEnum.Succeed ? LogonResult.Succeed : LogonResult.Failed, null));
+                    return;
+                }
+                catch (Exception)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                }
             }
         }
 
