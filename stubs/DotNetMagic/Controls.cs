@@ -148,10 +148,11 @@ namespace Crownwood.DotNetMagic.Controls
 
         internal void OnPageAdded(TabPage page)
         {
+            bool selected = page.Selected;
             page.Owner = this;
             page.Visible = false;
             _body.Controls.Add(page);
-            if (_selected == null || page.Selected)
+            if (_selected == null || selected)
                 SelectedTab = page;
             else
                 RefreshHeader();

@@ -64,6 +64,11 @@ namespace Portal.Tests
                 Assert.Null(sales.ScenarioContainer);
                 Assert.Null(sales.TagPage);
 
+                // Shown again (the navigator's double click), its tab comes back in front.
+                TestPortal.Manager.ShowScenario("Sales1");
+                Assert.Same(TestPortal.Pages[1], TestPortal.Manager.TabbedGroups.ActiveTabPage);
+                TestPortal.Manager.TabbedGroups.ClosePage(TestPortal.Pages[1]);
+
                 // Closing the last tab leaves no active scenario.
                 TestPortal.Manager.TabbedGroups.ClosePage(TestPortal.Pages[0]);
                 Assert.Empty(TestPortal.Pages);
