@@ -108,14 +108,19 @@ namespace ServiceSite
                 case "ReplenishQuestion":
                     return Change(operation, question, null, "OP000", Value(request, "Content"), "QS001", "QS002");
                 case "SolveQuestion":
-                    question.SetAttributeValue("FinalAgreement", Value(request, "Solution"));
-                    question.SetAttributeValue("New", true);
+                    // Changed only where the step is allowed.
+                    if (In(question, "QS001", "QS002"))
+                    {
+                        question.SetAttributeValue("FinalAgreement", Value(request, "Solution"));
+                        question.SetAttributeValue("New", true);
+                    }
                     return Change(operation, question, "QS003", "OP003", Value(request, "Solution"), "QS001", "QS002");
                 case "ReturnQuestion":
                     // Back to the administrator, or to the vendor when it was passed on.
                     return Change(operation, question, question.Attribute("YSQID") == null ? "QS001" : "QS002", "OP004", Value(request, "Reason"), "QS003");
                 case "CloseQuestion":
-                    question.SetAttributeValue("CloseDate", Now());
+                    if (In(question, "QS003"))
+                        question.SetAttributeValue("CloseDate", Now());
                     return Change(operation, question, "QS004", "OP005", null, "QS003");
             }
             return null;
