@@ -11,6 +11,9 @@ dotnet build All.sln -nologo -v q -clp:ErrorsOnly -m:1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -f out/tests/*.results.xml
+# The tests' HKLM is a fresh folder of this run, not the machine's /etc/mono/registry.
+export MONO_REGISTRY_PATH="$PWD/out/tests/registry"
+rm -rf "$MONO_REGISTRY_PATH"
 # One Mono process a test assembly: Mono cannot run several WinForms test assemblies in one process.
 # A run that leaves no results (the display did not open, Mono crashed or hung past 10 minutes) is
 # run once more.
