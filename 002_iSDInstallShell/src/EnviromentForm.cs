@@ -135,8 +135,8 @@ namespace iSDInstallShell
         }
 
         /// <summary>
-        /// Sets isEnvChekced from the old-install check only. A missing .NET 3.5 clears the flag,
-        /// but the flag becomes true again if no old install is found.
+        /// Sets isEnvChekced from both checks. A missing .NET 3.5 clears the flag, and it stays
+        /// false even if no old install is found.
         /// </summary>
         private void ChecklEnvironment()
         {
@@ -168,7 +168,7 @@ namespace iSDInstallShell
                 setPictures(pictureBoxInstalliSD, 1);
                 picInstallType = 1;
                 linkLabelInstallPath.Visible = false;
-                isEnvChekced = true;
+                isEnvChekced = picNetType == 1;
             }
           
         }
@@ -213,7 +213,7 @@ namespace iSDInstallShell
                 }
                 else
                 {
-                    linkLabelInstallPath.Enabled = true;
+                    Invoke((MethodInvoker)delegate { linkLabelInstallPath.Enabled = true; });
                 }
             }
             //点击U8+[11.1\12.0\12.1]服务桌面
@@ -231,7 +231,7 @@ namespace iSDInstallShell
                 }
                 else
                 {
-                    linkLabelInstallPath.Enabled = true;
+                    Invoke((MethodInvoker)delegate { linkLabelInstallPath.Enabled = true; });
                 }
             }
         }
@@ -242,11 +242,14 @@ namespace iSDInstallShell
         /// </summary>
         public void StartUnInstall(System.Func<bool> checkIsRemove)
         {
-            labelHideProgressBar.Visible = false;
-            progressBarUninstall.Visible = true;
-            progressBarUninstall.Minimum = 0;
-            progressBarUninstall.Maximum = 500;
-            progressBarUninstall.Value = 0;
+            Invoke((MethodInvoker)delegate
+            {
+                labelHideProgressBar.Visible = false;
+                progressBarUninstall.Visible = true;
+                progressBarUninstall.Minimum = 0;
+                progressBarUninstall.Maximum = 500;
+                progressBarUninstall.Value = 0;
+            });
 
             //模拟进度条的进度，虽然卸载不能获取真实进度，但是为了体验更舒服，所以这样做个进度条
             if (_progressThread != null) _progressThread.Abort();
@@ -266,7 +269,7 @@ namespace iSDInstallShell
                         Thread.Sleep(10);
                     else
                         Thread.Sleep(20);
-                    progressBarUninstall.Value += 1;
+                    BeginInvoke((MethodInvoker)delegate { progressBarUninstall.Value += 1; });
                 }
             }));
             _progressThread.Start();
@@ -309,22 +312,30 @@ namespace iSDInstallShell
             isRemove = checkIsRemove();
             if (isRemove)
             {
-                progressBarUninstall.Visible = false;
-                setPictures(pictureBoxInstalliSD, 1);
-                picInstallType = 1;
-                linkLabelInstallPath.Visible = false;
-                isEnvChekced = true;
+                Invoke((MethodInvoker)delegate
+                {
+                    progressBarUninstall.Visible = false;
+                    setPictures(pictureBoxInstalliSD, 1);
+                    picInstallType = 1;
+                    linkLabelInstallPath.Visible = false;
+                    isEnvChekced = picNetType == 1;
+                });
             }
             else
             {
-                progressBarUninstall.Visible = true;
-                setPictures(pictureBoxInstalliSD, 0);
-                picInstallType = 0;
-                linkLabelInstallPath.Visible = true;
-                isEnvChekced = false;
+                DialogResult result = DialogResult.None;
+                Invoke((MethodInvoker)delegate
+                {
+                    progressBarUninstall.Visible = true;
+                    setPictures(pictureBoxInstalliSD, 0);
+                    picInstallType = 0;
+                    linkLabelInstallPath.Visible = true;
+                    isEnvChekced = false;
+                    result = MessageBox.Show(this, "卸载失败", "iSD用友绿色服务桌面", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                });
                 // Retry calls UnInstallMsi recursively on this same worker thread. Each failed
                 // attempt adds a stack frame and starts a new progress loop.
-                if (MessageBox.Show("卸载失败", "iSD用友绿色服务桌面", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
+                if (result == DialogResult.Retry)
                 {
                     UnInstallMsi();
                 }

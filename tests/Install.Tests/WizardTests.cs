@@ -38,6 +38,12 @@ namespace Install.Tests
                 Click(wizard, "Middle");
                 Assert.IsType<EnviromentForm>(Page(wizard));
 
+                // .NET 3.5 is missing here, so the environment check holds the wizard on its page.
+                Click(wizard, "Middle");
+                Assert.IsType<EnviromentForm>(Page(wizard));
+
+                // As on a machine with .NET 3.5 and no old install, the check passes.
+                typeof(EnviromentForm).GetField("isEnvChekced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
                 Click(wizard, "Middle");
                 Assert.IsType<PathBrowser>(Page(wizard));
 
