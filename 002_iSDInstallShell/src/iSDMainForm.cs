@@ -307,13 +307,15 @@ namespace iSDInstallShell
             {
                 // While installing, a confirmed cancel calls CheckProcessRunning on "msiexec"
                 // before closing.
-                if (isFouthFormShow && btRight.Equals("取消") &&
-                    MessageBox.Show("是否要取消安装?", "iSD用友绿色服务桌面", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (isFouthFormShow && btRight.Equals("取消"))
                 {
-                    EnvCheck.CheckProcessRunning("msiexec", false);
-                    this.Close();
+                    if (MessageBox.Show("是否要取消安装?", "iSD用友绿色服务桌面", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
+                        EnvCheck.CheckProcessRunning("msiexec", false);
+                        this.Close();
+                    }
                 }
-                if (btRight.Equals("取消") && MessageBox.Show("是否要取消安装?", "iSD用友绿色服务桌面", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                else if (btRight.Equals("取消") && MessageBox.Show("是否要取消安装?", "iSD用友绿色服务桌面", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     this.Close();
                 if (isFiveFormShow && btRight.Equals("完成"))
                 {
