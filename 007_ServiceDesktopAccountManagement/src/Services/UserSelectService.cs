@@ -35,7 +35,7 @@ namespace ServiceDesktop.AccountManagement.Services
                 };
         }
 
-        private static object _syncRoot;
+        private static object _syncRoot = new object();
         private static UserData _currentUser;
         private static UserState _currentState = UserState.Offline;
 
@@ -126,6 +126,9 @@ namespace ServiceDesktop.AccountManagement.Services
 
                         _heartbeatTimer.Start();
                     }
+                    else if (enableLoggingState) {
+                        ChangeState(UserState.Logining, UserState.Offline, null, null);
+                    }
                 }
                 catch (Exception ex) {
                     // A failed sign-in only moves back to Offline when the Logining state was
@@ -149,11 +152,16 @@ namespace ServiceDesktop.AccountManagement.Services
 
             // The old user and state are captured before clearing so the event can report what was
             // left.
-            var previousUser = _currentUser;
-            var previousState = _currentState;
+            UserData previousUser;
+            UserState previousState;
 
-            _currentUser = null;
-            _currentState = UserState.Offline;
+            lock (_syncRoot) {
+                previousUser = _currentUser;
+                previousState = _currentState;
+
+                _currentUser = null;
+                _currentState = UserState.Offline;
+            }
 
             OnUserStateChanged(previousState, UserState.Offline, previousUser, null);
         }
@@ -254,10 +262,15 @@ namespace ServiceDesktop.AccountManagement.Services
 
                     // Handlers only hear about a real change, not every tick.
                     if (newState != _currentState) {
-                        var oldState = _currentState;
-                        _currentState = newState;
+                        UserState oldState;
+                        lock (_syncRoot) {
+                            if (_currentUser != userData || newState == _currentState)
+                                return;
+                            oldState = _currentState;
+                            _currentState = newState;
+                        }
 
-                        OnUserStateChanged(oldState, newState, _currentUser, _currentUser);
+                        OnUserStateChanged(oldState, newState, userData, userData);
 
                         //状态发生变化时，更新企业信息
                         if (newState == UserState.Online) {
@@ -266,7 +279,11 @@ namespace ServiceDesktop.AccountManagement.Services
                                 // sign-in, which replaces the object handlers were just given.
                                 var login = LoginService.Login(userData.UserName, userData.Password);
                                 if (login != null) {
-                                    _currentUser = UserDataConverter.Convert(login);
+                                    var refreshed = UserDataConverter.Convert(login);
+                                    lock (_syncRoot) {
+                                        if (_currentUser == userData)
+                                            _currentUser = refreshed;
+                                    }
                                 }
                             }
                             catch { }
