@@ -529,7 +529,8 @@ namespace ServiceDesktop.AccountManagement
                                 userData.MobilePhone = txtMobile.Text;
                                 userData.Email = txtEmail.Text;
                                 userData.RealName = txtRealName.Text;
-                                userData.HeadPic = bHeadPic;
+                                if (bHeadPic != null && bHeadPic.Length > 0)
+                                    userData.HeadPic = bHeadPic;
                                 userData.EnterpriseName2OfUser = txtCompany.Text;
                                 userData.QQ = txtQQ.Text;
                                 userData.Wechat = txtWechat.Text;
