@@ -146,7 +146,10 @@ namespace ServiceDesktop.CustomizeInstall
             string iSDInstallPath = GetiSDInstallPath();
             // Drops the last character of the stored path, for example turning C:\iSD\ into
             // C:\iSD, before it is passed to cacls.
-            iSDInstallPath = iSDInstallPath.Substring(0, iSDInstallPath.Length - 1);
+            if (iSDInstallPath.Length > 0)
+            {
+                iSDInstallPath = iSDInstallPath.Substring(0, iSDInstallPath.Length - 1);
+            }
             GrantUsersFullControl(iSDInstallPath);
             GrantUsersFullControl(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\UFIDASPUS\csc");
         }
