@@ -35,8 +35,8 @@ namespace ServiceDesktop.Infrastructure.DB
             sqlstr = string.Format(sqlstr, EscapeLiteral(u8SubID));
             using (var reader = ExcuteReader(sqlstr))
             {
-                // The reader is null if the query failed, and Read would then throw.
-                if (reader.Read())
+                // The reader is null if the query failed, which is treated as no matching row.
+                if (reader != null && reader.Read())
                 {
                     // Concat turns DBNull into an empty string, so a NULL column gives "" rather
                     // than null.
@@ -59,7 +59,7 @@ namespace ServiceDesktop.Infrastructure.DB
             sqlstr = string.Format(sqlstr, EscapeLiteral(menuID));
             using (var reader = ExcuteReader(sqlstr))
             {
-                if (reader.Read())
+                if (reader != null && reader.Read())
                 {
                     string menuName = string.Concat(reader["MenuName"]);
                     string keyword = string.Concat(reader["Keyword"]);
