@@ -25,9 +25,9 @@ namespace ServiceDesktop.Controls
         /// </summary>
         protected override void OnClick(EventArgs e)
         {
-            // The command runs with a null argument; CommandParameter is not passed.
+            // The command runs with CommandParameter as its argument.
             if (Command != null)
-                Command.Execute(null);
+                Command.Execute(CommandParameter);
 
             // Click subscribers run only after the command has executed.
             base.OnClick(e);
