@@ -259,7 +259,12 @@ namespace ServiceDesktop.MainWorkbench.Views
             // 加入请求刷新标记
             .Where(r => !IsRequesting)
             .SelectMany(r => SPQUtils.GetLayeringParamObservable(r.productData.ServiceCode), (r, isSubmitPeldavik) => new { r, isSubmitPeldavik })
-            .SelectMany(c => RequestServiceRecordObservable(c.isSubmitPeldavik, c.r.user, c.r.productData), (c, l) => l)
+            .SelectMany(c => RequestServiceRecordObservable(c.isSubmitPeldavik, c.r.user, c.r.productData)
+                .Catch<IList<QuestionCount>, Exception>(ex =>
+                {
+                    IsRequesting = false;
+                    return Observable.Empty<IList<QuestionCount>>();
+                }), (c, l) => l)
             .SubscribeOnError(_ =>
             {
                 // The flag clears once the five zipped counts have arrived, so the next trigger
@@ -289,6 +294,10 @@ namespace ServiceDesktop.MainWorkbench.Views
             if (user != null && user.IsAdmin)
             {
                 pnlQuestionsForMeLink.Visible = online;
+            }
+            else
+            {
+                pnlQuestionsForMeLink.Visible = false;
             }
             pnlQuestionsForMeLogin.Visible = !online;
 
@@ -390,6 +399,7 @@ namespace ServiceDesktop.MainWorkbench.Views
         }
 
         private bool _isRequesting = false;
+        private readonly Subject<Unit> _userChangedStop = new Subject<Unit>();
         private bool IsRequesting
         {
             get
@@ -428,6 +438,7 @@ namespace ServiceDesktop.MainWorkbench.Views
 
         public void OnUserChanged(UserStateChangedEventArgs e2)
         {
+            _userChangedStop.OnNext(Unit.Default);
             // Only Online builds the refresh pipelines. Every other state clears the counts
             // through the offline branch.
             if (e2.NewState == UserState.Online)
@@ -465,6 +476,7 @@ namespace ServiceDesktop.MainWorkbench.Views
                         return !SPQUtils.GetLayeringParam(product.ServiceCode);
                     }), (_, v) => v);
                 QuestionForMeVisibilityChangedObservable
+                    .TakeUntil(_userChangedStop)
                     .SafeObserveOn(this)
                     .SubscribeOnError(v =>
                     {
@@ -484,7 +496,13 @@ namespace ServiceDesktop.MainWorkbench.Views
                 // 加入请求刷新标记
                 .Where(r => !IsRequesting)
                 .SelectMany(r => SPQUtils.GetLayeringParamObservable(r.productData.ServiceCode), (r, isSubmitPeldavik) => new { r, isSubmitPeldavik })
-                .SelectMany(c => RequestServiceRecordObservable(c.isSubmitPeldavik, c.r.user, c.r.productData), (c, l) => l)
+                .SelectMany(c => RequestServiceRecordObservable(c.isSubmitPeldavik, c.r.user, c.r.productData)
+                    .Catch<IList<QuestionCount>, Exception>(ex =>
+                    {
+                        IsRequesting = false;
+                        return Observable.Empty<IList<QuestionCount>>();
+                    }), (c, l) => l)
+                .TakeUntil(_userChangedStop)
                 .SubscribeOnError(_ =>
                 {
                     IsRequesting = false;
