@@ -62,9 +62,9 @@ namespace ServiceDesktop.Plugins.SPQ.drasaNix
             // Stored before the date check, so a rejected range is still what GoHistory replays.
             _paras = new string[] { state, pageindex, countperpage, sheetid, description, sdate, edate };
 
-            // A null date string converts to DateTime.MinValue, so a missing start date never
+            // The range is checked only when both dates are given, so a missing date never
             // fails this check.
-            if (Convert.ToDateTime(sdate) > Convert.ToDateTime(edate))
+            if (!string.IsNullOrEmpty(sdate) && !string.IsNullOrEmpty(edate) && Convert.ToDateTime(sdate) > Convert.ToDateTime(edate))
             {
                 MessageBoxEx.Show("[开始时间]不能晚于[结束时间]");
                 // Every callback array starts with the script function name, and the rest become
