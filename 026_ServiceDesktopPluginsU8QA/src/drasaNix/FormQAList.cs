@@ -353,9 +353,10 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
             jsonPars.Add("submitStartTime", starttime);
 
             // The end date is widened to the last second of that day, so a whole day is covered: a
-            // plain date becomes that date at 23:59:59. An empty or unparsable endtime throws
-            // here, and the caller's catch reports the failure.
-            jsonPars.Add("submitEndTime", Convert.ToDateTime(endtime).AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+            // plain date becomes that date at 23:59:59. An empty endtime is sent as it is, as in
+            // the list search; an unparsable one throws here, and the caller's catch reports the
+            // failure.
+            jsonPars.Add("submitEndTime", string.IsNullOrEmpty(endtime) ? endtime : Convert.ToDateTime(endtime).AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"));
 
             jsonPars.Add("questionDescription", (description != null) ? description.Trim() : string.Empty);
 
@@ -1273,6 +1274,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
                     int allCurrent = pageSize * (pageIndex - 1) + current - 1;
 
                     Dictionary<string, string> json = GetParasData(state, title, starttime, endtime, description, submitter, allCurrent);
+                    json["drasaNixQuestionCode"] = pp[3] != null ? ((string)pp[3]).Trim() : string.Empty;
 
                     string result = ysUtility.SendRequest(ysRequest.ysRequestSubmit, json);
 
@@ -1305,6 +1307,11 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
                         {
                             DoPriorOneCallback(new object[] { "{SUCCESS}", code });
                         }
+                    }
+                    else
+                    {
+                        ServiceDesktop.Controls.MessageBoxEx.Show("查找上一个问题失败。");
+                        DoPriorOneCallback(new object[] { "{FAIL}" });
                     }
                 }
                 catch (Exception ex)
@@ -1371,6 +1378,7 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
                     int allCurrent = pageSize * (pageIndex - 1) + current + 1;
 
                     Dictionary<string, string> json = GetParasData(state, title, starttime, endtime, description, submitter, allCurrent);
+                    json["drasaNixQuestionCode"] = pp[3] != null ? ((string)pp[3]).Trim() : string.Empty;
 
                     string result = ysUtility.SendRequest(ysRequest.ysRequestSubmit, json);
 
@@ -1393,6 +1401,11 @@ namespace ServiceDesktop.Plugins.U8QA.drasaNix
                         string code = node.SelectSingleNode("questionCode").InnerText;
 
                         DoNextOneCallback(new object[] { "{SUCCESS}", code });
+                    }
+                    else
+                    {
+                        ServiceDesktop.Controls.MessageBoxEx.Show("查找下一个问题失败。");
+                        DoNextOneCallback(new object[] { "{FAIL}" });
                     }
                 }
                 catch (Exception ex)
