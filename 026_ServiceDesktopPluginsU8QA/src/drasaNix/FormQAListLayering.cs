@@ -440,8 +440,8 @@ xmlns:i=""http://www.w3.org/2001/XMLSchema-instance""><Body>
         }
         /// <summary>
         /// Single-record variant used by PriorOne and NextOne. With pageSize fixed at 1, pageIndex
-        /// pn is the absolute position of the record. The question-code filter is always empty
-        /// here.
+        /// pn is the absolute position of the record. The question-code filter is left empty
+        /// here and set by the callers.
         /// </summary>
         private Dictionary<string, string> GetParasData(string questionstatus, string title, string starttime, string endtime, string description, string submitter, int pn)
         {
@@ -871,17 +871,20 @@ xmlns:i=""http://www.w3.org/2001/XMLSchema-instance""><Body>
 
                     int row = Convert.ToInt32(((string[])para)[1]);
                     object[] localparas = (object[])_paras;
-                    int currentpindex = Convert.ToInt32(localparas[1]);
-                    int pagesize = Convert.ToInt32(localparas[2]);
+                    if (localparas != null)
+                    {
+                        int currentpindex = Convert.ToInt32(localparas[1]);
+                        int pagesize = Convert.ToInt32(localparas[2]);
 
-                    int rm = pagesize * (currentpindex - 1) + row;
-                    if (rm >= _allCount)
-                    {
-                        DoDisableNextButton();
-                    }
-                    if (rm <= 1)
-                    {
-                        DoDisablePreButton();
+                        int rm = pagesize * (currentpindex - 1) + row;
+                        if (rm >= _allCount)
+                        {
+                            DoDisableNextButton();
+                        }
+                        if (rm <= 1)
+                        {
+                            DoDisablePreButton();
+                        }
                     }
 
                     #region 加载流程信息
@@ -1805,6 +1808,7 @@ xmlns:i=""http://www.w3.org/2001/XMLSchema-instance""><Body>
                         // 20, page 3 and row 5 this is 40 + 5 − 1 = 44. Row 1 on page 1 gives 0.
                         int all = cps * (cpi - 1) + row - 1;
                         Dictionary<string, string> dict = GetParasData(state, title, sdate, edate, desc, user, all);
+                        dict["drasaNixQuestionCode"] = qcode != null ? qcode.Trim() : string.Empty;
                         string response = ysUtility.SendRequest(6, dict);
 
                         XmlDocument xmldoc = new XmlDocument();
@@ -1829,6 +1833,11 @@ xmlns:i=""http://www.w3.org/2001/XMLSchema-instance""><Body>
                             {
                                 DoPriorOneCallback(new object[] { "{SUCCESS}", qCode });
                             }
+                        }
+                        else
+                        {
+                            MessageBoxEx.Show("查找上一个问题失败。");
+                            DoPriorOneCallback(new object[] { "{FAIL}" });
                         }
                     }
                     catch (Exception e)
@@ -1971,6 +1980,7 @@ HttpUtility.HtmlEncode(qtitle), HttpUtility.HtmlEncode(serverCode), HttpUtility.
                         // page 3 and row 5 this is 40 + 5 + 1 = 46.
                         int all = cps * (cpi - 1) + row + 1;
                         Dictionary<string, string> dict = GetParasData(state, title, sdate, edate, desc, user, all);
+                        dict["drasaNixQuestionCode"] = qcode != null ? qcode.Trim() : string.Empty;
 
                         string response = ysUtility.SendRequest(6, dict);
 
@@ -1987,6 +1997,11 @@ HttpUtility.HtmlEncode(qtitle), HttpUtility.HtmlEncode(serverCode), HttpUtility.
                             XmlNode xn = xmldoc.SelectSingleNode("message/body/bodyContent/recordList/questiton");
                             string qCode = xn.SelectSingleNode("questionCode").InnerText;
                             DoNextOneCallback(new object[] { "{SUCCESS}", qCode });
+                        }
+                        else
+                        {
+                            MessageBoxEx.Show("查找下一个问题失败。");
+                            DoNextOneCallback(new object[] { "{FAIL}" });
                         }
                     }
                     catch (Exception e)
