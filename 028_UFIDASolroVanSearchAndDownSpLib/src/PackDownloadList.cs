@@ -573,7 +573,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
         /// <param name="index">当前补丁索引</param>
         private void TreatRelyUnChecked(int index)
         {
-            // First recursively unchecks a checked item whose relysp names this patch, then
+            // First recursively unchecks each checked item whose relysp names this patch, then
             // unchecks this one.
             string sCurSpName = clbPackList.Items[index].ToString();
             for(int i=0;i<clbPackList.Items.Count;i++)
@@ -585,10 +585,9 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                     if (sNodeSpName.ToUpper() != sCurSpName.ToUpper())
                     {
                         XmlNode nd =SpXmlInfo.SelectSingleNode("/SpList/SpInfo[@spname='"+sNodeSpName+"']") ;
-                        if(nd.Attributes["relysp"].Value.Trim().ToUpper() == sCurSpName.ToUpper() )
+                        if(Array.Exists(nd.Attributes["relysp"].Value.Split('|'), s => s.Trim().ToUpper() == sCurSpName.ToUpper()))
                         {
                             TreatRelyUnChecked(i);
-                            break;
                         }
                     }
                 }
