@@ -282,7 +282,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
             }
             set
             {
-                isAuto = true;
+                isAuto = value;
             }
         }
 
@@ -329,10 +329,14 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                     // The issuetime attribute on the first node of SpXml must exist and parse as a
                     // date, or loading fails.
                     time = DateTime.Parse(issueTime.Trim());
-                    // Each package's issue time is a Hashtable key, so two packages with the same
-                    // issuetime make Add throw and abort loading.
-                    htIndex.Add(time, n);
-                    htBaoURL.Add(time);
+                    // Each distinct issue time is a Hashtable key holding the indexes of every
+                    // package with that issuetime.
+                    if (!htIndex.ContainsKey(time))
+                    {
+                        htIndex.Add(time, new ArrayList());
+                        htBaoURL.Add(time);
+                    }
+                    ((ArrayList)htIndex[time]).Add(n);
                 }
                 // Sorting the times and mapping each back through htIndex yields packages oldest
                 // first; for issue times 2012-05-01, 2011-03-02 and 2012-01-09 at indexes 0, 1, 2
@@ -341,7 +345,10 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                 ArrayList sortList = new ArrayList();
                 for (int n = 0; n < htBaoURL.Count; n++)
                 {
-                    sortList.Add(FileList[(int)htIndex[htBaoURL[n]]]);
+                    foreach (int i in (ArrayList)htIndex[htBaoURL[n]])
+                    {
+                        sortList.Add(FileList[i]);
+                    }
                 }
                 FileList = sortList; 
             }
@@ -364,7 +371,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                 if (FileList.Count > 0)
                 {
                     lblCount.Text = Convert.ToString(FileList.Count);
-                    ThreadStart starter = new ThreadStart(this.ExecuteSetup);
+                    ThreadStart starter = new ThreadStart(this.RunSetup);
                     Thread t = new Thread(starter);
                     t.Start();
                 }
@@ -389,7 +396,14 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
 
                 t.Start();
                 StopDbServer();
-                frmTipMessage.Close();
+                while (t.IsAlive && !frmTipMessage.IsHandleCreated)
+                {
+                    Thread.Sleep(10);
+                }
+                if (frmTipMessage.IsHandleCreated)
+                {
+                    frmTipMessage.Invoke(new MethodInvoker(frmTipMessage.Close));
+                }
             }
           
         }
@@ -421,6 +435,41 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
             cmdProcess.StandardInput.WriteLine("exit");
             cmdProcess.WaitForExit();
             cmdProcess.Close();
+        }
+
+        /// <summary>
+        /// Runs the install chain on the install thread; an error there restarts the business
+        /// services and ends like a finished install.
+        /// </summary>
+        private void RunSetup()
+        {
+            try
+            {
+                ExecuteSetup();
+            }
+            catch (Exception ex)
+            {
+                try
+                {
+                    u8service.StartServiceALL();
+                }
+                catch (Exception startEx)
+                {
+                    LogManager.WriteLogFile(startEx, false);
+                }
+                MessageBox.Show("安装补丁的过程中出现错误！异常信息：" + ex.Message, "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (IsExit)
+                {
+                    CommonClass.AppExit(0);
+                }
+                else
+                {
+                    this.InvokeAction(delegate()
+                    {
+                        Close();
+                    });
+                }
+            }
         }
 
         /// <summary>
@@ -625,7 +674,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
 							if (m_FileList.Count > 1)
 							{
 								//修改半自动升级，补丁总数减一（不安装主升级包）的硬编码
-								if (myIndex == m_FileList.Count - 1)
+								if (myIndex != m_FileList.Count - 1)
 								{
 									// The text after the last backslash is the file name, for
 									// "C:\sp\a.msi" it is "a.msi".
