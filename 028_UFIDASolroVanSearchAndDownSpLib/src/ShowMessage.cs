@@ -1168,7 +1168,12 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
             }
             catch (Exception ex)
             {
-                throw new Exception("根据当前的状态执行相应的操作的过程中出现异常->" + ex.Message);
+                LogManager.WriteLogFile(ex, true);
+                this.InvokeAction(() =>
+                {
+                    MessageBox.Show("根据当前的状态执行相应的操作的过程中出现异常->" + ex.Message, "自动更新客户端", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    CommonClass.AppExit(0);
+                });
             }
             finally
             {
