@@ -1185,10 +1185,9 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                                 for (int j = 0; j < lenth; j++)
                                 {
                                     int _count = lstSpFileList.Items.Count;//当前列表中的补丁数
-                                    // _index stays 0 when the dependency is not in the list.
-                                    // InsertToArray then reads list item 0's XML for that
-                                    // dependency.
-                                    int _index = 0;
+                                    // _index stays -1 when the dependency is not in the list,
+                                    // and InsertToArray is then not called for it.
+                                    int _index = -1;
                                     for (int k = 0; k < _count; k++)
                                     {
                                         //找到依赖补丁的索引
@@ -1198,7 +1197,8 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                                             break;
                                         }
                                     }
-                                    InsertToArray(relySp[j], myArray,Convert.ToString(_index));
+                                    if (_index >= 0)
+                                        InsertToArray(relySp[j], myArray,Convert.ToString(_index));
                                 }
                                 var spName = ((MySpItem)lstSpFileList.Items[i]).Name;
                                 if (!IsInArray(spName))
@@ -1294,7 +1294,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
 						for(int i = 0; i < lenth; i++)
 						{
 							int _count = lstSpFileList.Items.Count;//当前列表中的补丁数
-							int _index = 0;
+							int _index = -1;
 							for (int j = 0; j < _count; j++)
 							{
 								//找到依赖补丁的索引
@@ -1305,7 +1305,8 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
 								}
 							}
 
-							InsertToArray(relySp[i], myArray, Convert.ToString(_index));
+							if (_index >= 0)
+								InsertToArray(relySp[i], myArray, Convert.ToString(_index));
 						}
 						string spName = ((MySpItem)lstSpFileList.Items[Convert.ToInt32(Index)]).Name;
 						if(!IsInArray(spName))
@@ -1401,12 +1402,23 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
 				}
 				//sort想法：A.先排序sequence,测试排序排法是否是从小到大 B.然后在填充itemList ok
 				sequences.Sort();
-				// The items are cleared and re-added here, so every check state is lost. A sort
-				// therefore always drops the user's selection.
-				lstSpFileList.Items.Clear();
-				for(int i = 0; i < sequences.Count; i++)
+				// The items are cleared and re-added here. Each item keeps its check state, and
+				// dependency handling is paused while the states are restored.
+				var checkedSps = new ArrayList(lstSpFileList.CheckedItems);
+				bool needTreateRely = NeedTreateRely;
+				NeedTreateRely = false;
+				try
 				{
-					lstSpFileList.Items.Add((MySpItem)noOrderSps[sequences[i]]);
+					lstSpFileList.Items.Clear();
+					for(int i = 0; i < sequences.Count; i++)
+					{
+						var sortedItem = (MySpItem)noOrderSps[sequences[i]];
+						lstSpFileList.Items.Add(sortedItem, checkedSps.Contains(sortedItem));
+					}
+				}
+				finally
+				{
+					NeedTreateRely = needTreateRely;
 				}
 			}
 			catch(Exception exp) 
@@ -1545,9 +1557,8 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
 				
 				RegistryKey folder = Registry.LocalMachine;
 
-                // The key is opened with write access, so a user without write rights on HKLM gets
-                // a SecurityException here.
-                RegistryKey key = folder.OpenSubKey(@"SOFTWARE\Selsaro\WF\V8.700\Version", true);
+                // The key is opened read-only.
+                RegistryKey key = folder.OpenSubKey(@"SOFTWARE\Selsaro\WF\V8.700\Version", false);
 
 				if(key != null)
 				{
@@ -3111,7 +3122,7 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
                             }
                         }
                     }
-                    // This sort rebuilds the list and clears every check, including the checked
+                    // This sort rebuilds the list and keeps every check, including the checked
                     // items ClearSpList kept.
                     OrderSp();
                 }
@@ -3225,12 +3236,15 @@ namespace UFIDA.SolroVan.SearchAndDownSpLib
         {
             //当CheckState的状态是checked的时候显示所有描述
             string tDescpthis = "";
+            if (txtDisplay.Text.IndexOf("描述信息：") < 0)
+            {
+                return;
+            }
             if (this.HistoryShowcheckBox.CheckState == CheckState.Checked)
             {
                 tDescpthis = m_allmyPublishdesc;
                 tDescpthis = GetAllPublishdescReverse(tDescpthis);
-                // This assumes "描述信息：" is already in txtDisplay. If no patch was shown, IndexOf
-                // returns -1 and Substring throws, with no catch here.
+                // This relies on "描述信息：" being in txtDisplay, which the check above ensures.
                 string sTemp = txtDisplay.Text.Substring(0, txtDisplay.Text.IndexOf("描述信息："));
                 txtDisplay.Text = sTemp + "描述信息：\r\n" + tDescpthis;
             }

@@ -140,6 +140,11 @@ namespace SolroVan.Tests
                 patches.SetItemChecked(1, true);
                 Assert.Equal(new[] { Receivables }, patches.CheckedItems.Cast<object>().Select(i => i.ToString()));
 
+                // A filter by name sorts the list again and keeps the tick.
+                list.Controls.Find("TextBoxkeyproblem", true)[0].Text = "U8V12.0";
+                PatchTool.Click(list.Controls.Find("btnFilterBySpName", true)[0]);
+                Assert.Equal(new[] { Receivables }, patches.CheckedItems.Cast<object>().Select(i => i.ToString()));
+
                 string done = null;
                 PatchTool.Catch<DownProgress>(() => PatchTool.Click(list.Controls.Find("btDownLoad", true)[0]), progress =>
                 {
