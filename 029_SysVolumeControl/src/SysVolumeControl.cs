@@ -29,9 +29,9 @@ namespace SysVolumeControl
         /// </summary>
         public SysVolumeControl()
         {
-            // Only a major version of exactly 6 selects the core audio backend; every other value,
-            // lower or higher, selects the winmm mixer backend.
-            if (System.Environment.OSVersion.Version.Major == 6)
+            // A major version of 6 or higher selects the core audio backend; every lower value
+            // selects the winmm mixer backend.
+            if (System.Environment.OSVersion.Version.Major >= 6)
             {
                 volumeControl = new global::SysVolumeControl.CoreAudio.CoreVolumeControl(this);
             }
