@@ -311,12 +311,12 @@ namespace SysVolumeControl.WinmmAudio
                     // 20000 / 40000 = 15000. Products of two 16-bit levels can exceed Int32 range.
                     if (currentVolL > currentVolR)
                     {
-                        currentVolR = vVolumeL * currentVolR / currentVolL;
+                        currentVolR = (Int32)((long)vVolumeL * currentVolR / currentVolL);
                         currentVolL = vVolumeL;
                     }
                     else if (currentVolL < currentVolR)
                     {
-                        currentVolL = vVolumeL * currentVolL / currentVolR;
+                        currentVolL = (Int32)((long)vVolumeL * currentVolL / currentVolR);
                         currentVolR = vVolumeL;
                     }
                     else
@@ -397,6 +397,7 @@ namespace SysVolumeControl.WinmmAudio
                 }
 
                 mmr = mixerSetControlDetails(_hmixer, ref mxcd, MIXER_SETCONTROLDETAILSF_VALUE);
+                Marshal.FreeCoTaskMem(mxcd.paDetails);
                 if (mmr == MMSYSERR_NOERROR) 
                     bResult = true;
             }
@@ -478,6 +479,7 @@ namespace SysVolumeControl.WinmmAudio
                         bResult = true;
                     }
                 }
+                Marshal.FreeCoTaskMem(mxcd.paDetails);
             }
             return bResult;
         }
@@ -533,6 +535,7 @@ namespace SysVolumeControl.WinmmAudio
                         bResult = true;
                         mxc = (MIXERCONTROL)Marshal.PtrToStructure(mxlc.pamxctrl, typeof(MIXERCONTROL));
                     }
+                    Marshal.FreeCoTaskMem(mxlc.pamxctrl);
                 }
             }
             return bResult;
@@ -565,6 +568,7 @@ namespace SysVolumeControl.WinmmAudio
                     MuteValue = (Int32)val.fValue;
                     bResult = true;
                 }
+                Marshal.FreeCoTaskMem(mxcd.paDetails);
             }
             return bResult;
         }
@@ -596,6 +600,7 @@ namespace SysVolumeControl.WinmmAudio
                 mxcd.paDetails = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(MIXERCONTROLDETAILS_BOOLEAN)));
                 Marshal.StructureToPtr(val, mxcd.paDetails, false);
                 mmr = mixerSetControlDetails(_hmixer, ref mxcd, MIXER_SETCONTROLDETAILSF_VALUE);
+                Marshal.FreeCoTaskMem(mxcd.paDetails);
                 if (mmr == MMSYSERR_NOERROR) 
                     bResult = true;
             }
