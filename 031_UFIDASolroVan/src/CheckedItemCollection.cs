@@ -224,7 +224,8 @@ namespace UFIDA.SolroVan
                 if (_checkBox != value)
                 {
                     _checkBox = value;
-                    _checkBox.CheckStateChanged += new EventHandler(_checkBox_CheckStateChanged);
+                    if (_checkBox != null)
+                        _checkBox.CheckStateChanged += new EventHandler(_checkBox_CheckStateChanged);
                 }
             }
         }
@@ -274,8 +275,8 @@ namespace UFIDA.SolroVan
         public void OnCheckStateChanged(CheckedItem item)
         {
             Debugger.Log(0, null, "CheckStateChanged\t"+item+"\t"+item.IsChecked);
-            // The checkbox is recomputed only when an item is given and a checkbox is bound.
-            if (item != null && _checkBox != null)
+            // The state is recomputed only when an item is given.
+            if (item != null)
                 UpdateCheckAllState();
         }
         void UpdateCheckAllState()
