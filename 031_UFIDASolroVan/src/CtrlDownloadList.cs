@@ -295,10 +295,9 @@ namespace UFIDA.SolroVan
                 {
                     XmlNode SpCheckedNode = SpXmlInfo.SelectSingleNode("/SpList/SpInfo[@spname='" + item + "']");
                     string relysps = SpCheckedNode.Attributes["relysp"].Value.Trim();
-                    if (relysps.ToUpper() == StrSpName.ToUpper())
+                    if (relysps.Split('|').Any(r => r.Trim().ToUpper() == StrSpName.Trim().ToUpper()))
                     {
                         TreatRelyUnChecked(i);
-                        break;
                     }
                 }
             }

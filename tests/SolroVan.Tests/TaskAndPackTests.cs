@@ -103,14 +103,14 @@ namespace SolroVan.Tests
     [Collection("PatchTool")]
     public class DownloadedPackTests
     {
-        private const string Base = "CP-U8V12.0-0001-140201-EIS", Fix = "CP-U8V12.0-0002-140301-EIS", Ledger = "KB-U8V12.0-0003-140301-GL";
+        private const string Base = "CP-U8V12.0-0001-140201-EIS", Fix = "CP-U8V12.0-0002-140301-EIS", Ledger = "KB-U8V12.0-0003-140301-GL", Extra = "CP-U8V12.0-0004-140401-EIS";
 
         public DownloadedPackTests()
         {
             PatchTool.Reset();
             XmlDocument list = new XmlDocument();
             list.LoadXml("<SpList />");
-            foreach (string[] sp in new[] { new[] { Base, "" }, new[] { Fix, Base }, new[] { Ledger, "" } })
+            foreach (string[] sp in new[] { new[] { Base, "" }, new[] { Fix, Base }, new[] { Ledger, "" }, new[] { Extra, Base + "|" + Fix } })
             {
                 XmlElement info = list.CreateElement("SpInfo");
                 info.SetAttribute("spname", sp[0]);
@@ -142,15 +142,20 @@ namespace SolroVan.Tests
             using (PatchTool.Show(page))
             {
                 FileGrid grid = Grid(page);
-                Assert.Equal(new[] { Base, Fix, Ledger }, grid.Items.Select(i => i.Name));
+                Assert.Equal(new[] { Base, Fix, Ledger, Extra }, grid.Items.Select(i => i.Name));
 
                 grid.SetItemChecked(1, true);
                 Assert.True(IsChecked(grid, Fix));
                 Assert.True(IsChecked(grid, Base));
 
+                grid.SetItemChecked(3, true);
+                Assert.True(IsChecked(grid, Extra));
+
+                // Every pack that lists the unticked one among its dependencies is unticked too.
                 grid.SetItemChecked(0, false);
                 Assert.False(IsChecked(grid, Base));
                 Assert.False(IsChecked(grid, Fix));
+                Assert.False(IsChecked(grid, Extra));
             }
         }
 
