@@ -294,6 +294,10 @@ namespace UFIDA.SolroVan.UserControls
             {
                 // Clearing drops the three resource strings the designer added. GetMethod casts
                 // SelectedItem to MyItem, so every entry must be a MyItem.
+                if (comboConnect.Items.Count > 0 && comboConnect.Items[0] is MyItem)
+                {
+                    return;
+                }
                 comboConnect.Items.Clear();
 
                 //创建第一个选项
@@ -383,6 +387,8 @@ namespace UFIDA.SolroVan.UserControls
                     this.cmbListServer.SelectedIndex = index;
                 }
 
+
+                InitComboConnect();
 
                 // Proxy fields are filled only for method "2". Any value other than "1" or "2"
                 // selects browser defaults, and the text boxes keep whatever they held before.
