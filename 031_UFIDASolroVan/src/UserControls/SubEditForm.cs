@@ -542,6 +542,12 @@ namespace UFIDA.SolroVan.UserControls
                 // Runs first, on the UI thread, so the product and version combos are filled
                 // before the tree work starts.
                 FillTheProductBox();//填充产品组合框
+                // The worker thread hands the tree work back to this form's thread, which needs a
+                // window handle to receive it.
+                if (!this.IsHandleCreated)
+                {
+                    this.CreateHandle();
+                }
                 //开一新的线程
                 System.Threading.ThreadStart ts = new System.Threading.ThreadStart(InitMyTree);
                 System.Threading.Thread th = new System.Threading.Thread(ts);
@@ -636,18 +642,21 @@ namespace UFIDA.SolroVan.UserControls
             try
             {
                 // A tree already created by btSelect_Click or OnEdit is reused and reinitialised,
-                // not replaced.
-                if (ctrlTriView == null)
+                // not replaced. The work runs on the form's own thread.
+                this.Invoke(new System.Windows.Forms.MethodInvoker(delegate
                 {
-                    ctrlTriView = new CtrlTriView();
-                }
-                ctrlTriView.InitMyTree();
+                    if (ctrlTriView == null)
+                    {
+                        ctrlTriView = new CtrlTriView();
+                    }
+                    ctrlTriView.InitMyTree();
+                }));
             }
             catch (System.Exception ex)
             {
-                // This runs on a worker thread, so nothing in this form catches the exception
-                // rethrown here.
-                throw new System.Exception("初始化模块树的过程中出现异常->" + ex.Message);
+                // This runs on a worker thread, so the exception is logged here rather than
+                // rethrown.
+                UFIDA.SolroVan.CommonLib.LogManager.WriteLogFile(ex, true);
             }
         }
         /// <summary>
