@@ -168,23 +168,24 @@ namespace SolroVan.Tests
         [Fact]
         public void DownloadsAreRecordedWhenTheirFileIsThereAndReplaceOlderVersionsOfAPatch()
         {
-            File.WriteAllText(ConfigFiles.SpusSpInfo, "<SpList><SpInfo spname=\"CP-U8V12.0-0005-130101-GL\" /><SpInfo spname=\"CP-U8V12.0-0009-130401-GL\" /><SpInfo spname=\"CP-U8V12.0-0001-130101-AR\" /></SpList>");
+            File.WriteAllText(ConfigFiles.SpusSpInfo, "<SpList><SpInfo spname=\"CP-U8V12.0-0005-130101-GL\" /><SpInfo spname=\"CP-U8V12.0-0009-130401-GL\" /><SpInfo spname=\"CP-U8V12.0-0001-130101-AR\" /><SpInfo spname=\"CP-U8V12.0-0006-130201-AA\" /></SpList>");
             PackDownloadInfo records = new PackDownloadInfo();
-            records.SaveUnDownList("<splist><spinfo spname=\"CP-U8V12.0-0007-130301-GL\" /><spinfo spname=\"KB-U8V12.0-0008-130301-AA\" /></splist>");
+            records.SaveUnDownList("<splist><spinfo spname=\"CP-U8V12.0-0007-130301-GL\" /><spinfo spname=\"CP-U8V12.0-0008-130301-AA\" /></splist>");
 
-            foreach (string name in new[] { "CP-U8V12.0-0007-130301-GL", "KB-U8V12.0-0008-130301-AA" })
+            foreach (string name in new[] { "CP-U8V12.0-0007-130301-GL", "CP-U8V12.0-0008-130301-AA" })
             {
                 Assert.True(records.AddSpinfo("<spinfo spname=\"" + name + "\" />", Path.Combine(_downloads, name + ".msi")));
                 records.RemoveSpInfoFromDownList(name);
             }
             File.WriteAllText(Path.Combine(_downloads, "CP-U8V12.0-0007-130301-GL.msi"), "");
             // Pending downloads count as downloaded before they are saved.
-            Assert.Contains("KB-U8V12.0-0008-130301-AA", records.GetDownloadSpList().Cast<string>());
+            Assert.Contains("CP-U8V12.0-0008-130301-AA", records.GetDownloadSpList().Cast<string>());
             Assert.Empty(PatchTool.Load(ConfigFiles.SpusDownList).SelectNodes("/DownList/SpInfo"));
 
             Assert.True(records.SaveSpInfo());
-            // The 0007 ledger patch replaces 0005 (lower sequence, older), not 0009 (higher, newer); a patch without its file is not kept.
-            Assert.Equal(new[] { "CP-U8V12.0-0009-130401-GL", "CP-U8V12.0-0001-130101-AR", "CP-U8V12.0-0007-130301-GL" },
+            // The 0007 ledger patch replaces 0005 (lower sequence, older), not 0009 (higher, newer);
+            // a patch without its file is not kept and leaves its older version (0006) in place.
+            Assert.Equal(new[] { "CP-U8V12.0-0009-130401-GL", "CP-U8V12.0-0001-130101-AR", "CP-U8V12.0-0006-130201-AA", "CP-U8V12.0-0007-130301-GL" },
                 records.GetDownloadSpList().Cast<string>());
             Assert.False(records.SaveSpInfo());
         }

@@ -101,12 +101,6 @@ namespace UFIDA.SolroVan.CommonLib
 
                 XmlNode nodeSpList = xmldoc.SelectSingleNode("SpList");
 
-                // Older versions are removed before new entries are appended, so fresh records are
-                // never deleted.
-                if (IsNeedRmoveSp)
-                {
-                    DeleteOldVersionSP(xmldoc, xmldoc_temp);
-                }
                 #region 保存有下载的补丁信息
                 XmlDocument xdoc = new XmlDocument();
 
@@ -115,6 +109,28 @@ namespace UFIDA.SolroVan.CommonLib
                 string host;
                 xe = (XmlElement)xdoc.DocumentElement.SelectSingleNode("/configuration/csc/othersetting/localpath");
                 host = xe.Attributes.GetNamedItem("value").Value.Trim();
+
+                // Entries whose package is not on disk are dropped before older versions are
+                // removed, so they never displace a saved record.
+                ArrayList missingNodes = new ArrayList();
+                foreach (XmlNode xn0 in nodeTemSpList.ChildNodes)
+                {
+                    if (!File.Exists(Path.Combine(host, Path.GetFileName(xn0.Attributes["FileName"].Value.Trim()))))
+                    {
+                        missingNodes.Add(xn0);
+                    }
+                }
+                foreach (XmlNode xn0 in missingNodes)
+                {
+                    nodeTemSpList.RemoveChild(xn0);
+                }
+
+                // Older versions are removed before new entries are appended, so fresh records are
+                // never deleted.
+                if (IsNeedRmoveSp)
+                {
+                    DeleteOldVersionSP(xmldoc, xmldoc_temp);
+                }
 
                 foreach (XmlNode xn1 in nodeTemSpList.ChildNodes)
                 {
@@ -176,7 +192,7 @@ namespace UFIDA.SolroVan.CommonLib
                 foreach (XmlNode desPacknode in destNode.ChildNodes)
                 {
                     string destSpName = desPacknode.Attributes["spname"].Value.Trim();
-                    if (destSpName.StartsWith(sproductName) && destSpName.EndsWith(sKB))
+                    if (destSpName.StartsWith(sproductName) && destSpName.EndsWith(sKB) && !delteNodes.Contains(desPacknode))
                     {                        
                         string[] destSpNames = destSpName.Split('-');
                         // E.g. source sequence 5 removes a destination with 5 or 3, but keeps 7
