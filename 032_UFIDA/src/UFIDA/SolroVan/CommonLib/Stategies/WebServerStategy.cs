@@ -113,11 +113,8 @@ namespace UFIDA.SolroVan.CommonLib.Stategies
 
                     System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)WebRequest.Create(url);
                     SpSearcher searcher = new SpSearcher();
-                    // The result of TestLink is ignored, so the local branch reports true unless
-                    // the call throws.
-                    searcher.TestLink(url);
-
-                    return true;
+                    // The local branch reports the result of TestLink.
+                    return searcher.TestLink(url);
                 }
                 else
                 {
