@@ -379,6 +379,11 @@ namespace UFIDA.SolroVan.DemoOutLookBar
 		public void RemoveRow(int index)
 		{
 			SuspendLayout();
+			while(mSelectedRows.Contains(index))
+				mSelectedRows.Remove(index);
+			for(int i=0;i<mSelectedRows.Count;i++)
+				if((int)mSelectedRows[i] > index)
+					mSelectedRows[i] = (int)mSelectedRows[i] - 1;
 			Controls.RemoveAt(index);
 			ResetDraw();
 			ResumeLayout();
@@ -492,7 +497,7 @@ namespace UFIDA.SolroVan.DemoOutLookBar
 		#region WindowEvents
 		private void VivantList_Resize(object sender, EventArgs e)
 		{
-			if(CurrRow > 0 && CurrRow < Controls.Count)
+			if(CurrRow >= 0 && CurrRow < Controls.Count)
 			{
 				if(CurrentRowPosition == CurrRowPosition.Top)
 				{
