@@ -61,7 +61,7 @@ namespace UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager
             {
                 return 0;
             }
-            return UID.GetHashCode();
+            return UID.ToUpperInvariant().GetHashCode();
         }
 
         public static  bool operator ==(GroupIDContract a, GroupIDContract b)
