@@ -129,14 +129,14 @@ namespace UFIDA.U8.ECE.UTU.Common.Contracts.GroupManager
         public bool IsCollected { get; set; }
 
         /// <summary>
-        /// Formats the key fields for logging. The output includes U8LoginToken as it stands.
+        /// Formats the key fields for logging. The output shows U8LoginToken only as a mask.
         /// </summary>
         public override string ToString()
         {
             try
             {
                 return string.Format("ID:{0},Code:{1},Name:{2},Content:{3},DocType:{4},FieldName:{5},U8LoginToken:{6}",
-                    new object[] { this.ID, this.Code, this.Name, this.Content, this.DocType, this.FieldName, this.U8LoginToken });
+                    new object[] { this.ID, this.Code, this.Name, this.Content, this.DocType, this.FieldName, string.IsNullOrEmpty(this.U8LoginToken) ? this.U8LoginToken : "***" });
             }
             catch
             {
