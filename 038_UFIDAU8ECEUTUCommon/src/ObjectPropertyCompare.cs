@@ -45,7 +45,7 @@ namespace UFIDA.U8.ECE.UTU.Common
             }
             else
             {
-                result = v1.ToString().CompareTo(v2.ToString());
+                result = v2 == null ? 1 : v1.ToString().CompareTo(v2.ToString());
             }
 
 
