@@ -97,8 +97,7 @@ namespace UFIDA.U8.ECE.UTU.Common.Serializer.UTUCustomSerializer
                 result = (IDictionary) Activator.CreateInstance(dictType);
                 for (int i = 0; i < proCount; i++)
                 {
-                    // A failing entry is logged and skipped. The offset may then sit partway
-                    // through that entry, so the entries after it can misread.
+                    // A failing entry is logged and the exception is passed on to the caller.
                     try
                     {
                         var itemThreeInfo = UTUSerializerHelper.GetObject<Byte>(info, ref offset);
@@ -112,12 +111,13 @@ namespace UFIDA.U8.ECE.UTU.Common.Serializer.UTUCustomSerializer
                         else if (itemThreeInfo == 2)
                         {
                             object key = UTUSerializerHelper.GetObject(keyType, keyArgType, info, ref offset);
-                            result.Add(key, null);
+                            result.Add(key, valArgType.IsValueType ? Activator.CreateInstance(valArgType) : null);
                         }
                     }
                     catch (Exception ex)
                     {
                         Utlis.WriteLog("反序列化字典出错", ex, true);
+                        throw;
                     }
                 }
             }
