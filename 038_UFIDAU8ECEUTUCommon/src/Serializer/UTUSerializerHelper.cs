@@ -126,7 +126,7 @@ namespace UFIDA.U8.ECE.UTU.Common.Serializer
                 {
                     object ret = GetObject(fromType, info, ref offset);
                     // Convert.ChangeType cannot target an enum type, so an integer read for an
-                    // enum target is returned as the raw number.
+                    // enum target is converted with Enum.ToObject.
                     if (t == SerializerTypeEnum.Enum)
                     {
                         switch (oldTypeEnum)
@@ -134,7 +134,7 @@ namespace UFIDA.U8.ECE.UTU.Common.Serializer
                             case SerializerTypeEnum.Int:
                             case SerializerTypeEnum.Short:
                             case SerializerTypeEnum.Long:
-                                return ret;
+                                return ret == null ? null : Enum.ToObject(toType, ret);
                         }
                     }
                     return Convert.ChangeType(ret, toType);
