@@ -72,7 +72,21 @@ namespace UFIDA.U8.ECE.UTU.Common.UIControls.Choose
         {
             this.leftTreeStrategy = leftTreeStrategy;
             this.rightTreeStrategy = rightTreeStrategy;
+            var oldLeftTree = this.leftTree;
+            var oldRightTree = this.rightTree;
             this.InitTrees();
+            if (oldLeftTree != null)
+            {
+                this.pnlLeftBottom.Controls.Remove(oldLeftTree);
+                this.pnlRightBottom.Controls.Remove(oldRightTree);
+                oldLeftTree.Dispose();
+                oldRightTree.Dispose();
+                this.pnlLeftBottom.Controls.Add(this.leftTree);
+                this.pnlRightBottom.Controls.Add(this.rightTree);
+                this.rightTree.Override.SelectionType = SelectType.Single;
+                this.rightTree.KeyUp += new System.Windows.Forms.KeyEventHandler(this.rightTree_KeyUp);
+                this.rightTree.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.rightTree_MouseDoubleClick);
+            }
             this.InitData();
         }
         #endregion
@@ -314,11 +328,12 @@ namespace UFIDA.U8.ECE.UTU.Common.UIControls.Choose
             var node = this.rightTree.GetNodeByKey(key);
             if (node == null && e.TreeNode.CheckedState == CheckState.Checked)
             {
-                // The copy is made from the primary-key node, not from the node that was clicked,
-                // so the text and tag come from the same node whichever alias was ticked.
-                var newNode = this.CopyNode(this.leftTree.GetNodeByKey(key) as UTUCommonNode); //新建右边树的节点，样式等与左边树相同
+                // The copy is made from the primary-key node when it is shown, else from the node
+                // that was clicked; the result node always carries the primary key.
+                var newNode = this.CopyNode((this.leftTree.GetNodeByKey(key) ?? e.TreeNode) as UTUCommonNode); //新建右边树的节点，样式等与左边树相同
                 if (newNode != null)
                 {
+                    newNode.Key = key;
                     rightTree.Nodes.Add(newNode);
                     // Ticking the new node fires the right-tree handler. The ticks below then
                     // re-enter this handler, and the leftNodeChange flag stops that.
