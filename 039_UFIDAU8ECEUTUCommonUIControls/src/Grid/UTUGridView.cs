@@ -169,7 +169,7 @@ namespace UFIDA.U8.ECE.UTU.Common.UIControls.Grid
                     {
                         // Toggles the clicked key: an unchecked key is added, a checked one
                         // removed.
-                        if (!this.IsChecked(base.CurrentRow))
+                        if (!this.IsChecked(Rows[e.RowIndex]))
                         {
                             this.selectedRows.Add(key, Rows[e.RowIndex].DataBoundItem);
                         }
@@ -177,7 +177,7 @@ namespace UFIDA.U8.ECE.UTU.Common.UIControls.Grid
                         {
                             this.selectedRows.Remove(key);
                         }
-                        this.ChangeChecked(base.CurrentRow);
+                        this.ChangeChecked(Rows[e.RowIndex]);
                     }
                 }
             }
