@@ -238,9 +238,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             this.TopPanel.Controls.Remove(this.label1);
             this.TopPanel.Controls.Remove(this.label2);
             utuToolStrip1.Visible = false;
-            // The designer header is hidden. Its search box and name box are replaced by pnlSearch
-            // and searchText.
-            this.TopPanel.Visible = false;
+            // The designer header is hidden unless a named discussion needs its name box. Its
+            // search box is replaced by pnlSearch and searchText.
+            this.TopPanel.Visible = _isNormalDiscuss;
 
             this.panel1.Controls.Remove(panel3);
             this.panel1.Controls.Remove(btnAdd);
@@ -1044,11 +1044,11 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                     {
                         foreach (string s in initPersonCodes)
                         {
-                            // A prefix match, so a code such as "id@guid" (the key LoadGroups
+                            // An exact match, or a code such as "id@guid" (the key LoadGroups
                             // gives a duplicate person) still matches the plain UserId. The same
                             // person is updated under every department and group where they
                             // appear.
-                            if (s.StartsWith((ultraNode as PersonNode).Person.UserId))
+                            if (s == (ultraNode as PersonNode).Person.UserId || s.StartsWith((ultraNode as PersonNode).Person.UserId + "@"))
                             {
                                 ultraNode.CheckedState = state;
                                 // currentKey holds the node the user just clicked, whose parents
