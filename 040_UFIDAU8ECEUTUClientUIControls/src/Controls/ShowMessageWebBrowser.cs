@@ -83,7 +83,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls
             set 
             {
                 // Null or empty search text leaves the current highlighting untouched.
-                if (!string.IsNullOrEmpty(value))
+                if (!string.IsNullOrEmpty(value) && Document != null)
                 {
                     Document.InvokeScript("SearchHighlight", new object[] { value });
                     
