@@ -151,7 +151,13 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls
 
         public void SetItems(List<UTUToolBarItem> items)
         {
-            _items = items;
+            if (_items != null)
+                foreach (UTUToolBarItem oldItem in _items)
+                {
+                    oldItem.MouseClick -= new MouseEventHandler(item_MouseClick);
+                    this.Controls.Remove(oldItem);
+                }
+            _items = items ?? new List<UTUToolBarItem>();
             // Walks backwards because a top-docked control added later stacks above earlier ones,
             // which puts _items[0] at the top. A null or empty list adds nothing.
             if (_items != null && _items.Count > 0)
