@@ -154,9 +154,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.FileTransferControl
             totalSize = total;
             lastTransmitted = transmitted;
             this.ProgressBar1.Maximum = 1000;
-            // Progress is scaled to 0..1000 for a finer bar, so total must be nonzero. For
+            // Progress is scaled to 0..1000 for a finer bar, and a zero total shows an empty bar. For
             // example, 250 of 1000 bytes gives 250.
-            this.ProgressBar1.Value = (int)(transmitted * 1000 / total);
+            this.ProgressBar1.Value = total == 0 ? 0 : (int)(transmitted * 1000 / total);
             string s = ((double)transmitted * 100 / total).ToString();
             DateTime oldTime = this._lastDisplaySpeedTime;
             DateTime newTime = DateTime.Now;
@@ -223,6 +223,10 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.FileTransferControl
                         {
                             return;
                         }
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
                 this.SaveFileOrFolder(savePath, true);
