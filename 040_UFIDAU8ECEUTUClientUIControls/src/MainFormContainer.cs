@@ -433,6 +433,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 SetOtherSystemIcoVisible();
                 if (OnlineStateComboEditor.SelectedOnlineState != OnlineStateEnum.Offline)
                 {
+                    _isAcctiveOffline = false;
                     OnlineStateComboEditor.SelectedOnlineState = OnlineStateEnum.Offline;
                     if (!_isShowDisconnectedMessagebox)
                     {
@@ -847,6 +848,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         private void btn_Click(object sender, EventArgs e)
         {
             var mi = (UTUToolStripMenuItem)sender;
+            if (personList.listBox1.SelectedItem == null)
+                return;
             var personID = ((DataRowView)personList.listBox1.SelectedItem)["ID"].ToString();
             if (!string.IsNullOrEmpty(personID))
             {
