@@ -474,11 +474,13 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.SystemOptionMenu
             {
                 this.txtAccount.Visible = false;
                 this.txtpassword.Visible = false;
+                this.comboSys.Visible = false;
             }
             else if ((this.utuGridView1.Rows[this.utuGridView1.CurrentCell.RowIndex].Cells["state"].Value == null) || !this.utuGridView1.Rows[this.utuGridView1.CurrentCell.RowIndex].Cells["state"].Value.ToString().Equals("Add"))
             {
                 this.txtAccount.Visible = false;
                 this.txtpassword.Visible = false;
+                this.comboSys.Visible = false;
             }
             else
             {
@@ -524,6 +526,11 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.SystemOptionMenu
                         if (string.IsNullOrEmpty(this.utuGridView1.CurrentCell.Value.ToString()))
                         {
                             this.txtpassword.Text = string.Empty;
+                        }
+                        else
+                        {
+                            object storedPassword = this.utuGridView1.Rows[this.utuGridView1.CurrentCell.RowIndex].Cells["Password"].Value;
+                            this.txtpassword.Text = (storedPassword != null) ? storedPassword.ToString() : string.Empty;
                         }
                         // The visible column holds only a mask of the same length, and the hidden
                         // Password column holds the text that Save sends. For example, "abc" shows
