@@ -1368,8 +1368,13 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 return;
             }
             string userid = _toUserIDs[0];
+            PersonInfo personInfo = UTUContext.Current.ClientEngine.UserManager.GetUserinfo(userid);
+            if (personInfo == null)
+            {
+                return;
+            }
             UserInfo ui = new UserInfo();
-            ui.PersonInfo = UTUContext.Current.ClientEngine.UserManager.GetUserinfo(userid);
+            ui.PersonInfo = personInfo;
             ui.StartPosition = FormStartPosition.CenterScreen;
             ui.Show(string.Format(TextResource.Profile, ui.PersonInfo.UserName));
         }
