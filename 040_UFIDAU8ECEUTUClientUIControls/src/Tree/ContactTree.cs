@@ -349,8 +349,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
                 TreeNodesCollection nodes = this.treeView1.Nodes;
                 if (nodes != null)
                 {
-                    foreach (UTUTreeNode node2 in nodes)
+                    for (int i = nodes.Count - 1; i >= 0; i--)
                     {
+                        UTUTreeNode node2 = (UTUTreeNode)nodes[i];
                         // Matching uses List.Contains, so the key must equal one of the given IDs
                         // exactly, case included.
                         if ((node2 is PersonNode) && userIDs.Contains(((PersonNode)node2).Key))
