@@ -412,6 +412,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree
         {
             if (deptInfos != null)
             {
+                treeView1.Nodes.Clear();
                 foreach (var deptInfo in deptInfos)
                 {
                     // The list is reset for each top-level department because that department's
