@@ -139,6 +139,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI {
             string voucherID = this.lisVoucherInfo.SelectedValue.ToString();
             // The current user joins the group before its chat opens. The local list is updated at
             // once rather than waiting for the member-changed event.
+            if(_userOfVoucher[voucherID] == null) {
+                _userOfVoucher[voucherID] = new List<string>();
+            }
             bool isContain = _userOfVoucher[voucherID].Contains(UTUContext.Current.UserID);
             if(!isContain) {
                 client.GroupManager.AddMember(new GroupIDContract {
@@ -156,8 +159,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI {
                 UFIDA.U8.ECE.UTU.Client.UI.UTUData.ChatMsgOperation chatMsgOp = new UFIDA.U8.ECE.UTU.Client.UI.UTUData.ChatMsgOperation();
                 chatMsgOp.SaveDocInfo(voucherInfo);
                 UTUContext.Current.ClientEngine.MainForm.ShowVoucherChatRoom(voucherInfo);
+                UTUContext.Current.ClientEngine.MainForm.RefreshVoucherTree();
             }
-            UTUContext.Current.ClientEngine.MainForm.RefreshVoucherTree();
         }
 
         void docTabSplitterControl1_PushoffClick(object sender, EventArgs e) {
@@ -166,6 +169,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI {
             _isUpdatePersonList = false;
             DialogResult result = MessageBox.Show("是否要退出此讨论组？", "提醒", MessageBoxButtons.YesNo);
             if(result == DialogResult.No) {
+                _isUpdatePersonList = true;
                 return;
             }
             string selectedVoucher = this.lisVoucherInfo.SelectedValue.ToString();
@@ -312,6 +316,10 @@ namespace UFIDA.U8.ECE.UTU.Client.UI {
         }
 
         protected override void Dispose(bool disposing) {
+            if(disposing) {
+                UTUContext.Current.ClientEngine.GroupManager.GroupMemberChanaged -= new EventHandler<UFIDA.U8.ECE.UTU.Client.UI.Base.Engine.GroupMemberChanagedEventArgs>(GroupManager_GroupMemberChanaged);
+                UTUContext.Current.ClientEngine.GroupManager.PushoffClick -= new EventHandler<PushOffEventArgs>(GroupManager_PushoffClick);
+            }
             if(disposing && (components != null)) {
                 components.Dispose();
             }
