@@ -319,11 +319,11 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             else if (ctl is UltraTabControl)
             {
                 UltraTabControl tabCtl = ctl as UltraTabControl;
-                rm.ApplyResources(tabCtl.Tabs[0], "ultraTab1");
-                rm.ApplyResources(tabCtl.Tabs[1], "ultraTab2");
-                rm.ApplyResources(tabCtl.Tabs[2], "ultraTab4");
-                rm.ApplyResources(tabCtl.Tabs[3], "ultraTab5");
-                rm.ApplyResources(tabCtl.Tabs[4], "ultraTab3");
+                if (tabCtl.Tabs.Count > 0) rm.ApplyResources(tabCtl.Tabs[0], "ultraTab1");
+                if (tabCtl.Tabs.Count > 1) rm.ApplyResources(tabCtl.Tabs[1], "ultraTab2");
+                if (tabCtl.Tabs.Count > 2) rm.ApplyResources(tabCtl.Tabs[2], "ultraTab4");
+                if (tabCtl.Tabs.Count > 3) rm.ApplyResources(tabCtl.Tabs[3], "ultraTab5");
+                if (tabCtl.Tabs.Count > 4) rm.ApplyResources(tabCtl.Tabs[4], "ultraTab3");
                 return;
             }
             else if (ctl is UTUToolStrip)
@@ -415,7 +415,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                     {
                         lock (SingleInstanceForms)
                         {
-                            SingleInstanceForms.Remove(sender.GetType());
+                            SingleInstanceForms.Remove(type);
                         }
                     };
                     // Add throws on a duplicate key. The earlier ContainsKey check under the same
