@@ -46,6 +46,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
 
         private List<TextImageContact> leftMsg = new List<TextImageContact>();
 
+        //本窗口中接收到的文件及其目录路径
+        private HashSet<string> transferredPaths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         //图片的宽或高被修改过的尺寸缓存
         private Dictionary<string, ImageSizeInfo> _sizeChangedImage;
 
@@ -89,6 +92,11 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                     string FilePath = e.Url.LocalPath.Substring(1).Replace('*', ':');
                     try
                     {
+                        if (!transferredPaths.Contains(Path.GetFullPath(FilePath)))
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                         if (!File.Exists(FilePath)&&!Directory.Exists(FilePath))
                         {
                             MessageBox.Show(TextResource.FailOpen, TextResource.Tips); 
@@ -649,7 +657,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         public void Add_Histroy_Message(TextImageContact contract)
         {
             string message = "";
-            message = message + "<div style='line-height:20px;" + TitleMargin + "'><b><FONT face=宋体 color=#045a8c size=2>" + contract.FromUserName
+            message = message + "<div style='line-height:20px;" + TitleMargin + "'><b><FONT face=宋体 color=#045a8c size=2>" + System.Net.WebUtility.HtmlEncode(contract.FromUserName)
             + "(" + Utlis.GetUserIDInfo(contract.FromUserID).Item1 + ")   </FONT></b>" + "<FONT face=宋体 color=#888888 size=2>" + contract.TimeSended.ToLongTimeString() + "</FONT></div>";
 
             message = message + "<div style='" + TextMargin + "font-size:x-small'>" + contract.Text + "</div>";
@@ -746,7 +754,7 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 this.leftMsg.Add(contract);
                 return;
                 }
-            message = message + "<div style='line-height:20px;" + TitleMargin + "'><b><FONT face=宋体 color=#048c11 size=2>" + contract.FromUserName
+            message = message + "<div style='line-height:20px;" + TitleMargin + "'><b><FONT face=宋体 color=#048c11 size=2>" + System.Net.WebUtility.HtmlEncode(contract.FromUserName)
             + "(" + Utlis.GetUserIDInfo(contract.FromUserID).Item1 + ")   </FONT></b><FONT face=宋体 color=#888888 size=2>" + contract.TimeSended.ToLongTimeString() + "</FONT></div>";
 
             message = message + "<div style='" + TextMargin + "font-size:x-small'>" + contract.Text + "</div>";
@@ -799,6 +807,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
                 string OP = TextResource.OpenFile;
                 string OC = TextResource.OpenFolder;
                 return_message += string.Format("<FONT color=#000000><BR></FONT><FONT color=#0000ff size=2 style='{0}'><A href='http://utu_filetransfer_openfile/" + info.LocalSavePath.Replace(':', '*') + "'>{1}</A>&nbsp; <A href='http://utu_filetransfer_openfile/" + info.LocalSavePath.Replace(get_fileName(info.LocalSavePath), "").Replace(':', '*') + "'>{2}</A></FONT><BR><BR>", TextMargin, OP, OC);
+                AddTransferredPath(info.LocalSavePath);
+                AddTransferredPath(info.LocalSavePath.Replace(get_fileName(info.LocalSavePath), ""));
             }
             else
             {
@@ -825,6 +835,15 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             }
 
             return tempString;
+        }
+
+        private void AddTransferredPath(string path)
+        {
+            try
+            {
+                transferredPaths.Add(Path.GetFullPath(path));
+            }
+            catch { }
         }
 
 
