@@ -92,9 +92,11 @@ namespace UFIDA.U8.Portal.Controls.Properties
 
                     if (xnResouce.Attributes["style"] != null)
                     {
-                        if (Enum.IsDefined(typeof(WindowStyle), xnResouce.Attributes["style"].Value))
+                        WindowStyle style;
+
+                        if (Enum.TryParse(xnResouce.Attributes["style"].Value, out style) && Enum.IsDefined(typeof(WindowStyle), style))
                         {
-                            SkinFormStyleTable.Style = (WindowStyle)Convert.ToInt16(xnResouce.Attributes["style"].Value);
+                            SkinFormStyleTable.Style = style;
                         }
                     }
                     else
