@@ -332,7 +332,8 @@ namespace UFIDA.U8.Portal.Scenario.Runtime {
             return result;
         }
         /// <summary>
-        /// Collects every panel's view in task-pane order and writes each panel's Display back into
+        /// Collects every panel's view in task-pane order, then hidden views that have no panel, and
+        /// writes each panel's Display back into
         /// ViewPart.Visible (1 shown, 0 hidden) before serialising. Requires a layout manager.
         /// </summary>
         private string RegetHomeScenarioInnerViewState() {
@@ -345,6 +346,15 @@ namespace UFIDA.U8.Portal.Scenario.Runtime {
                         viewPart.Visible = expandoEx.Display == true ? 1 : 0;
                         views.Add(viewPart);
                     }
+                }
+            }
+            FlowLayoutView homeView = null;
+            foreach (ViewPart outerView in this.Views)
+                homeView = outerView as FlowLayoutView;
+            if (homeView != null) {
+                foreach (ViewPart innerView in homeView.Views) {
+                    if (innerView.Visible == 0 && !views.Contains(innerView))
+                        views.Add(innerView);
                 }
             }
             return ViewState.GetViewState(views);
