@@ -219,11 +219,10 @@ namespace UFIDA.U8.Portal.Scenario.Runtime
 			int hashCode = PageShowUtil.getHashCodeInward(string.Empty, scenarioEntity.ID);
 			TabPage tabPageExpected = null;
 
-			// AtDesignTime is set before the null check, so a null result from CreateScenario
-			// throws before the guard is reached.
+			// AtDesignTime is set only after the null check on the result of CreateScenario.
 			IScenario scenario = CreateScenario(scenarioEntity) as IScenario;
-			scenario.AtDesignTime = true;
 			if (scenario != null) {
+				scenario.AtDesignTime = true;
 				PageShowUtil.hasOpennedThisPageByUserClick(hashCode, ref tabPageExpected, scenario);
 				return tabPageExpected;
 			}
@@ -315,6 +314,7 @@ namespace UFIDA.U8.Portal.Scenario.Runtime
         private System.Windows.Forms.Timer timer;
         void timer_Tick(object sender, EventArgs e)
         {
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)sender;
             // The timer keeps ticking with no time limit until some tab page becomes active, then
             // stops itself and is disposed.
             if (Instance.TabbedGroups.ActiveTabPage != null)
