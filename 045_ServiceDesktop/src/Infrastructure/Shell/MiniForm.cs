@@ -101,7 +101,8 @@ namespace ServiceDesktop.Infrastructure.Shell
                 if (File.Exists(headFile))
                 {
                     FileStream fs = new FileStream(headFile, FileMode.Open, FileAccess.Read);
-                    picHead.Image = Image.FromStream(fs);
+                    using (Image tmp = Image.FromStream(fs))
+                        picHead.Image = new Bitmap(tmp);
                     fs.Close();
                     fs.Dispose();
                 }
@@ -281,8 +282,6 @@ namespace ServiceDesktop.Infrastructure.Shell
             g.DrawString("退出", fontBt, fontBrushBt, new PointF(27, 3));
 
             // 释放资源
-            if (g != null)
-                g.Dispose();
             if (exitBm != null)
                 exitBm.Dispose();
             if (fontBt != null)
@@ -463,8 +462,6 @@ namespace ServiceDesktop.Infrastructure.Shell
                 g.DrawImage(imgtmp, 0, 0, imgtmp.Width, imgtmp.Height);
 
                 // 释放资源
-                if (g != null)
-                    g.Dispose();
                 if (_gtmp != null)
                     _gtmp.Dispose();
                 if (img != null)
