@@ -259,13 +259,13 @@ namespace ServiceDesktop.Infrastructure.Shell
                     CutFileFolder(sourcePath + @"\" + directoryList[i], destPath + @"\" + directoryList[i]);
                 }
                 //删除乱用文件夹
-                Directory.Delete(sourcePath, true);
+                Directory.Delete(sourcePath, false);
             }
             catch (Exception ex)
             {
                 // Each level catches its own errors. A failing subfolder is only logged, the
-                // parent keeps going, and the parent's recursive delete then removes whatever was
-                // left in it.
+                // parent keeps going, and the parent's delete then fails because the folder is
+                // not empty, so whatever was left in it stays in place.
                 Logger.Error("[ShellApplication] - CutFileFolder() - catch exception " + ex.Message);
             }
         }
