@@ -23,9 +23,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnEditOrganizationConstructionOperationCompleted(object arg) {
-            if ((this.aq != null)) {
+            if ((this._editOrganizationConstructionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aq(this, new EditOrganizationConstructionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._editOrganizationConstructionCompleted(this, new EditOrganizationConstructionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -59,9 +59,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetChatTypeOperationCompleted(object arg) {
-            if ((this.ar != null)) {
+            if ((this._getChatTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ar(this, new GetChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getChatTypeCompleted(this, new GetChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -91,9 +91,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnAddChatTypeOperationCompleted(object arg) {
-            if ((this.at != null)) {
+            if ((this._addChatTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.at(this, new AddChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._addChatTypeCompleted(this, new AddChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -121,9 +121,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnLogOutSystemOperationCompleted(object arg) {
-            if ((this.au != null)) {
+            if ((this._logOutSystemCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.au(this, new LogOutSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._logOutSystemCompleted(this, new LogOutSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -151,9 +151,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OngetServiceUsedByCodeOperationCompleted(object arg) {
-            if ((this.av != null)) {
+            if ((this._getServiceUsedByCodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.av(this, new getServiceUsedByCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getServiceUsedByCodeCompleted(this, new getServiceUsedByCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -183,9 +183,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetOrganizationConstructionOperationCompleted(object arg) {
-            if ((this.aw != null)) {
+            if ((this._getOrganizationConstructionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new GetOrganizationConstructionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getOrganizationConstructionCompleted(this, new GetOrganizationConstructionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -215,9 +215,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetLeaveWordTypeOperationCompleted(object arg) {
-            if ((this.ax != null)) {
+            if ((this._getLeaveWordTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new GetLeaveWordTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getLeaveWordTypeCompleted(this, new GetLeaveWordTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -251,9 +251,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetServiceTypeOperationCompleted(object arg) {
-            if ((this.ay != null)) {
+            if ((this._getServiceTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new GetServiceTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getServiceTypeCompleted(this, new GetServiceTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -283,9 +283,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnEditChatTypeOperationCompleted(object arg) {
-            if ((this.az != null)) {
+            if ((this._editChatTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new EditChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._editChatTypeCompleted(this, new EditChatTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

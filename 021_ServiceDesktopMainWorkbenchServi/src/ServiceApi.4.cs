@@ -16,7 +16,7 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
             add {
                 // The field is read once, before the loop. Later rounds reuse the value returned
                 // by CompareExchange instead of reading the field again.
-                GetOperatorCompletedEventHandler handler = this.ao;
+                GetOperatorCompletedEventHandler handler = this._getOperatorCompleted;
                 GetOperatorCompletedEventHandler previous;
                 do {
                     previous = handler;
@@ -32,13 +32,13 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
                     // The loop exit compares references because CompareExchange does. Delegate
                     // equality compares invocation lists by content, so it could match a different
                     // list with the same targets and end the loop without storing.
-                    handler = Interlocked.CompareExchange(ref this.ao, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getOperatorCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             // Removal uses the same retry loop, so a handler removed while another is being added
             // is neither lost nor brought back.
             remove {
-                GetOperatorCompletedEventHandler handler = this.ao;
+                GetOperatorCompletedEventHandler handler = this._getOperatorCompleted;
                 GetOperatorCompletedEventHandler previous;
                 do {
                     previous = handler;
@@ -49,7 +49,7 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
                     GetOperatorCompletedEventHandler reduced = (GetOperatorCompletedEventHandler)Delegate.Remove(previous, value);
                     // Under contention this may repeat, but each failed round means another
                     // thread's change was stored, so the loop always makes progress overall.
-                    handler = Interlocked.CompareExchange(ref this.ao, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getOperatorCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -60,23 +60,23 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event AddLeaveWordReplyCompletedEventHandler AddLeaveWordReplyCompleted {
             add {
-                AddLeaveWordReplyCompletedEventHandler handler = this.ap;
+                AddLeaveWordReplyCompletedEventHandler handler = this._addLeaveWordReplyCompleted;
                 AddLeaveWordReplyCompletedEventHandler previous;
                 do {
                     previous = handler;
                     // Adding a handler that is already present appends another copy, and that
                     // handler is then invoked once per copy.
                     AddLeaveWordReplyCompletedEventHandler combined = (AddLeaveWordReplyCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ap, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._addLeaveWordReplyCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                AddLeaveWordReplyCompletedEventHandler handler = this.ap;
+                AddLeaveWordReplyCompletedEventHandler handler = this._addLeaveWordReplyCompleted;
                 AddLeaveWordReplyCompletedEventHandler previous;
                 do {
                     previous = handler;
                     AddLeaveWordReplyCompletedEventHandler reduced = (AddLeaveWordReplyCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ap, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._addLeaveWordReplyCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -87,23 +87,23 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event EditOrganizationConstructionCompletedEventHandler EditOrganizationConstructionCompleted {
             add {
-                EditOrganizationConstructionCompletedEventHandler handler = this.aq;
+                EditOrganizationConstructionCompletedEventHandler handler = this._editOrganizationConstructionCompleted;
                 EditOrganizationConstructionCompletedEventHandler previous;
                 do {
                     previous = handler;
                     // The cast is needed because Combine returns Delegate. Both operands have this
                     // event's delegate type, so the cast always succeeds.
                     EditOrganizationConstructionCompletedEventHandler combined = (EditOrganizationConstructionCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.aq, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._editOrganizationConstructionCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                EditOrganizationConstructionCompletedEventHandler handler = this.aq;
+                EditOrganizationConstructionCompletedEventHandler handler = this._editOrganizationConstructionCompleted;
                 EditOrganizationConstructionCompletedEventHandler previous;
                 do {
                     previous = handler;
                     EditOrganizationConstructionCompletedEventHandler reduced = (EditOrganizationConstructionCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.aq, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._editOrganizationConstructionCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -114,21 +114,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event GetChatTypeCompletedEventHandler GetChatTypeCompleted {
             add {
-                GetChatTypeCompletedEventHandler handler = this.ar;
+                GetChatTypeCompletedEventHandler handler = this._getChatTypeCompleted;
                 GetChatTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetChatTypeCompletedEventHandler combined = (GetChatTypeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ar, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getChatTypeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                GetChatTypeCompletedEventHandler handler = this.ar;
+                GetChatTypeCompletedEventHandler handler = this._getChatTypeCompleted;
                 GetChatTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetChatTypeCompletedEventHandler reduced = (GetChatTypeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ar, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getChatTypeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -138,21 +138,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event AddChatTypeCompletedEventHandler AddChatTypeCompleted {
             add {
-                AddChatTypeCompletedEventHandler handler = this.at;
+                AddChatTypeCompletedEventHandler handler = this._addChatTypeCompleted;
                 AddChatTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     AddChatTypeCompletedEventHandler combined = (AddChatTypeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.at, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._addChatTypeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                AddChatTypeCompletedEventHandler handler = this.at;
+                AddChatTypeCompletedEventHandler handler = this._addChatTypeCompleted;
                 AddChatTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     AddChatTypeCompletedEventHandler reduced = (AddChatTypeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.at, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._addChatTypeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -163,21 +163,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event LogOutSystemCompletedEventHandler LogOutSystemCompleted {
             add {
-                LogOutSystemCompletedEventHandler handler = this.au;
+                LogOutSystemCompletedEventHandler handler = this._logOutSystemCompleted;
                 LogOutSystemCompletedEventHandler previous;
                 do {
                     previous = handler;
                     LogOutSystemCompletedEventHandler combined = (LogOutSystemCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.au, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._logOutSystemCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                LogOutSystemCompletedEventHandler handler = this.au;
+                LogOutSystemCompletedEventHandler handler = this._logOutSystemCompleted;
                 LogOutSystemCompletedEventHandler previous;
                 do {
                     previous = handler;
                     LogOutSystemCompletedEventHandler reduced = (LogOutSystemCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.au, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._logOutSystemCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -188,21 +188,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event getServiceUsedByCodeCompletedEventHandler getServiceUsedByCodeCompleted {
             add {
-                getServiceUsedByCodeCompletedEventHandler handler = this.av;
+                getServiceUsedByCodeCompletedEventHandler handler = this._getServiceUsedByCodeCompleted;
                 getServiceUsedByCodeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     getServiceUsedByCodeCompletedEventHandler combined = (getServiceUsedByCodeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.av, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getServiceUsedByCodeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                getServiceUsedByCodeCompletedEventHandler handler = this.av;
+                getServiceUsedByCodeCompletedEventHandler handler = this._getServiceUsedByCodeCompleted;
                 getServiceUsedByCodeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     getServiceUsedByCodeCompletedEventHandler reduced = (getServiceUsedByCodeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.av, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getServiceUsedByCodeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -212,21 +212,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event GetOrganizationConstructionCompletedEventHandler GetOrganizationConstructionCompleted {
             add {
-                GetOrganizationConstructionCompletedEventHandler handler = this.aw;
+                GetOrganizationConstructionCompletedEventHandler handler = this._getOrganizationConstructionCompleted;
                 GetOrganizationConstructionCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetOrganizationConstructionCompletedEventHandler combined = (GetOrganizationConstructionCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.aw, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getOrganizationConstructionCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                GetOrganizationConstructionCompletedEventHandler handler = this.aw;
+                GetOrganizationConstructionCompletedEventHandler handler = this._getOrganizationConstructionCompleted;
                 GetOrganizationConstructionCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetOrganizationConstructionCompletedEventHandler reduced = (GetOrganizationConstructionCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.aw, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getOrganizationConstructionCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -236,21 +236,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event GetLeaveWordTypeCompletedEventHandler GetLeaveWordTypeCompleted {
             add {
-                GetLeaveWordTypeCompletedEventHandler handler = this.ax;
+                GetLeaveWordTypeCompletedEventHandler handler = this._getLeaveWordTypeCompleted;
                 GetLeaveWordTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetLeaveWordTypeCompletedEventHandler combined = (GetLeaveWordTypeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ax, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getLeaveWordTypeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                GetLeaveWordTypeCompletedEventHandler handler = this.ax;
+                GetLeaveWordTypeCompletedEventHandler handler = this._getLeaveWordTypeCompleted;
                 GetLeaveWordTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetLeaveWordTypeCompletedEventHandler reduced = (GetLeaveWordTypeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ax, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getLeaveWordTypeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -260,21 +260,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event GetServiceTypeCompletedEventHandler GetServiceTypeCompleted {
             add {
-                GetServiceTypeCompletedEventHandler handler = this.ay;
+                GetServiceTypeCompletedEventHandler handler = this._getServiceTypeCompleted;
                 GetServiceTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetServiceTypeCompletedEventHandler combined = (GetServiceTypeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ay, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getServiceTypeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                GetServiceTypeCompletedEventHandler handler = this.ay;
+                GetServiceTypeCompletedEventHandler handler = this._getServiceTypeCompleted;
                 GetServiceTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetServiceTypeCompletedEventHandler reduced = (GetServiceTypeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ay, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getServiceTypeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -284,21 +284,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event EditChatTypeCompletedEventHandler EditChatTypeCompleted {
             add {
-                EditChatTypeCompletedEventHandler handler = this.az;
+                EditChatTypeCompletedEventHandler handler = this._editChatTypeCompleted;
                 EditChatTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     EditChatTypeCompletedEventHandler combined = (EditChatTypeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.az, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._editChatTypeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                EditChatTypeCompletedEventHandler handler = this.az;
+                EditChatTypeCompletedEventHandler handler = this._editChatTypeCompleted;
                 EditChatTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     EditChatTypeCompletedEventHandler reduced = (EditChatTypeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.az, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._editChatTypeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -308,21 +308,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event AddServiceTypeCompletedEventHandler AddServiceTypeCompleted {
             add {
-                AddServiceTypeCompletedEventHandler handler = this.ba;
+                AddServiceTypeCompletedEventHandler handler = this._addServiceTypeCompleted;
                 AddServiceTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     AddServiceTypeCompletedEventHandler combined = (AddServiceTypeCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ba, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._addServiceTypeCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                AddServiceTypeCompletedEventHandler handler = this.ba;
+                AddServiceTypeCompletedEventHandler handler = this._addServiceTypeCompleted;
                 AddServiceTypeCompletedEventHandler previous;
                 do {
                     previous = handler;
                     AddServiceTypeCompletedEventHandler reduced = (AddServiceTypeCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.ba, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._addServiceTypeCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -332,21 +332,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event GetChatRecordByVisitorIDCompletedEventHandler GetChatRecordByVisitorIDCompleted {
             add {
-                GetChatRecordByVisitorIDCompletedEventHandler handler = this.bb;
+                GetChatRecordByVisitorIDCompletedEventHandler handler = this._getChatRecordByVisitorIDCompleted;
                 GetChatRecordByVisitorIDCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetChatRecordByVisitorIDCompletedEventHandler combined = (GetChatRecordByVisitorIDCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.bb, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getChatRecordByVisitorIDCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                GetChatRecordByVisitorIDCompletedEventHandler handler = this.bb;
+                GetChatRecordByVisitorIDCompletedEventHandler handler = this._getChatRecordByVisitorIDCompleted;
                 GetChatRecordByVisitorIDCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetChatRecordByVisitorIDCompletedEventHandler reduced = (GetChatRecordByVisitorIDCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.bb, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getChatRecordByVisitorIDCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -357,21 +357,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event LoginOperatorCompletedEventHandler LoginOperatorCompleted {
             add {
-                LoginOperatorCompletedEventHandler handler = this.bc;
+                LoginOperatorCompletedEventHandler handler = this._loginOperatorCompleted;
                 LoginOperatorCompletedEventHandler previous;
                 do {
                     previous = handler;
                     LoginOperatorCompletedEventHandler combined = (LoginOperatorCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.bc, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._loginOperatorCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                LoginOperatorCompletedEventHandler handler = this.bc;
+                LoginOperatorCompletedEventHandler handler = this._loginOperatorCompleted;
                 LoginOperatorCompletedEventHandler previous;
                 do {
                     previous = handler;
                     LoginOperatorCompletedEventHandler reduced = (LoginOperatorCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.bc, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._loginOperatorCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -381,21 +381,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event GetOrganizationConstructionByParentPkCompletedEventHandler GetOrganizationConstructionByParentPkCompleted {
             add {
-                GetOrganizationConstructionByParentPkCompletedEventHandler handler = this.bd;
+                GetOrganizationConstructionByParentPkCompletedEventHandler handler = this._getOrganizationConstructionByParentPkCompleted;
                 GetOrganizationConstructionByParentPkCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetOrganizationConstructionByParentPkCompletedEventHandler combined = (GetOrganizationConstructionByParentPkCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.bd, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._getOrganizationConstructionByParentPkCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                GetOrganizationConstructionByParentPkCompletedEventHandler handler = this.bd;
+                GetOrganizationConstructionByParentPkCompletedEventHandler handler = this._getOrganizationConstructionByParentPkCompleted;
                 GetOrganizationConstructionByParentPkCompletedEventHandler previous;
                 do {
                     previous = handler;
                     GetOrganizationConstructionByParentPkCompletedEventHandler reduced = (GetOrganizationConstructionByParentPkCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.bd, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._getOrganizationConstructionByParentPkCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }
@@ -405,21 +405,21 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// </summary>
         public event EditRegisterWebSiteCompletedEventHandler EditRegisterWebSiteCompleted {
             add {
-                EditRegisterWebSiteCompletedEventHandler handler = this.be;
+                EditRegisterWebSiteCompletedEventHandler handler = this._editRegisterWebSiteCompleted;
                 EditRegisterWebSiteCompletedEventHandler previous;
                 do {
                     previous = handler;
                     EditRegisterWebSiteCompletedEventHandler combined = (EditRegisterWebSiteCompletedEventHandler)Delegate.Combine(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.be, combined, previous);
+                    handler = Interlocked.CompareExchange(ref this._editRegisterWebSiteCompleted, combined, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
             remove {
-                EditRegisterWebSiteCompletedEventHandler handler = this.be;
+                EditRegisterWebSiteCompletedEventHandler handler = this._editRegisterWebSiteCompleted;
                 EditRegisterWebSiteCompletedEventHandler previous;
                 do {
                     previous = handler;
                     EditRegisterWebSiteCompletedEventHandler reduced = (EditRegisterWebSiteCompletedEventHandler)Delegate.Remove(previous, value);
-                    handler = Interlocked.CompareExchange(ref this.be, reduced, previous);
+                    handler = Interlocked.CompareExchange(ref this._editRegisterWebSiteCompleted, reduced, previous);
                 } while (!object.ReferenceEquals(handler, previous));
             }
         }

@@ -57,11 +57,11 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         private void OnGetLeaveWordByLeaveWordPkOperationCompleted(object arg) {
             // When the field tested here is null, the result and any error of the call are dropped
             // without notice.
-            if ((this.t != null)) {
+            if ((this._getLeaveWordByLeaveWordPkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed on unchanged, so UserState is
                 // exactly the object given to the async overload.
-                this.t(this, new GetLeaveWordByLeaveWordPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getLeaveWordByLeaveWordPkCompleted(this, new GetLeaveWordByLeaveWordPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -98,9 +98,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetLeaveWordCountOperationCompleted(object arg) {
-            if ((this.u != null)) {
+            if ((this._getLeaveWordCountCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.u(this, new GetLeaveWordCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getLeaveWordCountCompleted(this, new GetLeaveWordCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -127,9 +127,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetChatRecordDetailOperationCompleted(object arg) {
-            if ((this.v != null)) {
+            if ((this._getChatRecordDetailCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.v(this, new GetChatRecordDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getChatRecordDetailCompleted(this, new GetChatRecordDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -173,9 +173,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnGetChatRecordOperationCompleted(object arg) {
-            if ((this.w != null)) {
+            if ((this._getChatRecordCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.w(this, new GetChatRecordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getChatRecordCompleted(this, new GetChatRecordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -210,9 +210,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         }
         
         private void OnSearchOperationCompleted(object arg) {
-            if ((this.x != null)) {
+            if ((this._searchCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.x(this, new SearchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._searchCompleted(this, new SearchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

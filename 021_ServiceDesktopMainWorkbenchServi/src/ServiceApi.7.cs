@@ -60,11 +60,11 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         /// arrives here like a successful one, carried in Error and Cancelled rather than thrown.
         /// </summary>
         private void OnGetChatRecordCountOperationCompleted(object arg) {
-            // When bi is null the result, error and cancellation flag of the call are discarded
-            // without any notice.
-            if ((this.bi != null)) {
+            // When _getChatRecordCountCompleted is null the result, error and cancellation flag of
+            // the call are discarded without any notice.
+            if ((this._getChatRecordCountCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new GetChatRecordCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getChatRecordCountCompleted(this, new GetChatRecordCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -100,9 +100,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         private void OnDeleteOperatorOperationCompleted(object arg) {
             // When bj is null the outcome of the delete is dropped, including any error it
             // carried.
-            if ((this.bj != null)) {
+            if ((this._deleteOperatorCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new DeleteOperatorCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._deleteOperatorCompleted(this, new DeleteOperatorCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -135,9 +135,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         
         private void OnGetWorkOrderByWorkOrderPkOperationCompleted(object arg) {
             // When bk is null the fetched work order and any error are discarded.
-            if ((this.bk != null)) {
+            if ((this._getWorkOrderByWorkOrderPkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new GetWorkOrderByWorkOrderPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._getWorkOrderByWorkOrderPkCompleted(this, new GetWorkOrderByWorkOrderPkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -170,9 +170,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         
         private void OnAddOperatorOperationCompleted(object arg) {
             // When bl is null the add result and any error are discarded.
-            if ((this.bl != null)) {
+            if ((this._addOperatorCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new AddOperatorCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._addOperatorCompleted(this, new AddOperatorCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -218,9 +218,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         private void OnActiveWorkOrderOperationCompleted(object arg) {
             // When bm is null the outcome of the state change is dropped, including any error it
             // carried.
-            if ((this.bm != null)) {
+            if ((this._activeWorkOrderCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new ActiveWorkOrderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._activeWorkOrderCompleted(this, new ActiveWorkOrderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -269,9 +269,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         private void OnInitCodeInfoOperationCompleted(object arg) {
             // When bn is null the outcome of the settings call is dropped, including any error it
             // carried.
-            if ((this.bn != null)) {
+            if ((this._initCodeInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new InitCodeInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._initCodeInfoCompleted(this, new InitCodeInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -306,9 +306,9 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
         
         private void OnDeleteKbsCataOperationCompleted(object arg) {
             // When bo is null the delete result and any error are discarded.
-            if ((this.bo != null)) {
+            if ((this._deleteKbsCataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bo(this, new DeleteKbsCataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this._deleteKbsCataCompleted(this, new DeleteKbsCataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -5,124 +5,124 @@ namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
     /// </summary>
     public partial class ServiceApi : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private AddKbsCataCompletedEventHandler i;
+        private AddKbsCataCompletedEventHandler _addKbsCataCompleted;
         
-        private AddOrganizationConstructionCompletedEventHandler j;
+        private AddOrganizationConstructionCompletedEventHandler _addOrganizationConstructionCompleted;
         
-        private GetKbsInfoByPkCompletedEventHandler k;
+        private GetKbsInfoByPkCompletedEventHandler _getKbsInfoByPkCompleted;
         
-        private MergeCustomerInfoCompletedEventHandler l;
+        private MergeCustomerInfoCompletedEventHandler _mergeCustomerInfoCompleted;
         
-        private GetChatRecordByChatRecordPkCompletedEventHandler m;
+        private GetChatRecordByChatRecordPkCompletedEventHandler _getChatRecordByChatRecordPkCompleted;
         
-        private GetVisitorStatusInfoCompletedEventHandler n;
+        private GetVisitorStatusInfoCompletedEventHandler _getVisitorStatusInfoCompleted;
         
-        private UpdateKbsCompletedEventHandler o;
+        private UpdateKbsCompletedEventHandler _updateKbsCompleted;
         
-        private getServiceUsedCountByCodeCompletedEventHandler p;
+        private getServiceUsedCountByCodeCompletedEventHandler _getServiceUsedCountByCodeCompleted;
         
-        private EditOperatorCompletedEventHandler q;
+        private EditOperatorCompletedEventHandler _editOperatorCompleted;
         
-        private GetRegisterWebSiteCompletedEventHandler r;
+        private GetRegisterWebSiteCompletedEventHandler _getRegisterWebSiteCompleted;
         
-        private GetLeaveWordReplyCompletedEventHandler s;
+        private GetLeaveWordReplyCompletedEventHandler _getLeaveWordReplyCompleted;
         
-        private GetLeaveWordByLeaveWordPkCompletedEventHandler t;
+        private GetLeaveWordByLeaveWordPkCompletedEventHandler _getLeaveWordByLeaveWordPkCompleted;
         
-        private GetLeaveWordCountCompletedEventHandler u;
+        private GetLeaveWordCountCompletedEventHandler _getLeaveWordCountCompleted;
         
-        private GetChatRecordDetailCompletedEventHandler v;
+        private GetChatRecordDetailCompletedEventHandler _getChatRecordDetailCompleted;
         
-        private GetChatRecordCompletedEventHandler w;
+        private GetChatRecordCompletedEventHandler _getChatRecordCompleted;
         
-        private SearchCompletedEventHandler x;
+        private SearchCompletedEventHandler _searchCompleted;
         
-        private GetOperatorCompletedEventHandler ao;
+        private GetOperatorCompletedEventHandler _getOperatorCompleted;
         
-        private AddLeaveWordReplyCompletedEventHandler ap;
+        private AddLeaveWordReplyCompletedEventHandler _addLeaveWordReplyCompleted;
         
-        private EditOrganizationConstructionCompletedEventHandler aq;
+        private EditOrganizationConstructionCompletedEventHandler _editOrganizationConstructionCompleted;
         
-        private GetChatTypeCompletedEventHandler ar;
+        private GetChatTypeCompletedEventHandler _getChatTypeCompleted;
         
-        private AddChatTypeCompletedEventHandler at;
+        private AddChatTypeCompletedEventHandler _addChatTypeCompleted;
         
-        private LogOutSystemCompletedEventHandler au;
+        private LogOutSystemCompletedEventHandler _logOutSystemCompleted;
         
-        private getServiceUsedByCodeCompletedEventHandler av;
+        private getServiceUsedByCodeCompletedEventHandler _getServiceUsedByCodeCompleted;
         
-        private GetOrganizationConstructionCompletedEventHandler aw;
+        private GetOrganizationConstructionCompletedEventHandler _getOrganizationConstructionCompleted;
         
-        private GetLeaveWordTypeCompletedEventHandler ax;
+        private GetLeaveWordTypeCompletedEventHandler _getLeaveWordTypeCompleted;
         
-        private GetServiceTypeCompletedEventHandler ay;
+        private GetServiceTypeCompletedEventHandler _getServiceTypeCompleted;
         
-        private EditChatTypeCompletedEventHandler az;
+        private EditChatTypeCompletedEventHandler _editChatTypeCompleted;
         
-        private AddServiceTypeCompletedEventHandler ba;
+        private AddServiceTypeCompletedEventHandler _addServiceTypeCompleted;
         
-        private GetChatRecordByVisitorIDCompletedEventHandler bb;
+        private GetChatRecordByVisitorIDCompletedEventHandler _getChatRecordByVisitorIDCompleted;
         
-        private LoginOperatorCompletedEventHandler bc;
+        private LoginOperatorCompletedEventHandler _loginOperatorCompleted;
         
-        private GetOrganizationConstructionByParentPkCompletedEventHandler bd;
+        private GetOrganizationConstructionByParentPkCompletedEventHandler _getOrganizationConstructionByParentPkCompleted;
         
-        private EditRegisterWebSiteCompletedEventHandler be;
+        private EditRegisterWebSiteCompletedEventHandler _editRegisterWebSiteCompleted;
         
-        private GetChatRecordCountCompletedEventHandler bi;
+        private GetChatRecordCountCompletedEventHandler _getChatRecordCountCompleted;
         
         /// <remarks/>
         public event GetChatRecordCountCompletedEventHandler GetChatRecordCountCompleted {
-            add { bi += value; }
-            remove { bi -= value; }
+            add { _getChatRecordCountCompleted += value; }
+            remove { _getChatRecordCountCompleted -= value; }
         }
         
-        private DeleteOperatorCompletedEventHandler bj;
+        private DeleteOperatorCompletedEventHandler _deleteOperatorCompleted;
         
         /// <remarks/>
         public event DeleteOperatorCompletedEventHandler DeleteOperatorCompleted {
-            add { bj += value; }
-            remove { bj -= value; }
+            add { _deleteOperatorCompleted += value; }
+            remove { _deleteOperatorCompleted -= value; }
         }
         
-        private GetWorkOrderByWorkOrderPkCompletedEventHandler bk;
+        private GetWorkOrderByWorkOrderPkCompletedEventHandler _getWorkOrderByWorkOrderPkCompleted;
         
         /// <remarks/>
         public event GetWorkOrderByWorkOrderPkCompletedEventHandler GetWorkOrderByWorkOrderPkCompleted {
-            add { bk += value; }
-            remove { bk -= value; }
+            add { _getWorkOrderByWorkOrderPkCompleted += value; }
+            remove { _getWorkOrderByWorkOrderPkCompleted -= value; }
         }
         
-        private AddOperatorCompletedEventHandler bl;
+        private AddOperatorCompletedEventHandler _addOperatorCompleted;
         
         /// <remarks/>
         public event AddOperatorCompletedEventHandler AddOperatorCompleted {
-            add { bl += value; }
-            remove { bl -= value; }
+            add { _addOperatorCompleted += value; }
+            remove { _addOperatorCompleted -= value; }
         }
         
-        private ActiveWorkOrderCompletedEventHandler bm;
+        private ActiveWorkOrderCompletedEventHandler _activeWorkOrderCompleted;
         
         /// <remarks/>
         public event ActiveWorkOrderCompletedEventHandler ActiveWorkOrderCompleted {
-            add { bm += value; }
-            remove { bm -= value; }
+            add { _activeWorkOrderCompleted += value; }
+            remove { _activeWorkOrderCompleted -= value; }
         }
         
-        private InitCodeInfoCompletedEventHandler bn;
+        private InitCodeInfoCompletedEventHandler _initCodeInfoCompleted;
         
         /// <remarks/>
         public event InitCodeInfoCompletedEventHandler InitCodeInfoCompleted {
-            add { bn += value; }
-            remove { bn -= value; }
+            add { _initCodeInfoCompleted += value; }
+            remove { _initCodeInfoCompleted -= value; }
         }
         
-        private DeleteKbsCataCompletedEventHandler bo;
+        private DeleteKbsCataCompletedEventHandler _deleteKbsCataCompleted;
         
         /// <remarks/>
         public event DeleteKbsCataCompletedEventHandler DeleteKbsCataCompleted {
-            add { bo += value; }
-            remove { bo -= value; }
+            add { _deleteKbsCataCompleted += value; }
+            remove { _deleteKbsCataCompleted -= value; }
         }
     }
 }
