@@ -1,7 +1,8 @@
 namespace ServiceDesktop.MainWorkbench.ServiceProxies.com.peldavik.u8icc {
     /// <summary>
-    /// The backing fields of the events that keep their handlers in a field of their own (ServiceApi.2
-    /// and .4), and the events whose completion callbacks (ServiceApi.7) raise such a field.
+    /// The backing fields of the events that keep their handlers in a field of their own
+    /// (ServiceApi.FieldBackedEvents and ServiceApi.LockFreeEvents), and the events whose completion
+    /// callbacks raise such a field.
     /// </summary>
     public partial class ServiceApi : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
