@@ -637,8 +637,6 @@ namespace iSDInstallShell
             try
             {
                 this.DelRegisterKeyValue(@"SOFTWARE\Selsaro\WF\V8.700\Install\Installed", "ISD");
-                // Deleting "ISD" under SOFTWARE removes the SOFTWARE\iSD tree only when its name
-                // is stored in that exact case.
                 this.DelRegisterKeyValue(@"SOFTWARE", "ISD");
 
                 this.DelRegisterKeyValue(@"SOFTWARE\Wow6432Node\Selsaro\WF\V8.700\Install\Installed", "ISD");
@@ -802,7 +800,7 @@ namespace iSDInstallShell
 
         /// <summary>
         /// Under HKLM\name, this deletes the whole subtree of a direct child whose name matches
-        /// subkey exactly; the comparison is case-sensitive. A missing parent key is ignored.
+        /// subkey, ignoring case as registry key names do. A missing parent key is ignored.
         /// Access errors propagate to the caller's catch.
         /// </summary>
         private void DelRegisterKeyValue(string name, string subkey)
@@ -814,7 +812,7 @@ namespace iSDInstallShell
                 string[] subKeyArry = Key.GetSubKeyNames();
                 foreach (string s in subKeyArry)
                 {
-                    if (s == subkey) Key.DeleteSubKeyTree(subkey);
+                    if (string.Equals(s, subkey, StringComparison.OrdinalIgnoreCase)) Key.DeleteSubKeyTree(s);
                 }
                 if (Key != null) Key.Close();
             }

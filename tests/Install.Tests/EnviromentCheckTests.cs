@@ -1,4 +1,5 @@
 using System.IO;
+using Microsoft.Win32;
 using iSDInstallShell;
 using Xunit;
 
@@ -32,6 +33,17 @@ namespace Install.Tests
             foreach (string file in removed) Assert.False(File.Exists(Path.Combine(dir, file)), file);
             foreach (string file in kept) Assert.True(File.Exists(Path.Combine(dir, file)), file);
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void UninstallRemovesTheInstallRecordWhateverTheCaseOfItsName()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\iSD"))
+                key.SetValue("InstallPath", @"C:\iSD\");
+
+            new EnviromentCheck().DeleteISDRegister();
+
+            Assert.Null(Registry.LocalMachine.OpenSubKey(@"SOFTWARE\iSD"));
         }
     }
 }
