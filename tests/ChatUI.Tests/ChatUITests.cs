@@ -2,6 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +14,7 @@ using UFIDA.U8.ECE.UTU.Client.UI;
 using UFIDA.U8.ECE.UTU.Client.UI.Base;
 using UFIDA.U8.ECE.UTU.Client.UI.Base.Engine;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls;
+using UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.FileTransferControl;
 using UFIDA.U8.ECE.UTU.Client.UI.Controls.Tree;
 using UFIDA.U8.ECE.UTU.Client.UI.UTUData;
@@ -128,6 +131,14 @@ namespace ChatUI.Tests
                 Find<TextBox>(login, "cmbServer").Text = _server.Address;
                 Find<TextBox>(login, "txtUserID").Text = "zhangsan";
                 Find<TextBox>(login, "txtPassword").Text = "123";
+                // Hovering over the button again and again leaves its stored image as it was.
+                LoginButton button = Find<LoginButton>(login, "btnLogin");
+                Func<Image, byte[]> png = image => { var stream = new MemoryStream(); image.Save(stream, ImageFormat.Png); return stream.ToArray(); };
+                byte[] hover = png(button.HoverImage);
+                MethodInfo enter = typeof(LoginButton).GetMethod("pbFile_MouseEnter", BindingFlags.NonPublic | BindingFlags.Instance);
+                enter.Invoke(button, new object[] { null, EventArgs.Empty });
+                enter.Invoke(button, new object[] { null, EventArgs.Empty });
+                Assert.Equal(hover, png(button.HoverImage));
                 login.PressEnter();
                 Pump(() => completed);
             }

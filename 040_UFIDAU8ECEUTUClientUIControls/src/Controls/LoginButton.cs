@@ -168,8 +168,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls.Controls
             textRectangle.Width = this.labelHide.Width + 20;
             textRectangle.Height = this.labelHide.Height + 20;
 
-            // Drawing goes straight into the image object currently shown, so the caption becomes
-            // part of that stored image rather than an overlay.
+            // The caption is drawn on a copy of the stored image, so the stored image stays clean
+            // for the next state change.
+            this.pbFile.Image = new Bitmap(this.pbFile.Image);
             Graphics g = Graphics.FromImage(this.pbFile.Image);//从图片创建Graphics
             // The caption, font and position come from labelHide, not from the Text property.
             g.DrawString(this.labelHide.Text, this.labelHide.Font, new SolidBrush(fontColor), textRectangle);//写入文本
