@@ -794,8 +794,7 @@ namespace UFIDA.U8.Portal.Scenario.Runtime
         {
             UFIDA.U8.Portal.Framework.Internals.ViewPane viewPane = new UFIDA.U8.Portal.Framework.Internals.ViewPane();
             viewPane.BackColor = CV.Default.DesktopBackColor;
-            // Any failure while building the view is swallowed. The caller then gets a pane that
-            // may be empty or partial, and innerControl keeps its previous value.
+            // Any failure while building the view goes on to the caller.
             try
             {
                 viewPart.Initialize();
@@ -833,6 +832,7 @@ namespace UFIDA.U8.Portal.Scenario.Runtime
             }
             catch (Exception)
             {
+                throw;
             }
 
             return viewPane;

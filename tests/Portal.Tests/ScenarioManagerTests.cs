@@ -38,7 +38,8 @@ namespace Portal.Tests
         [Fact]
         public void ScenariosOpenOnceSwitchAndClose()
         {
-            TestPortal.AddEditorScenario("Sales1", "销售工作台", TestPortal.User, "Orders", "Todo");
+            // A view that fails to build is left out.
+            TestPortal.AddEditorScenario("Sales1", "销售工作台", TestPortal.User, "Orders", "Todo", "Broken");
             using (new TestPortal())
             {
                 var switched = new List<string>();

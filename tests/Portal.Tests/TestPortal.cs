@@ -22,9 +22,18 @@ namespace Portal.Tests
         }
     }
 
+    /// <summary>A view whose control cannot be made.</summary>
+    internal class BrokenView : ViewPart
+    {
+        public override Control CreatePartControl()
+        {
+            throw new InvalidOperationException("no control");
+        }
+    }
+
     /// <summary>
     /// The host's part, as the portal does it: a shown main frame whose advisor 043 gets, the views
-    /// Todo, Orders and Notice, the desktop (Todo shown, Notice hidden) and editor scenarios made by
+    /// Todo, Orders and Notice (and Broken, which fails), the desktop (Todo shown, Notice hidden) and editor scenarios made by
     /// each test under its own id.
     /// </summary>
     internal sealed class TestPortal : IDisposable
@@ -39,6 +48,7 @@ namespace Portal.Tests
                 string text = view[1];
                 ScenarioHelper.RegisterView(view[0], () => new TextView { Text = text });
             }
+            ScenarioHelper.RegisterView("Broken", () => new BrokenView { Text = "坏视图" });
             var flow = new FlowLayoutView { Id = "FlowLayout", InstanceID = "FlowLayout", Text = "桌面" };
             flow.Views.Add(ScenarioHelper.CreateViewPartByViewID("Todo"));
             ViewPart notice = ScenarioHelper.CreateViewPartByViewID("Notice");
