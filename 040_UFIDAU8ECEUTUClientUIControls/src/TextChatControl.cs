@@ -764,8 +764,9 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
         }
         /// <summary>
         /// Runs on every text change and on Leave. If the text does not name an installed family,
-        /// the FontFamily constructor throws and the box reverts to the editor's current font. The
-        /// reverting assignment re-enters this handler with a valid name.
+        /// the FontFamily constructor throws; a name still being typed stays, otherwise the box
+        /// reverts to the editor's current font. The reverting assignment re-enters this handler
+        /// with a valid name.
         /// </summary>
         private void fontComboBox_TextChanged(object sender, EventArgs e)
         {
@@ -780,7 +781,8 @@ namespace UFIDA.U8.ECE.UTU.Client.UI.Controls
             catch (Exception)
             {
                 //输入不正确时，设置成原值
-                fontCombobox.Text = send_webBrowser.FontName.GetName(0);
+                if (!fontCombobox.Focused)
+                    fontCombobox.Text = send_webBrowser.FontName.GetName(0);
                 return;
             }
             send_webBrowser.FontName = fm;
