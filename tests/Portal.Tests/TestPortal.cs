@@ -33,8 +33,8 @@ namespace Portal.Tests
 
     /// <summary>
     /// The host's part, as the portal does it: a shown main frame whose advisor 043 gets, the views
-    /// Todo, Orders and Notice (and Broken, which fails), the desktop (Todo shown, Notice hidden) and editor scenarios made by
-    /// each test under its own id.
+    /// Todo, Orders, Notice and Broken (which fails to build), the desktop (Todo shown, Notice
+    /// hidden) and editor scenarios made by each test under its own id.
     /// </summary>
     internal sealed class TestPortal : IDisposable
     {
